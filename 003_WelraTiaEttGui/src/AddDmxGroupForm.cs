@@ -1,0 +1,88 @@
+using System.Reflection;
+using System.Windows.Forms;
+using ZALNOVIO.ETT.Language;
+using WelraTia.Ett.Logic.GuiInterfaces;
+using WelraTia.Ett.Logic.Presenter;
+
+namespace WelraTia.Ett.Gui
+{
+   public partial class AddDmxGroupForm : Form
+   {
+      public AddDmxGroupForm()
+      {
+         InitializeComponent();
+			// Runs after InitializeComponent so that the controls to translate already exist.
+			Translate();
+      }
+
+		private void Translate()
+		{
+			ETTTranslator.Instance.Translate( ETTTranslator.NameSpace( MethodBase.GetCurrentMethod() ), this );
+		}
+
+		protected override void OnShown( System.EventArgs e )
+		{
+			base.OnShown( e );
+
+			// Positions the dialog only when it has an owner and manual placement. The count of
+			// forms the owner already owns is passed in as well.
+			if( Owner != null && StartPosition == FormStartPosition.Manual )
+			{
+				Location = WindowPositionHelper.CalculatePos( Owner.Left, Owner.Width, Width, Owner.Top, Owner.Height, Height, Owner.OwnedForms.Length );
+			}
+			WelraTia.Ett.Logic.Presenter.WindowManager.Instance.AddWindow( this );
+		}
+
+		protected override void OnClosed( System.EventArgs e )
+		{
+			// Pairs with AddWindow in OnShown, so the window manager holds only shown, unclosed
+			// dialogs.
+			WelraTia.Ett.Logic.Presenter.WindowManager.Instance.RemoveWindow( this );
+		}
+
+	   protected override void Dispose( bool disposing )
+	   {
+		   if( disposing && ( components != null ) )
+		   {
+			   components.Dispose();
+		   }
+		   base.Dispose( disposing );
+	   }
+
+		#region Vom Windows Form-Designer generierter Code
+		private System.ComponentModel.IContainer components;
+		private WelraTia.Ett.Gui.AddDmxGroup addDmxGroup1;
+		#endregion
+
+      private void InitializeComponent()
+      {
+			this.addDmxGroup1 = new WelraTia.Ett.Gui.AddDmxGroup();
+			this.SuspendLayout();
+			//
+			// addDmxGroup1
+			//
+			this.addDmxGroup1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.addDmxGroup1.Location = new System.Drawing.Point( 6, 6 );
+			this.addDmxGroup1.Name = "addDmxGroup1";
+			this.addDmxGroup1.Size = new System.Drawing.Size( 330, 160 );
+			this.addDmxGroup1.TabIndex = 0;
+			//
+			// AddDmxGroupForm
+			//
+			this.AutoScaleDimensions = new System.Drawing.SizeF( 6F, 13F );
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size( 342, 172 );
+			this.Controls.Add( this.addDmxGroup1 );
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "AddDmxGroupForm";
+			this.Padding = new System.Windows.Forms.Padding( 6 );
+			this.ShowIcon = false;
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+			this.Text = "AddDmxGroupForm";
+			this.ResumeLayout( false );
+		}
+   }
+}

@@ -1,0 +1,35 @@
+using System;
+using ZALNOVIO.ETT.Language;
+using ZALNOVIO.Logging;
+using WelraTia.Ett;
+using WelraTia.Ett.Common;
+using WelraTia.Ett.Common.Configs;
+using WelraTia.Ett.Core;
+using WelraTia.Ett.DMX;
+using WelraTia.Ett.Gateway;
+using WelraTia.Ett.Gateway.Container;
+using WelraTia.Ett.Gui;
+using WelraTia.Ett.Gui.Presenter;
+using WelraTia.Ett.Logic;
+using WelraTia.Ett.Logic.Presenter;
+using WelraTia.EttAPI.Interfaces;
+
+namespace WelraTia.Ett.Gui
+{
+	static class Program
+	{
+		/// <summary>
+		/// Der Haupteinstiegspunkt für die Anwendung.
+		/// </summary>
+		[STAThread]
+		static void Main(string[] args)
+		{
+			// Both calls must come before the first window is created;
+			// SetCompatibleTextRenderingDefault throws once one exists.
+			System.Windows.Forms.Application.EnableVisualStyles();
+			System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+			// Blocks until the main form closes; the command-line arguments are handed to it.
+			System.Windows.Forms.Application.Run(new FormGui(args));
+		}
+	}
+}

@@ -1,0 +1,23 @@
+namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Download
+{
+  /// <summary>
+  /// Delete step with an empty file ident, unlike the palette step, which sets one.
+  /// </summary>
+  public class DMXGw3DeleteData : DMXGw3DeleteBasic
+  {
+    private const int DELAY_MESSAGE = 100;
+    private const int DELAY_ERROR = 100;
+    private const int DELAY_FINISHED = 1000;
+    private const int DEFAULT_MAX_REPEAT = 5;
+
+    public DMXGw3DeleteData()
+    {
+      this.m_MaxRepeat = 5;
+      this.m_DelayMessage = 100;
+      this.m_DelayError = 100;
+      // Wait after finishing, ten times the message and error delays of 100.
+      this.m_DelayFinished = DELAY_FINISHED;
+      this.m_FileIdent = string.Empty;
+    }
+  }
+}

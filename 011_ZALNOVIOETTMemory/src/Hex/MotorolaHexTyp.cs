@@ -1,0 +1,11 @@
+using System;
+
+namespace ZALNOVIO.ETT.Memory.Hex
+{
+    /// <summary>
+    /// This type has no members.
+    /// </summary>
+    internal class MotorolaHexTyp
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace ZALNOVIO.ETT.XPort
+    {
+    /// <summary>
+    /// Payload size without the command and count header bytes.
+    /// </summary>
+    public class XPortRecord05 : XPortRecordBase
+        {
+        private const Int32 RecordSize = 126;
+
+        public XPortRecord05()
+            {
+            // just the data without command and count
+
+            m_cbData = RecordSize;
+            Data = new Byte[cbData];
+            }
+        }
+    }

@@ -1,0 +1,9 @@
+using System;
+
+namespace WelraTia.Ett.Net
+{
+	internal interface IHttpConnection
+	{
+		Boolean connect(Uri uri, string user, string password);
+	}
+}

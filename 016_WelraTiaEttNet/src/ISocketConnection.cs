@@ -1,0 +1,13 @@
+using System.Net;
+
+namespace WelraTia.Ett.Net
+{
+	internal interface ISocketConnection
+	{
+		bool connect(IPAddress ip, SocketAddress socket);
+
+		bool write(byte[] bytesToWrite);
+
+		byte[] read();
+	}
+}
