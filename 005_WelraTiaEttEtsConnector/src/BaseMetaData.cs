@@ -1,10 +1,18 @@
 using System;
 using System.IO;
+using System.Xml.Serialization;
 
 namespace WelraTia.Ett.EtsConnector
 {
     public class BaseMetaData
     {
+        public BMBaseData BaseData;
+        public BMMetaData MetaData;
+        [XmlAttribute]
+        public int VersionMajor;
+        [XmlAttribute]
+        public int VersionMinor;
+
         /// <summary>
         /// Fills the placeholders of a template read from a path relative to the working directory;
         /// returns null if reading fails.
@@ -26,6 +34,8 @@ namespace WelraTia.Ett.EtsConnector
 
         public BaseMetaData()
         {
+            BaseData = new BMBaseData();
+            MetaData = new BMMetaData();
         }
     }
 }

@@ -73,14 +73,14 @@ namespace WelraTia.Ett.Net
 				foreach (NetworkStream clientStream in m_ClientStreams)
 				{
 					clientStream.Close();
-					m_Logger.WriteLine(ETTLogLevel.TRACE, String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "ClientStream gescklossen."));
+					m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "ClientStream gescklossen."));
 				}
 
 
 			}
 			catch (Exception e)
 			{ 
-				m_Logger.WriteLine(ETTLogLevel.ERROR, "Fehler beim schließen der Connection: " + e.StackTrace);
+				m_Logger.WriteLine(ETTLogLevel.Error, "Fehler beim schließen der Connection: " + e.StackTrace);
 			}
 
 		}
@@ -106,15 +106,15 @@ namespace WelraTia.Ett.Net
 				if (e.ErrorCode == 10004)
 				{ //WSACancelBlockingCall
 					string message = String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "TcpListener abgebrochen");
-					m_Logger.WriteLine(ETTLogLevel.INFO, message);
+					m_Logger.WriteLine(ETTLogLevel.Info, message);
 				}
 				else {
-					m_Logger.WriteLine(ETTLogLevel.ERROR, "TcpListener abgebrochen: " + e.StackTrace);
+					m_Logger.WriteLine(ETTLogLevel.Error, "TcpListener abgebrochen: " + e.StackTrace);
 				}
 			}
 			catch (Exception e)
 			{
-				m_Logger.WriteLine(ETTLogLevel.ERROR, "Bug hat wieder zugeschlagen!!!: " + e.StackTrace);
+				m_Logger.WriteLine(ETTLogLevel.Error, "Bug hat wieder zugeschlagen!!!: " + e.StackTrace);
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace WelraTia.Ett.Net
 			}
 			catch (Exception e)
 			{
-				m_Logger.WriteLine(ETTLogLevel.ERROR, "WriteResponse abgebrochen: " + e.StackTrace);
+				m_Logger.WriteLine(ETTLogLevel.Error, "WriteResponse abgebrochen: " + e.StackTrace);
 			}
 		}
 

@@ -34,7 +34,7 @@ namespace WelraTia.Ett.Net
 			}
 				
 			string message = String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "UDP msg sent: " + address + ":" + port);
-			m_Logger.WriteLine(ETTLogLevel.INFO, message);
+			m_Logger.WriteLine(ETTLogLevel.Info, message);
 			
 		}
 

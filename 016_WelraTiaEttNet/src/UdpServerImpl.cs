@@ -27,7 +27,7 @@ namespace WelraTia.Ett.Net
 
 			if (m_Listener == null)
 			{
-				m_Logger.WriteLine(ETTLogLevel.INFO, "Start UDP Listener.");
+				m_Logger.WriteLine(ETTLogLevel.Info, "Start UDP Listener.");
 				m_ListenPort = port;
 				m_ListenThread = new Thread(new ThreadStart(Reader));
 				m_ListenThread.Name = "UdpListener"; ;
@@ -64,20 +64,20 @@ namespace WelraTia.Ett.Net
 				}
 				else
 				{
-					m_Logger.WriteLine(ETTLogLevel.ERROR, e.ToString());
+					m_Logger.WriteLine(ETTLogLevel.Error, e.ToString());
 					m_SocketError = "Unknown Error.";	
 				}
 			}
 			catch (Exception e)
 			{
-				m_Logger.WriteLine(ETTLogLevel.ERROR, e.ToString());
+				m_Logger.WriteLine(ETTLogLevel.Error, e.ToString());
 			}
 		}
 
 		public void CloseConnection()
 		{
 			string message = String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "ErrorTrace1.");
-			m_Logger.WriteLine(ETTLogLevel.INFO, message);
+			m_Logger.WriteLine(ETTLogLevel.Info, message);
 			m_Done = true;
 			CloseListener();
 		}
@@ -93,7 +93,7 @@ namespace WelraTia.Ett.Net
 			}
 			string message = String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "UDP Listener closed.");
 
-			m_Logger.WriteLine(ETTLogLevel.INFO, message);
+			m_Logger.WriteLine(ETTLogLevel.Info, message);
 		}
 
 	}

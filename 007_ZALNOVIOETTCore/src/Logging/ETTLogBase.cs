@@ -66,10 +66,11 @@ namespace ZALNOVIO.ETT.Core.Logging
                     // Close any log file if the new log level is Off
                     if (value == ETTLogLevel.Off) 
                     {
-                        // Moving to Off closes the writer; choosing another level later does not
-                        // reopen it, so IsWriteable returns false until Open runs again.
+                        // Moving to Off closes the writer
                         Close();
                     }
+                    // Leaving Off reopens the writer closed above
+                    else if (m_swLog == null) Open();
 
                     // Set log level
                     m_LogLevel = value;

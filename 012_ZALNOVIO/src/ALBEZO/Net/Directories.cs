@@ -1,4 +1,4 @@
-namespace ZALNOVIO.ALBEZO.Net {
+namespace ZALNOVIO.ETT.Net {
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -7,17 +7,17 @@ namespace ZALNOVIO.ALBEZO.Net {
     /// The collection is its own enumerator, so there is one shared position: nested or concurrent
     /// foreach loops over the same instance interfere with each other.
     /// </summary>
-    public class ALBEZODirectoryCollection : IEnumerable, IEnumerator // inherit from IEnumerable for foreach()
+    public class ETTDirectoryCollection : IEnumerable, IEnumerator // inherit from IEnumerable for foreach()
     {
-        public List<ALBEZODirectoryItem> Items;
+        public List<ETTDirectoryItem> Items;
 
         public int Count { get { return Items.Count; } }
         
-        public ALBEZODirectoryCollection ()
+        public ETTDirectoryCollection ()
         {
             // Reset only sets the position, so calling it before Items exists is harmless.
             Reset();
-            Items = new List<ALBEZODirectoryItem>();
+            Items = new List<ETTDirectoryItem>();
         }
         
         public void Clear()
@@ -25,14 +25,14 @@ namespace ZALNOVIO.ALBEZO.Net {
             Items.Clear();
         }
         
-        public void Add(ALBEZODirectoryItem _Item)
+        public void Add(ETTDirectoryItem _Item)
         {
             Items.Add (_Item);
         }
         
         public override String ToString ()
         {
-            return String.Format ("ALBEZODirectoryCollection.ALBEZODirectoryItem[].Count = {0}", Items.Count);
+            return String.Format ("ETTDirectoryCollection.ETTDirectoryItem[].Count = {0}", Items.Count);
             
         }
 
@@ -77,7 +77,7 @@ namespace ZALNOVIO.ALBEZO.Net {
         /// </summary>
         public bool Contains(string _Name)
         {
-            foreach (ALBEZODirectoryItem item in Items)
+            foreach (ETTDirectoryItem item in Items)
             {
                 if (item.Name == _Name) return true;
             }

@@ -4,7 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 
-namespace ZALNOVIO.ALBEZO.XPort
+namespace ZALNOVIO.ETT.XPort
 {
     /// <summary>
     /// Configuration XPort

@@ -1,10 +1,10 @@
-namespace ZALNOVIO.ALBEZO.XPort
+namespace ZALNOVIO.ETT.XPort
 {
     using System;
     using System.Runtime.Serialization;
     using System.Net;
-    using ZALNOVIO.ALBEZO.XPort.Lantronix;
-    using ZALNOVIO.ALBEZO.Net;
+    using ZALNOVIO.ETT.XPort.Lantronix;
+    using ZALNOVIO.ETT.Net;
 
     /// <summary>
     /// XPortData

@@ -1,4 +1,4 @@
-namespace ZALNOVIO.ALBEZO.XPort
+namespace ZALNOVIO.ETT.XPort
 {
     using System;
     using System.Diagnostics;

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace ZALNOVIO.ALBEZO.XPort
+namespace ZALNOVIO.ETT.XPort
 {
     /// <summary>
     /// XPort Record 03

@@ -1,6 +1,6 @@
-namespace ZALNOVIO.ALBEZO.XPort
+namespace ZALNOVIO.ETT.XPort
 {
-    using ZALNOVIO.ALBEZO.Net;
+    using ZALNOVIO.ETT.Net;
 
     /// <summary>
     /// XPort Record 04 - 126 byte

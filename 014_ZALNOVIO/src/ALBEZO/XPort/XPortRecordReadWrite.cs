@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 
-namespace ZALNOVIO.ALBEZO.XPort
+namespace ZALNOVIO.ETT.XPort
 {
     /// <summary>
     /// summary for XPortRecordReadWrite

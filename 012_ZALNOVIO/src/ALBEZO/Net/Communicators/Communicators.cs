@@ -1,6 +1,6 @@
-namespace ZALNOVIO.ALBEZO.Net.Communicators
+namespace ZALNOVIO.ETT.Net.Communicators
 {
-    using ZALNOVIO.ALBEZO.Core.Helper;
+    using ZALNOVIO.ETT.Core.Helper;
     using Net.Events;
     using System;
     using System.IO;
@@ -22,14 +22,14 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
     /// 192.168.127.253:
     /// 
     /// string url = "cgi-bin/config_get.cgi?CONFIGID=0x000009ac";
-    /// ALBEZOHttpRequest httprequest = new ALBEZOHttpRequest();
+    /// ETTHttpRequest httprequest = new ETTHttpRequest();
     /// httprequest.IPAddr = IPAddress.Parse("192.168.127.253");
     /// httprequest.Execute(url);
     /// 
     /// Use the event HttpResult to get the result. The parameter result will contain 
     /// the reply.
     /// </summary>
-    public class ALBEZOHttpRequest : ALBEZOLogEvents
+    public class ETTHttpRequest : ETTLogEvents
     {
         private event EventHandler<EventHttpResult> m_HttpResult = null;
         public event EventHandler<EventHttpResult> HttpResult
@@ -79,7 +79,7 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
             set { m_Password = value; }
         }
 
-        public ALBEZOHttpRequest()
+        public ETTHttpRequest()
         {
             // Empty strings rather than null keep NetworkCredential usable if authentication is
             // enabled without setting credentials.
@@ -157,9 +157,9 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
     /// This class implements the IETTStringCommunicator interface.
     /// It trasmits the Event Received if data has been received.
     /// </summary>
-    public class ALBEZOHttpCommunicator : ALBEZOLogEvents, Core.Interfaces.IETTStringCommunicator
+    public class ETTHttpCommunicator : ETTLogEvents, Core.Interfaces.IETTStringCommunicator
     {
-        private ALBEZOHttpRequest m_ALBEZOHttpRequest;
+        private ETTHttpRequest m_ALBEZOHttpRequest;
 
         private event EventHandler<Core.Events.EventString> m_Received;
         public event EventHandler<Core.Events.EventString> Received
@@ -227,14 +227,14 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
             set { m_Processor = value; }
         }
 
-        public ALBEZOHttpCommunicator()
+        public ETTHttpCommunicator()
         {
             // Debug forwarding is on by default; the request still produces the messages, they are
             // only filtered here.
             MsgDebugEnabled = true;
             Processor = string.Empty;
 
-            m_ALBEZOHttpRequest = new ALBEZOHttpRequest();
+            m_ALBEZOHttpRequest = new ETTHttpRequest();
             m_ALBEZOHttpRequest.HttpResult += new EventHandler<EventHttpResult>(Event_HttpResult);
             m_ALBEZOHttpRequest.MsgException += new EventHandler<Core.Events.EventException>(Event_MsgException);
             m_ALBEZOHttpRequest.MsgError += new EventHandler<Core.Events.EventString>(Event_MsgError);
@@ -242,7 +242,7 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
             m_ALBEZOHttpRequest.MsgDebug += new EventHandler<Core.Events.EventString>(Event_MsgDebug);
         }
 
-        #region Events from ALBEZOHttpRequest
+        #region Events from ETTHttpRequest
 
         private void Event_MsgDebug(object sender, Core.Events.EventString e)
         {
@@ -315,23 +315,23 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
 
     //----------------------------------------------------------------------------
     /// <summary>
-    /// This class encapsulates the ALBEZOXcrRequest for configuration data 
+    /// This class encapsulates the ETTXcrRequest for configuration data 
     /// of ALBEZO devices. It provides a Write method and trasmits a XcrResult
     /// if the request has been executed.
     /// 
     /// Usage
     /// -----
     /// 
-    /// ALBEZOXcrCommunicator communicator = new ALBEZOXcrCommunicator();
+    /// ETTXcrCommunicator communicator = new ETTXcrCommunicator();
     /// communicator.MsgDebugEnabled = true;
     /// communicator.IPAddr = "192.168.127.253";
     /// communicator.XcrResult += ...write your event handler which gets an EventXcrResult...
     /// communicator.Write(content);
     /// 
     /// </summary>
-    public class ALBEZOXcrCommunicator : ALBEZOLogEvents
+    public class ETTXcrCommunicator : ETTLogEvents
     {
-        private ALBEZOXcrRequest m_ALBEZOXcrRequest;
+        private ETTXcrRequest m_ALBEZOXcrRequest;
 
         private event EventHandler<Net.Events.EventXcrResult> m_XcrResult;
         public event EventHandler<Net.Events.EventXcrResult> XcrResult
@@ -381,9 +381,9 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
             set { m_ALBEZOXcrRequest.Password = value; }
         }
 
-        public ALBEZOXcrCommunicator()
+        public ETTXcrCommunicator()
         {
-            m_ALBEZOXcrRequest = new ALBEZOXcrRequest();
+            m_ALBEZOXcrRequest = new ETTXcrRequest();
             m_ALBEZOXcrRequest.MsgDebugEnabled = true;
             m_ALBEZOXcrRequest.MsgException += new EventHandler<Core.Events.EventException>(Event_MsgException);
             m_ALBEZOXcrRequest.MsgError += new EventHandler<Core.Events.EventString>(Event_MsgError);
@@ -392,7 +392,7 @@ namespace ZALNOVIO.ALBEZO.Net.Communicators
             m_ALBEZOXcrRequest.XcrResult += new EventHandler<Net.Events.EventXcrResult>(Event_XcrResult);
         }
 
-        #region Events from ALBEZOXcrRequest
+        #region Events from ETTXcrRequest
 
         private void Event_MsgDebug(object sender, Core.Events.EventString e)
         {

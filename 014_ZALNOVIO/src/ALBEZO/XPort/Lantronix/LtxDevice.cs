@@ -1,4 +1,4 @@
-namespace ZALNOVIO.ALBEZO.XPort.Lantronix
+namespace ZALNOVIO.ETT.XPort.Lantronix
 {
     /// <summary>
     /// LtxDevice, may be SW responsible

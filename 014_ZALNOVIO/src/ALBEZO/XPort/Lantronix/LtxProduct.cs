@@ -2,7 +2,7 @@ using System;
 #region "References"
 #endregion
 
-namespace ZALNOVIO.ALBEZO.XPort.Lantronix
+namespace ZALNOVIO.ETT.XPort.Lantronix
 {
     /// <summary>
     /// LtxProduct
