@@ -4,7 +4,6 @@ using System.Linq;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
-using ZALNOVIO.ETT.Core.Core;
 using ZALNOVIO.ETT.Core.Logging;
 
 namespace WelraTia.Ett.Data
@@ -434,7 +433,7 @@ namespace WelraTia.Ett.Data
             if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.Master)
             {
                 m_ObjectData.FlagCommunication = Constants.Inits.BOOLEAN_TRUE;
-                if (objType == KnxObjectType.State)
+                if (objType == KnxObjectType.Status)
                 {
                     m_ObjectData.FlagTransmit = Constants.Inits.BOOLEAN_TRUE;
                 }
@@ -703,7 +702,7 @@ namespace WelraTia.Ett.Data
             }
             catch (Exception exception)
             {
-                m_Log.WriteLine(ETTLogLevel.Warning, "Move GroupData failed." + exception.Message);
+                m_Log.WriteLine(ETTLogLevel.Error, "Move GroupData failed." + exception.Message);
             }
             return false;
         }

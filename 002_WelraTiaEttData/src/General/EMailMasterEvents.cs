@@ -45,7 +45,7 @@ namespace WelraTia.Ett.Data.General
             // The address and mail objects are created up front so that a new event never holds
             // nulls. The default rule is "equals 0".
             this.Address = new KnxAddressData();
-            this.Operation = BoolElement.EqualsTo;
+            this.Operation = BoolElement.Equal;
             this.Value = 0;
             this.Mail = new EMailSettings();
         }

@@ -57,12 +57,12 @@ namespace WelraTia.Ett.Data.Knx
         public UInt16 SubGroup3Layer
         {
             // In three-level form the sub group is the low 8 bits. For example, 2563 gives 3.
-            get { return (UInt16)(this.m_Adress & WelraTia.Ett.Constants.Default.USHORT_255); }
+            get { return (UInt16)(this.m_Adress & Constants.Default.USHORT_255); }
         }
         public UInt16 SubGroup2Layer
         {
             // In two-level form the sub group is the low 11 bits. For example, 2563 gives 515.
-            get { return (UInt16)(this.m_Adress & WelraTia.Ett.Constants.Default.USHORT_2047); }
+            get { return (UInt16)(this.m_Adress & Constants.Default.USHORT_2047); }
         }
         #endregion  // Properties
 
@@ -88,7 +88,7 @@ namespace WelraTia.Ett.Data.Knx
         /// that do not fit are truncated.
         /// </summary>
         public KnxAddressData(UInt16 main, UInt16 mid, UInt16 sub, string name)
-            : this((UInt16)((main << WelraTia.Ett.Constants.Default.USHORT_11) + (mid << WelraTia.Ett.Constants.Default.USHORT_8) + sub), name)
+            : this((UInt16)((main << Constants.Default.USHORT_11) + (mid << Constants.Default.USHORT_8) + sub), name)
         {
 
         }
@@ -97,7 +97,7 @@ namespace WelraTia.Ett.Data.Knx
         /// Packs a two-level address as main shifted by 11 plus sub. For example, 1/515 gives 2563.
         /// </summary>
         public KnxAddressData(UInt16 main, UInt16 sub, string name)
-            : this((UInt16)((main << WelraTia.Ett.Constants.Default.USHORT_11) + sub), name)
+            : this((UInt16)((main << Constants.Default.USHORT_11) + sub), name)
         {
 
         }
