@@ -298,7 +298,7 @@ namespace WelraTia.Ett.Logic
         }
 
         /// <summary>
-        /// Schalter gives Dpt1, Dimmer gives Dpt3, Wert gives Dpt8.
+        /// Each SimpleDpt gives the Dpt of the same name.
         /// </summary>
         private Dpt SimpleDptToDpt(SimpleDpt simpe)
         {
@@ -306,13 +306,13 @@ namespace WelraTia.Ett.Logic
             switch (simpe)
             {
                 case SimpleDpt.Schalter:
-                    e = Dpt.Dpt1;
+                    e = Dpt.Schalter;
                     break;
                 case SimpleDpt.Dimmer:
-                    e = Dpt.Dpt3;
+                    e = Dpt.Dimmer;
                     break;
                 case SimpleDpt.Wert:
-                    e = Dpt.Dpt8;
+                    e = Dpt.Wert;
                     break;
                 case SimpleDpt.None:
                     e = Dpt.None;
@@ -350,13 +350,13 @@ namespace WelraTia.Ett.Logic
             int e = 0;
             switch (simpe)
             {
-                case Dpt.Dpt1:
+                case Dpt.Schalter:
                     e = 0;
                     break;
-                case Dpt.Dpt3:
+                case Dpt.Dimmer:
                     e = 1;
                     break;
-                case Dpt.Dpt8:
+                case Dpt.Wert:
                     e = 2;
                     break;
                 case Dpt.None:

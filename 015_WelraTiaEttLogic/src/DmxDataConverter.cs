@@ -77,7 +77,7 @@ namespace WelraTia.Ett.Logic
                     channelNodeProperty.Name = string.Format("DMX: {0} '{1}'", oneChannelData.ChannelNumber.ToString(),oneChannelData.Description);
                     channelNodeProperty.ParentNode = groupNodeProperty;
                     channelNodeProperty.DataObject = oneChannelData;
-                    channelNodeProperty.ChannelNodeTyp = oneChannelData.ChannelType;
+                    channelNodeProperty.ChannelNodeTyp = (ChannelNodeTyp)oneChannelData.ChannelType;
                     groupNodeProperty.ChildNodes.Add(channelNodeProperty);
                     AddObjDataList(oneChannelData, channelNodeProperty,gam);
                     // This must run after the channel node has been added under its group, because
@@ -132,11 +132,11 @@ namespace WelraTia.Ett.Logic
 
                         // An input object whose type is neither one byte nor one bit keeps the
                         // default name of a new node.
-                        if (limit.LimitInputObj.Dpt == Dpt._1Byte )
+                        if (limit.LimitInputObj.Dpt == Dpt.Wert )
                         {
                             inputObj.Name = string.Format("{0}", NotifyHelper.Translate("LIMITS_GUIDELINE_OBJECT"));
                         }
-                        else if (limit.LimitInputObj.Dpt == Dpt._1Bit )
+                        else if (limit.LimitInputObj.Dpt == Dpt.Schalter )
                         {
                             inputObj.Name = string.Format("{0}", NotifyHelper.Translate("LIMITS_TEACH_IN_OBJ"));
                         }

@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Timers;
 using WelraTia.Ett.Data;
-using WelraTia.Ett.Data.Xml;
-using WelraTia.Ett.Data.Tp1;
-using WelraTia.Ett.Data.Etsconnect;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
-using WelraTia.Ett.Data.Ets;
 using WelraTia.Ett.Common;
-using WelraTia.Ett.Common.GlobalConstants;
 using WelraTia.Ett.Validation;
-using ETTClientFramework;
 
 namespace WelraTia.Ett.Logic
 {
@@ -113,7 +107,7 @@ namespace WelraTia.Ett.Logic
 
                                 // Addresses with a DPT set are typed as referenced, so the view
                                 // can tell them apart from unused ones.
-                                if (subAddrKvp.Value.Dpt == Dpt.NotAssociated)
+                                if (subAddrKvp.Value.Dpt == Dpt.None)
                                 {
                                     npSubAddr = new NodePropertyKnx(subAddrKvp.Value.SubGroup3Layer, RangeTyp.SubGroup);                                    
                                 }
@@ -125,7 +119,7 @@ namespace WelraTia.Ett.Logic
                                 npSubAddr.FullAddress = subAddrKvp.Key;
                                 npSubAddr.DataObject = subAddrKvp.Value;
                                 npSubAddr.Name = subAddrKvp.Value.Name;
-                                npSubAddr.Dpt = subAddrKvp.Value.Dpt;
+                                npSubAddr.Dpt = (SimpleDpt)subAddrKvp.Value.Dpt;
 
                                 npMid.ChildNodes.Add(npSubAddr);
                             }
@@ -168,7 +162,7 @@ namespace WelraTia.Ett.Logic
                     {
                         if (mainKvp.Value.MainGroup == subKvp.Value.MainGroup)
                         {
-                            if (subKvp.Value.Dpt == Dpt.NotAssociated)
+                            if (subKvp.Value.Dpt == Dpt.None)
                             {
                                 npSub = new NodePropertyKnx(subKvp.Value.SubGroup2Layer, RangeTyp.SubGroup);
                             }
@@ -178,7 +172,7 @@ namespace WelraTia.Ett.Logic
                             }
 
                             npSub.FullAddress = subKvp.Key;
-                            npSub.Dpt = subKvp.Value.Dpt;
+                            npSub.Dpt = (SimpleDpt)subKvp.Value.Dpt;
                             npSub.Name = subKvp.Value.Name;
 
                             npSub.DataObject = subKvp.Value;
@@ -250,7 +244,7 @@ namespace WelraTia.Ett.Logic
                     List<DmxChannelData> assoziations = DataConnector.GetInstance().CheckAddressForAssociation(adr.Value);
 
                     NodePropertyKnx tmpNpKnxAddr;
-                    if (adr.Value.Dpt == Dpt.NotAssociated)
+                    if (adr.Value.Dpt == Dpt.None)
                     {
                         tmpNpKnxAddr = new NodePropertyKnx(adr.Value.SubGroup3Layer, RangeTyp.SubGroup);
                     }
@@ -260,7 +254,7 @@ namespace WelraTia.Ett.Logic
                     }
 
                     tmpNpKnxAddr.FullAddress = adr.Key;
-                    tmpNpKnxAddr.Dpt = adr.Value.Dpt;
+                    tmpNpKnxAddr.Dpt = (SimpleDpt)adr.Value.Dpt;
                     tmpNpKnxAddr.Name = adr.Value.Name;
                     tmpNpKnxAddr.DataObject = adr.Value;
                     // Matches are collected first and removed after the loop, because removing

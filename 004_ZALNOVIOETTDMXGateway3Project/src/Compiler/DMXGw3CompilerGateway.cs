@@ -115,7 +115,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			// Dataset count is the number of parameter entries (channels plus masters), written as
 			// 2 bytes high byte first.
 			sendDataList.Add(new ETTGwData(DATASET_QUANTITY_START_ADDR,
-				TypeConvert.Int32To2ByteList(chParams.Count, ByteOrder.HighByteFirst)));
+				TypeConvert.Int32To2ByteList(chParams.Count, ByteOrder.Regular)));
 
 			projDl.fireMinorData("(11/17)", 55);
 
@@ -128,19 +128,19 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 
 			projDl.fireMinorData("(13/17)", 65);
 
-			sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.HighByteFirst)));
+			sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.Regular)));
 
 			projDl.fireMinorData("(14/17)", 70);
 
-			sendDataList.Add(new ETTGwData(DELAY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.DmxDelay, ByteOrder.HighByteFirst)));
+			sendDataList.Add(new ETTGwData(DELAY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.DmxDelay, ByteOrder.Regular)));
 
 			projDl.fireMinorData("(15/17)", 75);
 
-			sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.HighByteFirst)));
+			sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.Regular)));
 
 			projDl.fireMinorData("(16/17)", 80);
 
-			sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.HighByteFirst)));
+			sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.Regular)));
 
 			// The last three steps all report "(17/17)"; only the percentage still advances.
 			projDl.fireMinorData("(17/17)", 90);
@@ -220,15 +220,15 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 
 			projDl.fireMinorData("(11/14)", 75);
 
-			sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.HighByteFirst)));
+			sendDataList.Add(new ETTGwData(SENDING_CHANNEL_QUNTITY_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.SendingChannelQuantitiy, ByteOrder.Regular)));
 
 			projDl.fireMinorData("(12/14)", 80);
 
-			sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.HighByteFirst)));
+			sendDataList.Add(new ETTGwData(PHYSICALADDR_START_ADDR, TypeConvert.UInt16To2ByteArray(m_DCon.GetDataRoot().ProjData.PhysicalAddress, ByteOrder.Regular)));
 
 			projDl.fireMinorData("(13/14)", 85);
 
-			sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.HighByteFirst)));
+			sendDataList.Add(new ETTGwData(KNX_TELEGRAMRATE_LIMIT_START_ADDR, TypeConvert.Int32To2ByteArray(m_DCon.GetDataRoot().ProjData.TelegramRate, ByteOrder.Regular)));
 
 			// Fractional step labels keep the count at 14 while adding the time base and mail
 			// steps.
@@ -330,8 +330,8 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			for (int mailSettIndex = 0; mailSettIndex < masterEventsArray.Length; mailSettIndex++)
 			{
 				// With no address, two zero bytes stand in; the DPT code below is then also 0.
-				retList.AddRange(masterEventsArray[mailSettIndex].Address == null ? new byte[2] : TypeConvert.Int32To2ByteArray((int)masterEventsArray[mailSettIndex].Address.Address, ByteOrder.HighByteFirst));
-				retList.AddRange(TypeConvert.Int32To4ByteArray(masterEventsArray[mailSettIndex].Value, ByteOrder.HighByteFirst));
+				retList.AddRange(masterEventsArray[mailSettIndex].Address == null ? new byte[2] : TypeConvert.Int32To2ByteArray((int)masterEventsArray[mailSettIndex].Address.Address, ByteOrder.Regular));
+				retList.AddRange(TypeConvert.Int32To4ByteArray(masterEventsArray[mailSettIndex].Value, ByteOrder.Regular));
 				retList.Add(TypeConvert.Int32ToByte(masterEventsArray[mailSettIndex].Address != null ? MailDptToInt(masterEventsArray[mailSettIndex].Address.Dpt) : 0));
 				retList.Add(TypeConvert.Int32ToByte(MailOperationToInt(masterEventsArray[mailSettIndex].Operation)));
 				int helpInt = 0;
@@ -386,11 +386,11 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 		{
 			switch (dpt)
 			{
-				case Dpt.DPT1ST1BIT:
+				case Dpt.Schalter:
 					return 0;
-				case Dpt.DPT12ST32BIT:
+				case Dpt.Byte4:
 					return 1;
-				case Dpt.DPT5ST8BIT:
+				case Dpt.Wert:
 					return 3;
 				default:
 					return 0;
@@ -483,8 +483,8 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			int counter = 0;
 			for (int index = 1; index <= (int)DmxNumbers.MaxChannels; index++)
 			{
-				CalculateObjNumber(index, Dpt.DPT1ST1BIT, objectsTypeDict, sendingTable, ref counter);
-				CalculateObjNumber(index, Dpt.DPT5ST8BIT, objectsTypeDict, sendingTable, ref counter);
+				CalculateObjNumber(index, Dpt.Schalter, objectsTypeDict, sendingTable, ref counter);
+				CalculateObjNumber(index, Dpt.Wert, objectsTypeDict, sendingTable, ref counter);
 			}
 		}
 
@@ -592,11 +592,11 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 		/// </summary>
 		private static void BuildEObjectType(EObjectType objType, KnxObjectData dmxObject)
 		{
-			if (dmxObject.Dpt == Dpt.DPT1ST1BIT)
+			if (dmxObject.Dpt == Dpt.Schalter)
 			{
 				objType.PeKnxObjectType = EnumKnxObjectType.Schalten1Bit;
 			}
-			else if (dmxObject.Dpt == Dpt.DPT5ST8BIT)
+			else if (dmxObject.Dpt == Dpt.Wert)
 			{
 				objType.PeKnxObjectType = EnumKnxObjectType.Wert8Bit;
 			}
@@ -630,7 +630,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 				{
 					if (mChannel.Value == group.Value.DmxChannelObject)
 					{
-						System.Array.Copy(TypeConvert.Int32To3ByteArray(group.Key, ByteOrder.HighByteFirst), 0, byteArray, counter, itemIndexLen);
+						System.Array.Copy(TypeConvert.Int32To3ByteArray(group.Key, ByteOrder.Regular), 0, byteArray, counter, itemIndexLen);
 						counter += itemIndexLen;
 					}
 				}
@@ -697,7 +697,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			foreach (KeyValuePair<int, EKnxObject> item in gatewayObjectList)
 			{
 				//Nur 1 Bit coms kommen in Anzeigetabelle.
-				if (((KnxObjectData)item.Value.KnxObject).ObjectType == KnxObjectType.COMS1BIT)
+				if (((KnxObjectData)item.Value.KnxObject).ObjectType == KnxObjectType.Status)
 				{
 					foreach (KeyValuePair<int, EDmxChannelParameter> param in parameters)
 					{
@@ -710,7 +710,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 								//Nur für Kanäle mit Koms in Tabelle aufnehmen.
 								if (((KnxObjectData)item.Value.KnxObject).ObjectNumber == knxObject2.ObjectNumber)
 								{
-									System.Array.Copy(TypeConvert.Int32To2ByteArray(item.Key, ByteOrder.HighByteFirst), 0, responseList, param.Value.ChannelNumber * 0x02, 0x02);
+									System.Array.Copy(TypeConvert.Int32To2ByteArray(item.Key, ByteOrder.Regular), 0, responseList, param.Value.ChannelNumber * 0x02, 0x02);
 								}
 							}
 						}
@@ -724,7 +724,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			{
 				foreach (KnxObjectData knxObject1 in listElement.Value.KnxObjectDataList)
 				{
-					if (knxObject1.ObjectType == KnxObjectType.COMS1BIT)
+					if (knxObject1.ObjectType == KnxObjectType.Status)
 					{
 						foreach (KeyValuePair<int, EKnxObject> item in gatewayObjectList)
 						{
@@ -732,7 +732,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 							{
 								//ObjNr entspricht Gruppennummer.
 								//Nur für Kanäle mit Koms.
-								System.Array.Copy(TypeConvert.Int32To2ByteArray(item.Key, ByteOrder.HighByteFirst), 0, responseList, akt * 0x02, 0x02);
+								System.Array.Copy(TypeConvert.Int32To2ByteArray(item.Key, ByteOrder.Regular), 0, responseList, akt * 0x02, 0x02);
 							}
 						}
 					}
@@ -756,7 +756,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 				DmxChannelData ch = (DmxChannelData)item.Value.DmxChannelObject;
 				foreach (KnxObjectData knxObject1 in ch.KnxObjectDataList)
 				{
-					if (knxObject1.ObjectType == KnxObjectType.SWITCHING)
+					if (knxObject1.ObjectType == KnxObjectType.Switch)
 					{
 						foreach (KeyValuePair<int, EKnxObject> kvp in knxObjects)
 						{
@@ -767,7 +767,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 							}
 						}
 					}
-					else if (knxObject1.ObjectType == KnxObjectType.TRANSMITVALUE)
+					else if (knxObject1.ObjectType == KnxObjectType.Value)
 					{
 						foreach (KeyValuePair<int, EKnxObject> kvp in knxObjects)
 						{
@@ -805,8 +805,8 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 					{
 						if (knxAddr.Value.Address == adrData.Address)
 						{
-							retList.AddRange(TypeConvert.UInt16To2ByteList(knxAddr.Key, ByteOrder.HighByteFirst));
-							retList.AddRange(TypeConvert.UInt16To2ByteList((ushort)kvp.Key, ByteOrder.HighByteFirst));
+							retList.AddRange(TypeConvert.UInt16To2ByteList(knxAddr.Key, ByteOrder.Regular));
+							retList.AddRange(TypeConvert.UInt16To2ByteList((ushort)kvp.Key, ByteOrder.Regular));
 							break;
 						}
 					}
@@ -815,7 +815,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 
 			List<byte> ret = new List<byte>();
 			// 1 Stelle - 0x00AB
-			ret.AddRange(TypeConvert.Int32To2ByteList(retList.Count / 4, ByteOrder.HighByteFirst));
+			ret.AddRange(TypeConvert.Int32To2ByteList(retList.Count / 4, ByteOrder.Regular));
 			// und n Stellen
 			ret.AddRange(retList);
 			return ret;
@@ -839,8 +839,8 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 						{
 							if (item.Value.Address == adrDat.Address)
 							{
-								retList.AddRange(TypeConvert.UInt16To2ByteList(item.Key, ByteOrder.HighByteFirst));
-								retList.AddRange(TypeConvert.UInt16To2ByteList((ushort)kvp.Key, ByteOrder.HighByteFirst));
+								retList.AddRange(TypeConvert.UInt16To2ByteList(item.Key, ByteOrder.Regular));
+								retList.AddRange(TypeConvert.UInt16To2ByteList((ushort)kvp.Key, ByteOrder.Regular));
 								break;
 							}
 						}
@@ -850,7 +850,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 
 			List<byte> ret = new List<byte>();
 			// 1 Stelle - 0x00AB
-			ret.AddRange(TypeConvert.Int32To2ByteList(retList.Count / 4, ByteOrder.HighByteFirst));
+			ret.AddRange(TypeConvert.Int32To2ByteList(retList.Count / 4, ByteOrder.Regular));
 			// und n Stellen
 			ret.AddRange(retList);
 			return ret;
@@ -858,7 +858,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 
 		/// <summary>
 		/// Keys run 0, 1, 2 in group order, master objects before each group's channel objects.
-		/// Every channel is included here, even TYPE4 channels left out of the parameters; such
+		/// Every channel is included here, even Direct channels left out of the parameters; such
 		/// objects get no group key.
 		/// </summary>
 		internal void BuildKnxObjekttabelle(EDmxChannelGroupDictionary channelGroups, EKnxObjectDictionary knxObjects)
@@ -904,16 +904,16 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			{
 				switch (srcKnxObject.ObjectType)
 				{
-					case KnxObjectType.DIMMINGDIRECTION:
+					case KnxObjectType.Dimmer:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Masterdimmen4Bit;
 						break;
-					case KnxObjectType.COMS1BIT:
+					case KnxObjectType.Status:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Status8Bit;
 						break;
-					case KnxObjectType.SWITCHING:
+					case KnxObjectType.Switch:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Masterdimmen1Bit;
 						break;
-					case KnxObjectType.TRANSMITVALUE:
+					case KnxObjectType.Value:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Masterdimmen8Bit;
 						break;
 				}
@@ -922,16 +922,16 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			{
 				switch (srcKnxObject.ObjectType)
 				{
-					case KnxObjectType.DIMMINGDIRECTION:
+					case KnxObjectType.Dimmer:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Dimmen4Bit;
 						break;
-					case KnxObjectType.COMS1BIT:
+					case KnxObjectType.Status:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Status8Bit;
 						break;
-					case KnxObjectType.SWITCHING:
+					case KnxObjectType.Switch:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Schalten1Bit;
 						break;
-					case KnxObjectType.TRANSMITVALUE:
+					case KnxObjectType.Value:
 						eKnxObject.PeKnxObjectType = EnumKnxObjectType.Wert8Bit;
 						break;
 				}
@@ -968,7 +968,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 					{
 						// Uses Quantity rather than the return value of KanalParameterZuordnen, so
 						// the group must keep it equal to the reference count.
-						if (dc.ChannelType != DmxChannelType.TYPE4)
+						if (dc.ChannelType != DmxChannelType.Direct)
 						{
 							KanalParameterZuordnen(parameters, chGroup, dc);
 						}
@@ -983,9 +983,9 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			{
 				foreach (DmxChannelData dc in dg.DmxChannelList)
 				{
-					// TYPE4 channels without associations get no group, which matches the rule
+					// Direct channels without associations get no group, which matches the rule
 					// used when building the parameters.
-					if (!(dc.ChannelType == DmxChannelType.TYPE4 && !m_DconDmx.CheckIfChannelHasAssociations(dc)))
+					if (!(dc.ChannelType == DmxChannelType.Direct && !m_DconDmx.CheckIfChannelHasAssociations(dc)))
 					{
 						EDmxChannelGroup chGroup = new EDmxChannelGroup();
 						destGroups.Add(startAdress, chGroup);
@@ -1039,7 +1039,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			{
 				foreach (DmxChannelData channel in block.DmxChannelList)
 				{
-					if (channel.ChannelType == DmxChannelType.TYPE4 && !m_DconDmx.CheckIfChannelHasAssociations(channel))
+					if (channel.ChannelType == DmxChannelType.Direct && !m_DconDmx.CheckIfChannelHasAssociations(channel))
 					{
 						continue;
 					}
@@ -1134,7 +1134,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 		{
 			if (!m_EmptyProj)
 			{
-				if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.MASTER)
+				if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.Master)
 				{
 					BuildMasterDlData(sendDataList, projDl);
 				}

@@ -52,7 +52,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
             GwRemoteDataMngr DataMngr = new GwRemoteDataMngr();
             // In single mode the gateway is flagged as master, and object numbers come from the
             // KNX object dictionary rather than the sending table.
-            DataMngr.Collection.IsMaster = (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.SingleMode);
+            DataMngr.Collection.IsMaster = (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.Master);
 
             foreach (DmxGroupData DmxGrp in Groups)// Listing all the remote page groups
             {
@@ -106,16 +106,16 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
                 // appears in the output with that number.
                 int knxObjectDataNr = ObjNumberFromGateway(knxObjectData);
 
-                if (knxObjectData.ObjectType == KnxObjectType.DmxColorSwitchingObject)
+                if (knxObjectData.ObjectType == KnxObjectType.Switch)
                         knxObjSwitch = new KNXObject(knxObjectDataNr, KNXDPT.Switch); 
 
-                if (knxObjectData.ObjectType == KnxObjectType.DimmingColorOnOffOject)
+                if (knxObjectData.ObjectType == KnxObjectType.Dimmer)
                         knxObjDimming = new KNXObject(knxObjectDataNr, KNXDPT.Dimming);
 
-                if (knxObjectData.ObjectType == KnxObjectType.DmxValueObject)
+                if (knxObjectData.ObjectType == KnxObjectType.Value)
                         knxObjValue = new KNXObject(knxObjectDataNr, KNXDPT.Value);
 
-                if (knxObjectData.ObjectType == KnxObjectType.DmxStatusObject)
+                if (knxObjectData.ObjectType == KnxObjectType.Status)
                         knxObjStatus = new KNXObject(knxObjectDataNr, KNXDPT.unknown);
             }
 
@@ -130,7 +130,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
         /// </summary>
         private Int32 ObjNumberFromGateway(KnxObjectData inObj)
         {
-            if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.SingleMode)
+            if (m_DCon.GetDmxGatewayMode() == DmxGatewayMode.Master)
             { 
                 foreach (KeyValuePair<Int32, EKnxObject> knxObjDict in m_KnxObjDict)
                 {

@@ -1,4 +1,3 @@
-using ZALNOVIO.ETT.DMX.Gateway3.Project.Xml;
 
 namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
 {

@@ -33,11 +33,11 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
                     // Each group is written as a two-byte Quantity, high byte first, followed by
                     // one three-byte reference per entry in ChannelParamRefList. Quantity is
                     // written as stored and is not derived from the list length.
-                    byteList.AddRange(TypeConvert.UInt16To2ByteList(entry.Value.Quantity, ByteOrder.MSB_LSB));
+                    byteList.AddRange(TypeConvert.UInt16To2ByteList(entry.Value.Quantity, ByteOrder.Regular));
                     foreach (int val in entry.Value.ChannelParamRefList)
                     {
                         // A group with Quantity 2 and two references takes 2 + 2 × 3 = 8 bytes.
-                        byteList.AddRange(TypeConvert.Int32To3ByteList(val, ByteOrder.MSB_LSB));
+                        byteList.AddRange(TypeConvert.Int32To3ByteList(val, ByteOrder.Regular));
                     }
                 }
                 // The table always ends with 0xFF 0xFF, so an empty dictionary still yields those

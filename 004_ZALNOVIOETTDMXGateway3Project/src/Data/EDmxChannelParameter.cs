@@ -47,16 +47,16 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
       get
       {
         int index = 0;
-        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber, ByteOrder.LittleEndian)[0];
-        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber, ByteOrder.LittleEndian)[1];
+        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber, ByteOrder.Reverse)[0];
+        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ChannelNumber, ByteOrder.Reverse)[1];
         this.parameters[index++] = this.LimitMin;
         this.parameters[index++] = this.LimitMax;
         this.parameters[index++] = this.ConvertMin;
         this.parameters[index++] = this.ConvertMax;
-        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch, ByteOrder.LittleEndian)[0];
-        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch, ByteOrder.LittleEndian)[1];
-        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue, ByteOrder.LittleEndian)[0];
-        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue, ByteOrder.LittleEndian)[1];
+        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch, ByteOrder.Reverse)[0];
+        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrSwitch, ByteOrder.Reverse)[1];
+        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue, ByteOrder.Reverse)[0];
+        this.parameters[index++] = TypeConvert.UInt16To2ByteArray(this.ObjNrValue, ByteOrder.Reverse)[1];
         this.parameters[index++] = this.DimUp;
         this.parameters[index++] = this.DimDown;
         // Start-behaviour flags are ORed into the channel's high byte: switch adds 0x40, value

@@ -24,10 +24,10 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
       get
       {
         this.byteList.Clear();
-        this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(this.addressDict.Count, ByteOrder.LittleEndian));
+        this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(this.addressDict.Count, ByteOrder.Reverse));
         // The address is taken from the value, not the key, so the two can differ.
         foreach (KeyValuePair<ushort, EKnxAddress> keyValuePair in this.addressDict)
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.UInt16To2ByteList((ushort) keyValuePair.Value.Address, ByteOrder.LittleEndian));
+          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.UInt16To2ByteList((ushort) keyValuePair.Value.Address, ByteOrder.Reverse));
         return this.byteList;
       }
       private set

@@ -28,27 +28,27 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
         foreach (KeyValuePair<int, ELimits> keyValuePair in this.limitsDict)
         {
           ELimits eLimits = keyValuePair.Value;
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.DmxChannel, ByteOrder.LittleEndian));
+          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.DmxChannel, ByteOrder.Reverse));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.ExtLimitGuideline));
           // A missing input object is written as 0xFFFF (FF FF), not as its number.
           if (eLimits.GwInObject == null)
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList((int) ushort.MaxValue, ByteOrder.LittleEndian));
+            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList((int) ushort.MaxValue, ByteOrder.Reverse));
           else
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.GwInObjectNr, ByteOrder.LittleEndian));
+            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.GwInObjectNr, ByteOrder.Reverse));
           // A missing output object is likewise written as 0xFFFF.
           if (eLimits.GwOutObject == null)
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList((int) ushort.MaxValue, ByteOrder.LittleEndian));
+            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList((int) ushort.MaxValue, ByteOrder.Reverse));
           else
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.GwOutObjectNr, ByteOrder.LittleEndian));
+            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.GwOutObjectNr, ByteOrder.Reverse));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.LimitFunctions));
           // Delays are two bytes LE each; values above 65535 cannot be stored in two bytes.
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.PowerUpDelay, ByteOrder.LittleEndian));
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.PowerDownDelay, ByteOrder.LittleEndian));
+          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.PowerUpDelay, ByteOrder.Reverse));
+          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.PowerDownDelay, ByteOrder.Reverse));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.LimitValue));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.Hysteresis));
           // Send-on-change is stored as a single byte, 0 or 1.
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.SendOnChange ? 1 : 0));
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.CyclicSending, ByteOrder.LittleEndian));
+          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.CyclicSending, ByteOrder.Reverse));
         }
         return this.byteList;
       }

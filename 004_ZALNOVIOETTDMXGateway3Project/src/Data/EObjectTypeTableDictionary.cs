@@ -30,7 +30,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
 
                 // The table starts with a two-byte entry count, high byte first; three entries
                 // give 2 + 3 × 2 = 8 bytes in total.
-                m_ByteList.AddRange(TypeConvert.Int32To2ByteList(m_KnxObjectTypeDict.Count, ByteOrder.MSB_LSB));
+                m_ByteList.AddRange(TypeConvert.Int32To2ByteList(m_KnxObjectTypeDict.Count, ByteOrder.Regular));
                 int val = 0;
                 // Each entry adds exactly two bytes, the type and then its flags, in the
                 // dictionary's enumeration order.

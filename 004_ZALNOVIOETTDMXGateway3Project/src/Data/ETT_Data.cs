@@ -128,7 +128,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
             {
                 m_ByteList.Clear();
                 foreach (KeyValuePair<Int32, EDmxSendingObject> obj in sendingObjDict)
-                   m_ByteList.AddRange(TypeConvert.Int32To2ByteList(obj.Value.ObjTypeTableAddress, ByteOrder.HighLowOrder));
+                   m_ByteList.AddRange(TypeConvert.Int32To2ByteList(obj.Value.ObjTypeTableAddress, ByteOrder.Regular));
                return m_ByteList;
            
             }

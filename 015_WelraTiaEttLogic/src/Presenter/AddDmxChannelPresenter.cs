@@ -141,11 +141,11 @@ namespace WelraTia.Ett.Logic.Presenter
                 cnt++;
             }
 
-            // When a master already exists in Mode1, or always in Mode2, the last enum entry is
+            // When a master already exists in Master mode, or always in Slave mode, the last enum entry is
             // dropped. This assumes the master type is declared last, so the user cannot add a
             // second master.
-            if ((((DmxGroupData)m_ContextMenuT.NodePropertyDmx.DataObject).MasterChannel != null && m_MainLogic.DmxGwMode == DmxGatewayMode.Mode1)
-                || m_MainLogic.DmxGwMode == DmxGatewayMode.Mode2)
+            if ((((DmxGroupData)m_ContextMenuT.NodePropertyDmx.DataObject).MasterChannel != null && m_MainLogic.DmxGwMode == DmxGatewayMode.Master)
+                || m_MainLogic.DmxGwMode == DmxGatewayMode.Slave)
             {
                 // With the enum's six values this copies indexes 0 to 4 and leaves five entries.
                 String[] lb = new String[dmxCollection.Length - 1];
@@ -176,7 +176,7 @@ namespace WelraTia.Ett.Logic.Presenter
         public void Save()
         {
             var dmxGroupData = (DmxGroupData)m_ContextMenuT.NodePropertyDmx.DataObject;
-            DmxChannelType channelType = DmxChannelType.Scene;
+            DmxChannelType channelType = DmxChannelType.Red;
             // Scene stays in place when the index is outside 0 to 5, including -1 for no
             // selection.
             ChannelTypeFromIndex(ref channelType);
@@ -189,7 +189,7 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 // The master channel has its own builder and add method and ignores the entered
                 // name.
-                if (channelType == DmxChannelType.MasterIntensitiy)
+                if (channelType == DmxChannelType.Master)
                 {
                     DmxChannelData dmxChannelData = m_DConDmx.BuildDmxMasterChannel();
                     executed = m_DConDmx.DmxGroupDataAddMaster(dmxGroupData, dmxChannelData);
@@ -209,22 +209,22 @@ namespace WelraTia.Ett.Logic.Presenter
             switch (m_View.GetDmxChannelIndex())
             {
                 case 0:
-                    channelType = DmxChannelType.Scene;
+                    channelType = DmxChannelType.Red;
                     break;
                 case 1:
-                    channelType = DmxChannelType.OnOff;
+                    channelType = DmxChannelType.Green;
                     break;
                 case 2:
-                    channelType = DmxChannelType.UpDown;
+                    channelType = DmxChannelType.Blue;
                     break;
                 case 3:
-                    channelType = DmxChannelType.Absolute;
+                    channelType = DmxChannelType.White;
                     break;
                 case 4:
-                    channelType = DmxChannelType.Intensitiy;
+                    channelType = DmxChannelType.Direct;
                     break;
                 case 5:
-                    channelType = DmxChannelType.MasterIntensitiy;
+                    channelType = DmxChannelType.Master;
                     break;
             }
         }
@@ -251,26 +251,26 @@ namespace WelraTia.Ett.Logic.Presenter
 
         private DmxChannelType ChannelTypeAsEnum(int index)
         {
-            DmxChannelType type = DmxChannelType.Scene;
+            DmxChannelType type = DmxChannelType.Red;
             switch (index)
             {
                 case 0:
-                    type = DmxChannelType.Scene;
+                    type = DmxChannelType.Red;
                     break;
                 case 1:
-                    type = DmxChannelType.OnOff;
+                    type = DmxChannelType.Green;
                     break;
                 case 2:
-                    type = DmxChannelType.UpDown;
+                    type = DmxChannelType.Blue;
                     break;
                 case 3:
-                    type = DmxChannelType.Absolute;
+                    type = DmxChannelType.White;
                     break;
                 case 4:
-                    type = DmxChannelType.Intensitiy;
+                    type = DmxChannelType.Direct;
                     break;
                 case 5:
-                    type = DmxChannelType.MasterIntensitiy;
+                    type = DmxChannelType.Master;
                     break;
             }
             return type;

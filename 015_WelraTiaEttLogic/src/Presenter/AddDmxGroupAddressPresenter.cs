@@ -5,7 +5,6 @@ using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using System.Data;
-using WelraTia.Ett.Logic.BindingData;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 
@@ -109,7 +108,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
             // The table is built from the object's own Dpt, so only addresses of a matching type,
             // or still untyped ones, are offered.
-            m_DataTable = GetKnxAddressDataTable(knxObj.Dpt, knxObj);
+            m_DataTable = GetKnxAddressDataTable((SimpleDpt)knxObj.Dpt, knxObj);
             m_View.FillTable(m_DataTable);
         }
 

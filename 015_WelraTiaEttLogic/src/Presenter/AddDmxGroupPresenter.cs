@@ -30,7 +30,7 @@ namespace WelraTia.Ett.Logic.Presenter
             m_View = view;
             m_Typ = new List<string>();
 
-            m_MainLogic = MainLogic.GetInstance;
+            m_MainLogic = (MainLogic)MainLogic.GetInstance;
             m_MainLogic.RegisterObject(this);
 
             m_DConDmx = DataConnectorDmx.GetInstance();
@@ -82,7 +82,7 @@ namespace WelraTia.Ett.Logic.Presenter
             // Ein DMX GateWay im normalen Modus kann nur Einzelkanäle und Gruppen als Einstellmöglichkeiten haben, somit sind alle Gruppen bei normalem DMX GateWay automatisch ein Master.
             bool master = false;
             // Every mode except the plain gateway counts as non-master here, whatever the mode is.
-            if (m_MainLogic.DmxGwMode == DmxGatewayMode.DmxGateway)
+            if (m_MainLogic.DmxGwMode == DmxGatewayMode.Master)
                 master = true;
 
             // Get Selected Listbox index
@@ -118,15 +118,15 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 switch (iSelection)
                 {
-                    case 0: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupSwitch, startChannel, master);
+                    case 0: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Switch, startChannel, master);
                         break;
-                    case 1: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupDimming, startChannel, master);
+                    case 1: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Dimming, startChannel, master);
                         break;
-                    case 2: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupValue, startChannel, master);
+                    case 2: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Value, startChannel, master);
                         break;
-                    case 3: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupRGB, startChannel, master);
+                    case 3: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGB, startChannel, master);
                         break;
-                    case 4: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupRGBW, startChannel, master);
+                    case 4: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGBW, startChannel, master);
                         break;
                     case 5:
                         {
@@ -144,13 +144,13 @@ namespace WelraTia.Ett.Logic.Presenter
                 // direct mode when no limits exist yet.
                 switch (iSelection)
                 {
-                    case 0: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupSwitch, startChannel, master);
+                    case 0: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Switch, startChannel, master);
                         break;
-                    case 1: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupValue, startChannel, master);
+                    case 1: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.Value, startChannel, master);
                         break;
-                    case 2: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupRGB, startChannel, master);
+                    case 2: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGB, startChannel, master);
                         break;
-                    case 3: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.DmxGroupRGBW, startChannel, master);
+                    case 3: groupData = m_DConDmx.BuildGroup(DmxGroupTyp.RGBW, startChannel, master);
                         break;
                     case 4:
                         {
@@ -169,12 +169,12 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 // Direct mode hides Dimming. This is the reason for the shorter index table in
                 // BuildGroupData.
-                if (!(m_MainLogic.DmxGwMode == DmxGatewayMode.DmxDirectLmdSw && g == DmxGroupTyp.DmxGroupDimming))
+                if (!(m_MainLogic.DmxGwMode == DmxGatewayMode.Slave && g == DmxGroupTyp.Dimming))
                     m_Typ.Add(m_Texte.Value(g.ToString()));
             }
 
             // add 4 limits if none exist yet
-            if (m_MainLogic.DmxGwMode == DmxGatewayMode.DmxDirectLmdSw && m_DCon.GetDataRoot().LimitListe.Count == 0)
+            if (m_MainLogic.DmxGwMode == DmxGatewayMode.Slave && m_DCon.GetDataRoot().LimitListe.Count == 0)
             {
                 m_Typ.Add(m_Texte.Value(NotifyHelper.Translate("FOUR_LIMITS")));
             }

@@ -290,13 +290,13 @@ namespace WelraTia.Ett.Logic.Presenter
             switch (simpe)
             {
                 case SimpleDpt.Schalter:
-                    dpt = Dpt.OneBit;
+                    dpt = Dpt.Schalter;
                     break;
                 case SimpleDpt.Dimmer:
-                    dpt = Dpt.Dimming;
+                    dpt = Dpt.Dimmer;
                     break;
                 case SimpleDpt.Wert:
-                    dpt = Dpt.Value;
+                    dpt = Dpt.Wert;
                     break;
                 case SimpleDpt.None:
                     dpt = Dpt.None;
@@ -351,13 +351,13 @@ namespace WelraTia.Ett.Logic.Presenter
             int result = 0;
             switch (simpe)
             {
-                case Dpt.OneBit:
+                case Dpt.Schalter:
                     result = 0;
                     break;
-                case Dpt.Dimming:
+                case Dpt.Dimmer:
                     result = 1;
                     break;
-                case Dpt.Value:
+                case Dpt.Wert:
                     result = 2;
                     break;
                 case Dpt.None:

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
-using WelraTia.Ett.DMX;
 using WelraTia.Ett.Logic;
 using ZALNOVIO.ETT.Core.Helper;
 using ZALNOVIO.ETT.DMX.Gateway3;
@@ -21,13 +20,7 @@ using ZALNOVIO.ETT.Core.Logging;
 using ZALNOVIO.ETT.Language;
 using ZALNOVIO.ETT.Net.Communicators;
 using ZALNOVIO.ETT.Profile;
-using ZALNOVIO.ETT.Protocol.Ets.Enums;
-using ZALNOVIO.ETT.Protocol.KnxNetIp;
-using ZALNOVIO.ETT.Protocol.KnxNetIp.Enums;
-using ZALNOVIO.ETT.Protocol.KnxNetIp.Telegrams;
-using ZALNOVIO.ETT.Protocol.Semaphores;
 using ZALNOVIO.ETT.XPort;
-using ZALNOVIO.ETT.Core.Out;
 using WelraTia.Ett.Logic.GuiInterfaces;
 
 namespace WelraTia.Ett.Logic.Presenter
@@ -595,8 +588,6 @@ namespace WelraTia.Ett.Logic.Presenter
             m_View.FillLastLoadedProjects(m_Profile.GetStringList("LAST_OPEN_PROJECTS"));
 
             m_MainLogic.SaveProject(_FilePath);
-
-            m_DCon.IsDirty = false;
         }
 
         /// <summary>

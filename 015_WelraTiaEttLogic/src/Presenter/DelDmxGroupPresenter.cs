@@ -1,5 +1,4 @@
 using WelraTia.Ett.Data;
-using WelraTia.Ett.Data.Communication;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Data.Dmx;
 using System.ComponentModel;
@@ -56,7 +55,7 @@ namespace WelraTia.Ett.Logic.Presenter
             #region Get Dmx Element Properties
             // Description, start channel and quantity, separated by spaces. For example, "Hall 1
             // 12".
-            m_View.SetElements(m_GroupData.Description + " " + m_GroupData.StartChannel + " " + m_GroupData.Quantity);
+            m_View.SetElements(m_GroupData.Description + " " + m_GroupData.StartChannel + " " + m_GroupData.DmxQuantity);
             #endregion Get Dmx Element Properties
 
         }

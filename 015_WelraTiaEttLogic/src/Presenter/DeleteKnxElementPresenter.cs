@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using WelraTia.Ett.Logic.Interfaces;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Knx;

@@ -2,9 +2,6 @@ using System;
 using ZALNOVIO.ETT.Language;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.General;
-using WelraTia.Ett.Data.Xml;
-using WelraTia.Ett.Data.Etsconnect;
-using WelraTia.Ett.Logic.ReportWatcher;
 using WelraTia.Ett.Validation;
 using WelraTia.Ett.Logic.GuiInterfaces;
 
@@ -35,18 +32,18 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         /// <summary>
-        /// Maps a combo-box index to the time base. Any index outside 0 to 3 falls back to ms.
+        /// Maps a combo-box index to the time base. Any index outside 0 to 3 falls back to x1ms.
         /// </summary>
         private RampTimeBase TimeBaseAsEnum(int index)
         {
-            RampTimeBase returnValue = RampTimeBase.ms;
+            RampTimeBase returnValue = RampTimeBase.x1ms;
 
             switch (index)
             {
-                case 0: returnValue = RampTimeBase.ms; break;
-                case 1: returnValue = RampTimeBase.s; break;
-                case 2: returnValue = RampTimeBase.s1; break;
-                case 3: returnValue = RampTimeBase.s30; break;
+                case 0: returnValue = RampTimeBase.x1ms; break;
+                case 1: returnValue = RampTimeBase.x100ms; break;
+                case 2: returnValue = RampTimeBase.x1s; break;
+                case 3: returnValue = RampTimeBase.x1min; break;
             }
 
             return returnValue;

@@ -53,13 +53,13 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         /// <summary>
-        /// Write-only: the view shows master mode only for MasterData, every other mode clears it.
+        /// Write-only: the view shows master mode only for Master, every other mode clears it.
         /// </summary>
         public DmxGatewayMode GatewayMode
         {
             set
             {
-                if (value == DmxGatewayMode.MasterData)
+                if (value == DmxGatewayMode.Master)
                 {
                     m_View.SetMaster(true);
                 }
@@ -158,6 +158,15 @@ namespace WelraTia.Ett.Logic.Presenter
             KnxObjectData knxObjData = (KnxObjectData)contextMenuT.NodePropertyDmx.ParentNode.DataObject;
             KnxAddressData knxAddrData = (KnxAddressData)contextMenuT.NodePropertyDmx.DataObject;
             this.m_DataConnector.SetKnxObjDataTransmAddressData(knxObjData, knxAddrData);
+            RefreshTree();
+        }
+        /// <summary>
+        /// Removes the deleted address from every channel, master and limit object, then redraws
+        /// the DMX tree.
+        /// </summary>
+        internal void DeleteAllSubGrRefs(KnxAddressData deleteObj)
+        {
+            m_DataConnector.RemoveAllAssociatedAddresses(deleteObj);
             RefreshTree();
         }
         internal void RefreshTree()

@@ -63,23 +63,23 @@ namespace WelraTia.Ett.Logic.Presenter
 
 		/// <summary>
 		/// Converts a ramp step into total ramp time, counted over 255 steps. Example: step 2 with
-		/// SECONDS gives 2*1000*255 = 510000 ms, shown as "0:0:8:30:0". Any time base other than
+		/// x1s gives 2*1000*255 = 510000 ms, shown as "0:0:8:30:0". Any time base other than
 		/// the three checked uses a factor of 1.
 		/// </summary>
 		public static string CalculateRampBase( ushort step, RampTimeBase rtb )
 		{
 			long millisec = 0;
 			int multi = 1;
-			if( rtb == RampTimeBase.HUNDRET_MS ) {
+			if( rtb == RampTimeBase.x100ms ) {
 				multi = 100;
 			}
-			else if( rtb == RampTimeBase.SECONDS ) {
+			else if( rtb == RampTimeBase.x1s ) {
 				multi = 1000;
 			}
-			else if( rtb == RampTimeBase.MINUTES ) {
+			else if( rtb == RampTimeBase.x1min ) {
 				multi = 60000;
 			}
-			// The cast to long comes before the multiply so a large step with MINUTES cannot
+			// The cast to long comes before the multiply so a large step with x1min cannot
 			// overflow int: 65535*60000*255 is about 1.0e12.
 			millisec = (long)step * multi * 255; //255 Schritte
 
@@ -97,9 +97,9 @@ namespace WelraTia.Ett.Logic.Presenter
 		private void TranslateCollection()
 		{
 			m_Texte = new ETTTranslatedTextCollection();
-			m_Texte = TranslationHelper.TranslateEnum( m_Texte, DmxChannelType.NoAssignment );
-			m_Texte = TranslationHelper.TranslateEnum( m_Texte, DmxChDimBehavior.Absolut );
-			m_Texte = TranslationHelper.TranslateEnum( m_Texte, RampTimeBase.TENTH_SECONDS );
+			m_Texte = TranslationHelper.TranslateEnum( m_Texte, DmxChannelType.Red );
+			m_Texte = TranslationHelper.TranslateEnum( m_Texte, DmxChDimBehavior.jump );
+			m_Texte = TranslationHelper.TranslateEnum( m_Texte, RampTimeBase.x1ms );
 			m_Texte = m_View.TranslateCollection( m_Texte );
 		}
 
@@ -164,7 +164,7 @@ namespace WelraTia.Ett.Logic.Presenter
 			// values must be valid indexes into the name array.
 			m_View.RampTimeBase = rampTimeBases[(int)m_DCon.GetDataRoot().ProjData.RmpTBase];
 
-			if( m_MainLogic.DmxGwMode == DmxGatewayMode.SlaveMode ) {
+			if( m_MainLogic.DmxGwMode == DmxGatewayMode.Slave ) {
 				m_View.EnableSlaveObj( false );
 			}
 
@@ -262,28 +262,28 @@ namespace WelraTia.Ett.Logic.Presenter
 				if( switchObj == null && m_View.GetSwitchBool() ) {                        //neu hinzufügen
 					// executed keeps only the result of the last add, so an earlier failed add can
 					// be hidden by a later one that works.
-					executed = dataConnector.AddObjectDataToChannel( Dpt._1_Bit, 1, KnxObjectType.Switch, m_ChannelData ) != null;
+					executed = dataConnector.AddObjectDataToChannel( Dpt.Schalter, 1, KnxObjectType.Switch, m_ChannelData ) != null;
 				}
 				else if( switchObj != null && !m_View.GetSwitchBool() ) { // remove
 					dataConnector.RemoveKnxObjectFromChannel( m_ChannelData, switchObj );
 				}
 
 				if( dimObj == null && m_View.GetDimmerBool() ) {            //neu hinzufügen
-					executed = dataConnector.AddObjectDataToChannel( Dpt._4_Bit_Special, 4, KnxObjectType.Dimmer, m_ChannelData ) != null;
+					executed = dataConnector.AddObjectDataToChannel( Dpt.Dimmer, 4, KnxObjectType.Dimmer, m_ChannelData ) != null;
 				}
 				else if( dimObj != null && !m_View.GetDimmerBool() ) { // remove
 					dataConnector.RemoveKnxObjectFromChannel( m_ChannelData, dimObj );
 				}
 
 				if( valueObj == null && m_View.GetValueBool() ) {            //neu hinzufügen
-					executed = dataConnector.AddObjectDataToChannel( Dpt._8_Bit, 8, KnxObjectType.Value, m_ChannelData ) != null;
+					executed = dataConnector.AddObjectDataToChannel( Dpt.Wert, 8, KnxObjectType.Value, m_ChannelData ) != null;
 				}
 				else if( valueObj != null && !m_View.GetValueBool() ) { // remove
 					dataConnector.RemoveKnxObjectFromChannel( m_ChannelData, valueObj );
 				}
 
 				if( statusObj == null && m_View.GetStatusBool() ) {            //neu hinzufügen
-					executed = dataConnector.AddObjectDataToChannel( Dpt._8_Bit, 8, KnxObjectType.Status, m_ChannelData ) != null;
+					executed = dataConnector.AddObjectDataToChannel( Dpt.Wert, 8, KnxObjectType.Status, m_ChannelData ) != null;
 				}
 				else if( statusObj != null && !m_View.GetStatusBool() ) { // remove
 					dataConnector.RemoveKnxObjectFromChannel( m_ChannelData, statusObj );
@@ -299,17 +299,17 @@ namespace WelraTia.Ett.Logic.Presenter
 
 
 		/// <summary>
-		/// Any index other than 0 or 1 falls back to Absolut.
+		/// Any index other than 0 or 1 falls back to jump.
 		/// </summary>
 		public static DmxChDimBehavior ChDimBehaveAsEnum( int index )
 		{
-			DmxChDimBehavior answer = DmxChDimBehavior.Absolut;
+			DmxChDimBehavior answer = DmxChDimBehavior.jump;
 			switch( index ) {
 				case 0:
-					answer = DmxChDimBehavior.Absolut;
+					answer = DmxChDimBehavior.jump;
 					break;
 				case 1:
-					answer = DmxChDimBehavior.Relative;
+					answer = DmxChDimBehavior.UseStoredValue;
 					break;
 			}
 			return answer;
@@ -317,29 +317,29 @@ namespace WelraTia.Ett.Logic.Presenter
 
 
 		/// <summary>
-		/// Unknown indexes fall back to NoAssignment.
+		/// Unknown indexes fall back to Red.
 		/// </summary>
 		private DmxChannelType ChannelTypeAsEnum( int index )
 		{
-			DmxChannelType answer = DmxChannelType.NoAssignment;
+			DmxChannelType answer = DmxChannelType.Red;
 			switch( index ) {
 				case 0:
-					answer = DmxChannelType.NoAssignment;
+					answer = DmxChannelType.Red;
 					break;
 				case 1:
-					answer = DmxChannelType.Intensity;
+					answer = DmxChannelType.Green;
 					break;
 				case 2:
-					answer = DmxChannelType.ColourRed;
+					answer = DmxChannelType.Blue;
 					break;
 				case 3:
-					answer = DmxChannelType.ColourGreen;
+					answer = DmxChannelType.White;
 					break;
 				case 4:
-					answer = DmxChannelType.ColourBlue;
+					answer = DmxChannelType.Direct;
 					break;
 				case 5:
-					answer = DmxChannelType.ColourWhite;
+					answer = DmxChannelType.Master;
 					break;
 			}
 			return answer;
@@ -347,16 +347,16 @@ namespace WelraTia.Ett.Logic.Presenter
 
 		private RampTimeBase TimeBaseAsEnum( int index )
 		{
-			RampTimeBase answer = RampTimeBase.TENTH_SECONDS;
+			RampTimeBase answer = RampTimeBase.x1ms;
 			switch( index ) {
 				case 0:
-					answer = RampTimeBase.TENTH_SECONDS;
+					answer = RampTimeBase.x1ms;
 					break;
 				case 1:
-					answer = RampTimeBase.SECONDS;
+					answer = RampTimeBase.x1s;
 					break;
 				case 2:
-					answer = RampTimeBase.MINUTES;
+					answer = RampTimeBase.x1min;
 					break;
 			}
 			return answer;

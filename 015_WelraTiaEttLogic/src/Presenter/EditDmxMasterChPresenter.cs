@@ -7,7 +7,6 @@ using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using ZALNOVIO.ETT.Core.Logging;
-using ZALNOVIO.ETT.XPort.Protocol;
 using ZALNOVIO.ETT.XPort;
 
 namespace WelraTia.Ett.Logic.Presenter
@@ -214,7 +213,7 @@ namespace WelraTia.Ett.Logic.Presenter
       {
         if (switchDataObj == null && ChannelView.GetSwitchBool()) //Objekt anlegen
         {
-          con.AddObjectDataToChannel(Dpt.DPT_SWITCH, 1, KnxObjectType.Switch, ChannelData);
+          con.AddObjectDataToChannel(Dpt.Schalter, 1, KnxObjectType.Switch, ChannelData);
         }
         else if (switchDataObj != null && !ChannelView.GetSwitchBool()) //Objekt entfernen
         {
@@ -224,7 +223,7 @@ namespace WelraTia.Ett.Logic.Presenter
         // dimmer and 8 for value.
         if (dimmerDataObj == null && ChannelView.GetDimmerBool()) //Objekt anlegen
         {
-          con.AddObjectDataToChannel(Dpt.DPT_DIMMING, 4, KnxObjectType.Dimmer, ChannelData);
+          con.AddObjectDataToChannel(Dpt.Dimmer, 4, KnxObjectType.Dimmer, ChannelData);
         }
         else if (dimmerDataObj != null && !ChannelView.GetDimmerBool()) //Objekt entfernen
         {
@@ -232,7 +231,7 @@ namespace WelraTia.Ett.Logic.Presenter
         }
         if (valueDataObj == null && ChannelView.GetValueBool()) //Objekt anlegen
         {
-          con.AddObjectDataToChannel(Dpt.DPT_VALUE_BYTE, 8, KnxObjectType.Value, ChannelData);
+          con.AddObjectDataToChannel(Dpt.Wert, 8, KnxObjectType.Value, ChannelData);
         }
         else if (valueDataObj != null && !ChannelView.GetValueBool()) //Objekt entfernen
         {
@@ -242,7 +241,7 @@ namespace WelraTia.Ett.Logic.Presenter
         // object type tells them apart.
         if (statusDataObj == null && ChannelView.GetStatusBool()) //Objekt anlegen
         {
-          con.AddObjectDataToChannel(Dpt.DPT_VALUE_BYTE, 8, KnxObjectType.Status, ChannelData);
+          con.AddObjectDataToChannel(Dpt.Wert, 8, KnxObjectType.Status, ChannelData);
         }
         else if (statusDataObj != null && !ChannelView.GetStatusBool()) //Objekt entfernen
         {

@@ -9,7 +9,6 @@ using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Logic;
-using WelraTia.Ett.Logic.BindingData;
 
 namespace WelraTia.Ett.Logic.Presenter
 {
@@ -167,23 +166,23 @@ namespace WelraTia.Ett.Logic.Presenter
         protected internal Dpt StringToDpt(string dptString)
         {
             Dpt d = Dpt.None;
-            // Only the four names Boolean, HalfFloat, None and Byte are accepted; any other string
+            // Only the four names Schalter, Dimmer, None and Wert are accepted; any other string
             // throws DPT_NOT_KNOWN.
-            if (dptString.Equals(Dpt.HalfFloat.ToString()))
+            if (dptString.Equals(Dpt.Dimmer.ToString()))
             {
-                d = Dpt.HalfFloat;
+                d = Dpt.Dimmer;
             }
-            else if (dptString.Equals(Dpt.Boolean.ToString()))
+            else if (dptString.Equals(Dpt.Schalter.ToString()))
             {
-                d = Dpt.Boolean;
+                d = Dpt.Schalter;
             }
             else if (dptString.Equals(Dpt.None.ToString()))
             {
                 d = Dpt.None;
             }
-            else if (dptString.Equals(Dpt.Byte.ToString()))
+            else if (dptString.Equals(Dpt.Wert.ToString()))
             {
-                d = Dpt.Byte;
+                d = Dpt.Wert;
             }
             else
             {
@@ -239,26 +238,26 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             Dpt dpt = Dpt.None;
 
-            // Schalter maps to Boolean, Dimmer to HalfFloat, Wert to Byte and None to None;
+            // Each SimpleDpt maps to the Dpt of the same name;
             // SimpleDptToIndex and DptToIndex give the same index, 0 to 3, for each pair.
             switch (simpe)
             {
                 case SimpleDpt.Schalter:
                     {
                         // ATTENTION: Must be like in the ENUM!!!!
-                        dpt = Dpt.Boolean;
+                        dpt = Dpt.Schalter;
                         break;
                     }
                 case SimpleDpt.Dimmer:
                     {
                         // ATTENTION: Must be like in the ENUM!!!!
-                        dpt = Dpt.HalfFloat;
+                        dpt = Dpt.Dimmer;
                         break;
                     }
                 case SimpleDpt.Wert:
                     {
                         // ATTENTION: Must be like in the ENUM!!!!
-                        dpt = Dpt.Byte;
+                        dpt = Dpt.Wert;
                         break;
                     }
                 case SimpleDpt.None:
@@ -315,17 +314,17 @@ namespace WelraTia.Ett.Logic.Presenter
             int typ = 0;
             switch (simpe)
             {
-                case Dpt.Boolean:
+                case Dpt.Schalter:
                     {
                         typ = 0;
                         break;
                     }
-                case Dpt.HalfFloat:
+                case Dpt.Dimmer:
                     {
                         typ = 1;
                         break;
                     }
-                case Dpt.Byte:
+                case Dpt.Wert:
                     {
                         typ = 2;
                         break;
@@ -376,7 +375,7 @@ namespace WelraTia.Ett.Logic.Presenter
             BuildComboBox();
             m_ContextMenuItem = contextMenuItem;
 
-            m_EditKnxGroup.SetMainMaxValue(Constants.Default.USHORT_15);
+            m_EditKnxGroup.SetMainMaxValue(Constants.Default.USHORT_31);
             m_EditKnxGroup.SetMidMaxValue(Constants.Default.USHORT_7);
             m_EditKnxGroup.SetSubMaxValue(Constants.Default.USHORT_255);
            

@@ -5,7 +5,6 @@ using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using System.Collections.Generic;
 using WelraTia.Ett.Common;
-using WelraTia.Ett.View.WinForms.Controls; 
 #endregion
 
 namespace WelraTia.Ett.Logic.Presenter
@@ -30,7 +29,7 @@ namespace WelraTia.Ett.Logic.Presenter
             m_ContextMenuItem = contextMenuItem;
 
             // These bounds limit the main and sub fields to the two-level address scheme.
-            this.m_EditKnxGroup.SetMainMaxValue(Constants.Default.USHORT_15);
+            this.m_EditKnxGroup.SetMainMaxValue(Constants.Default.USHORT_31);
             this.m_EditKnxGroup.SetSubMaxValue(Constants.Default.USHORT_2047);
 
             // A DMX node, a sub group or a referenced sub group is edited as a single address. A

@@ -225,22 +225,22 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </summary>
         private Dpt StringToDpt(string dptString)
         {
-            Dpt dpt = Dpt.Unknown;
-            if (dptString.Equals(Dpt.Scaling.ToString()))
+            Dpt dpt = Dpt.None;
+            if (dptString.Equals(Dpt.Dimmer.ToString()))
             {
-                dpt = Dpt.Scaling;
+                dpt = Dpt.Dimmer;
             }
-            else if (dptString.Equals(Dpt.BooleanSwitch.ToString()))
+            else if (dptString.Equals(Dpt.Schalter.ToString()))
             {
-                dpt = Dpt.BooleanSwitch;
+                dpt = Dpt.Schalter;
             }
-            else if (dptString.Equals(Dpt.Unknown.ToString()))
+            else if (dptString.Equals(Dpt.None.ToString()))
             {
-                dpt = Dpt.Unknown;
+                dpt = Dpt.None;
             }
-            else if (dptString.Equals(Dpt.uInt8.ToString()))
+            else if (dptString.Equals(Dpt.Wert.ToString()))
             {
-                dpt = Dpt.uInt8;
+                dpt = Dpt.Wert;
             }
             else
             {
@@ -277,24 +277,24 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         /// <summary>
-        /// Schalter maps to BooleanSwitch, Dimmer to Scaling, Wert to uInt8 and None to Unknown.
+        /// Each SimpleDpt maps to the Dpt of the same name.
         /// </summary>
         private Dpt SimpleDptToDpt(SimpleDpt simpe)
         {
-            Dpt dpt = Dpt.Unknown;
+            Dpt dpt = Dpt.None;
             switch (simpe)
             {
                 case SimpleDpt.Schalter:
-                    dpt = Dpt.BooleanSwitch;
+                    dpt = Dpt.Schalter;
                     break;
                 case SimpleDpt.Dimmer:
-                    dpt = Dpt.Scaling;
+                    dpt = Dpt.Dimmer;
                     break;
                 case SimpleDpt.Wert:
-                    dpt = Dpt.uInt8;
+                    dpt = Dpt.Wert;
                     break;
                 case SimpleDpt.None:
-                    dpt = Dpt.Unknown;
+                    dpt = Dpt.None;
                     break;
             }
             return dpt;
@@ -329,16 +329,16 @@ namespace WelraTia.Ett.Logic.Presenter
             int index = 0;
             switch (simpe)
             {
-                case Dpt.BooleanSwitch:
+                case Dpt.Schalter:
                     index = 0;
                     break;
-                case Dpt.Scaling:
+                case Dpt.Dimmer:
                     index = 1;
                     break;
-                case Dpt.uInt8:
+                case Dpt.Wert:
                     index = 2;
                     break;
-                case Dpt.Unknown:
+                case Dpt.None:
                     index = 3;
                     break;
             }

@@ -20,7 +20,7 @@ namespace WelraTia.Ett.Logic.Presenter
         public EditKnxParameterPresenter(IEditKnxParameter view)
         {
             m_View = view;
-            m_MainLogic = MainLogic.GetInstance;
+            m_MainLogic = (MainLogic)MainLogic.GetInstance;
             m_DataConnector = DataConnector.GetInstance();
             InitialData();
         }

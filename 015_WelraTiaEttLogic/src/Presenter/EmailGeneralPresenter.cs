@@ -3,7 +3,6 @@ using System;
 using WelraTia.Ett.Data.General;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Logic.EMail;
 using WelraTia.Ett.Common;
 
 namespace WelraTia.Ett.Logic.Presenter

@@ -152,26 +152,26 @@ namespace WelraTia.Ett.Logic.Presenter
 			// Clearing a slot resets its range to the 16-bit limit, which is 0..255, and leaves
 			// its value and enabled state as they are.
 			m_KnxAddresses[textBoxNumber - 1] = new KnxAddressData();
-			string strMin = CreateAllowText( Dpt._16_Bit );
+			string strMin = CreateAllowText( Dpt.Byte2 );
 			switch( textBoxNumber ) {
 				case 1:
-					m_View.NumericUpDown1Max = CalculateMax( Dpt._16_Bit );
+					m_View.NumericUpDown1Max = CalculateMax( Dpt.Byte2 );
 					m_View.Value1AllowedText = strMin;
 					break;
 				case 2:
-					m_View.NumericUpDown2Max = CalculateMax( Dpt._16_Bit );
+					m_View.NumericUpDown2Max = CalculateMax( Dpt.Byte2 );
 					m_View.Value2AllowedText = strMin;
 					break;
 				case 3:
-					m_View.NumericUpDown3Max = CalculateMax( Dpt._16_Bit );
+					m_View.NumericUpDown3Max = CalculateMax( Dpt.Byte2 );
 					m_View.Value3AllowedText = strMin;
 					break;
 				case 4:
-					m_View.NumericUpDown4Max = CalculateMax( Dpt._16_Bit );
+					m_View.NumericUpDown4Max = CalculateMax( Dpt.Byte2 );
 					m_View.Value4AllowedText = strMin;
 					break;
 				case 5:
-					m_View.NumericUpDown5Max = CalculateMax( Dpt._16_Bit );
+					m_View.NumericUpDown5Max = CalculateMax( Dpt.Byte2 );
 					m_View.Value5AllowedText = strMin;
 					break;
 			}
@@ -187,9 +187,9 @@ namespace WelraTia.Ett.Logic.Presenter
 		/// </summary>
 		private void SetValue( int i, EMailMasterEvents[] events )
 		{
-			if( events[i].Value > 0 ) {
+			// An event whose address was deleted (null) has no type to clamp against.
+			if( events[i].Value > 0 && events[i].Address != null ) {
 				int value;
-				// This reads Address.Dpt without a null check, unlike Init.
 				if( events[i].Value > CalculateMax( events[i].Address.Dpt ) ) {
 					value = CalculateMax( events[i].Address.Dpt );
 				}
@@ -248,27 +248,25 @@ namespace WelraTia.Ett.Logic.Presenter
 		}
 
 		/// <summary>
-		/// The largest value allowed for each data type. Float, time and any other type give 0.
+		/// The largest value allowed for each data type. Time and any other type give 0.
 		/// </summary>
 		private int CalculateMax( Dpt dpt )
 		{
 			int masterEventMax = 0;
 			switch( dpt ) {
-				case Dpt._4_Bit_Special:
+				case Dpt.Dimmer:
 					masterEventMax = 15;
 					break;
-				case Dpt._1_Bit:
+				case Dpt.Schalter:
 					masterEventMax = 1;
 					break;
-				case Dpt._8_Bit:
+				case Dpt.Wert:
 					masterEventMax = 255;
 					break;
-				case Dpt._16_Bit:
+				case Dpt.Byte2:
 					masterEventMax = 255;
 					break;
-				case Dpt._2_Byte_Float:
-					break;
-				case Dpt._3_Byte_Time:
+				case Dpt.Byte3:
 					break;
 			}
 			return masterEventMax;
@@ -281,16 +279,16 @@ namespace WelraTia.Ett.Logic.Presenter
 		{
 			string strAllowedText = string.Empty;
 			switch( dpt ) {
-				case Dpt._4_Bit_Special:
+				case Dpt.Dimmer:
 					strAllowedText = "0..15";
 					break;
-				case Dpt._1_Bit:
+				case Dpt.Schalter:
 					strAllowedText = "0..1";
 					break;
-				case Dpt._8_Bit:
+				case Dpt.Wert:
 					strAllowedText = "0..255";
 					break;
-				case Dpt._16_Bit:
+				case Dpt.Byte2:
 					strAllowedText = "0..255";
 					break;
 				default:

@@ -178,7 +178,7 @@ namespace WelraTia.Ett.Logic.Presenter
             catch (Exception e)
             {
                 // Unlike the exports, a failure here is both logged and shown to the user.
-                m_Log.WriteLine(ETTLogLevel.Warning, string.Format("{0}{1}", "Could not read Helpfile: ", e.StackTrace));
+                m_Log.WriteLine(ETTLogLevel.Error, string.Format("{0}{1}", "Could not read Helpfile: ", e.StackTrace));
                 m_View.ShowNotification(NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", "READ_FILE_FAIL"));
             }
         }

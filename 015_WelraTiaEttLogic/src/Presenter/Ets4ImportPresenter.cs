@@ -9,7 +9,6 @@ using WelraTia.Ett.Logic;
 using System.IO;
 using System.Xml;
 using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Logic.GuiObservers;
 using FileHelpers;
 
 namespace WelraTia.Ett.Logic.Presenter
@@ -114,11 +113,13 @@ namespace WelraTia.Ett.Logic.Presenter
 
 		internal void Init(ImportExportMode importExportMode)
 		{
-			// Only the Ets3 mode switches to CSV; any other value keeps the XML default set in the
-			// constructor.
+			// Only the Ets3 mode switches to CSV; any other value chooses XML in the view too.
 			if(importExportMode == ImportExportMode.Ets3) {
 				EnableCsvMode();
 				m_View.CheckHeadline(true);
+			}
+			else {
+				EnableXmlMode();
 			}
 		}
 
@@ -133,7 +134,7 @@ namespace WelraTia.Ett.Logic.Presenter
 					m_View.ShowNotification(NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", "FILE_NOT_FOUND"));
 				}
 			} catch (Exception ex) {
-				m_Log.WriteLine(ETTLogLevel.Warn, string.Format("{0}{1}", "Could not read Helpfile: ", ex.StackTrace));
+				m_Log.WriteLine(ETTLogLevel.Error, string.Format("{0}{1}", "Could not read Helpfile: ", ex.StackTrace));
 				m_View.ShowNotification(NotifyHelper.Translate("REGION_HELP_FILES", "REGION_HELP_FILES", "READ_FILE_FAIL"));
 			}
 		}
@@ -254,7 +255,7 @@ namespace WelraTia.Ett.Logic.Presenter
 					}
 				}
 			} catch (Exception ex) {
-				m_Log.WriteLine(ETTLogLevel.Warn, "ImportCsv: " + ex.StackTrace);
+				m_Log.WriteLine(ETTLogLevel.Error, "ImportCsv: " + ex.StackTrace);
 			}
 		}
 
@@ -490,7 +491,7 @@ namespace WelraTia.Ett.Logic.Presenter
 					this.m_MidGroupCount++;
 				}
 			} catch (Exception ex) {
-				m_Log.WriteLine(ETTLogLevel.Warn, "Processing midrange: " + ex.StackTrace);
+				m_Log.WriteLine(ETTLogLevel.Error, "Processing midrange: " + ex.StackTrace);
 			}
 		}
 
@@ -501,7 +502,7 @@ namespace WelraTia.Ett.Logic.Presenter
 				string addr = dataSet.Address;
 				string[] addrs = addr.Split(SLASH);
 				ushort address = AddressCalc.FullAddress(ushort.Parse(addrs[0]), ushort.Parse(addrs[1]), ushort.Parse(addrs[2]));
-				KnxAddressData value = this.m_DCon.AddAddress(address, Dpt.Auto, dataSet.Sub);
+				KnxAddressData value = this.m_DCon.AddAddress(address, Dpt.None, dataSet.Sub);
 				if(value != null) {
 					this.m_SubGroupCount++;
 				}
@@ -574,7 +575,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
 		private void ProcessAddrss(ushort fullAddress, string name)
 		{
-			KnxAddressData value = this.m_DCon.AddAddress(fullAddress, Dpt.Auto, name);
+			KnxAddressData value = this.m_DCon.AddAddress(fullAddress, Dpt.None, name);
 			if(value != null)
 				this.m_SubGroupCount++;
 		}

@@ -52,7 +52,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
         public EtsSyncPresenter(IEtsSync view)
         {
-            this.m_MainLogic = MainLogic.GetInstance;
+            this.m_MainLogic = (MainLogic)MainLogic.GetInstance;
             this.m_Logger = ETTLog.Instance;
 
             this.m_View = view;
@@ -96,7 +96,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             ListenOnUdp();
         }
@@ -105,7 +105,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "ErrorTrace2.");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             this.m_View.RefreshInfo(progress += 10, NotifyHelper.Translate("Closing_connection."));
             if (m_UdpServerImpl != null)
@@ -120,7 +120,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "UdpServer schließen und neu öffnen.");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             if (m_UdpServerImpl != null)
                 m_UdpServerImpl.CloseConnection();
@@ -133,7 +133,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
             if (result != null)
             {
-                this.m_Logger.WriteLine(ETTLogLevel.ettLogException, result);
+                this.m_Logger.WriteLine(ETTLogLevel.Error, result);
                 this.m_View.RefreshInfo(0, NotifyHelper.Translate("Connection_failure."));
             }
         }
@@ -142,7 +142,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             MessageGateUdp incMsg = MessageGateUdp.BuildIncomingMessage(msg);
 
@@ -175,7 +175,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
                         incMsg.ComStatus = ComState.Processing;
 
-                        this.m_Logger.WriteLine(ETTLogLevel.ettLogDebug, metaData);
+                        this.m_Logger.WriteLine(ETTLogLevel.Debug, metaData);
 
                         incMsg.Text = metaData;
 
@@ -194,7 +194,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             MessageGateTcp incMsg = MessageGateTcp.BuildIncomingMessage(msg, false);
 
@@ -211,7 +211,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 outMsg.ComStatus = ComState.Failure;
                 outMsg.Text = "UUID ungültig.";
 
-                this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, outMsg.Text);
+                this.m_Logger.WriteLine(ETTLogLevel.Debug, outMsg.Text);
             }
 
             if (outMsg == null)
@@ -225,7 +225,7 @@ namespace WelraTia.Ett.Logic.Presenter
             this.m_View.RefreshInfo(progress += 10, NotifyHelper.Translate("Processing_incoming_message."));
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "Eingehende Nachricht verarbeiten.");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             MessageGateTcp outMsg = new MessageGateTcp();
             outMsg.UniqueID = message.UniqueID;
@@ -240,7 +240,7 @@ namespace WelraTia.Ett.Logic.Presenter
             switch (message.ComStatus)
             {
                 case ComState.SyncRequest:
-                    this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, String.Format("{0}::{1} {2}",
+                    this.m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "SyncRequest"));
 
                     outMsg.ComStatus = ComState.ProjectData;
@@ -251,7 +251,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     break;
 
                 case ComState.ProjectDataSrv:
-                    this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, String.Format("{0}::{1} {2}",
+                    this.m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "ProjectDataSrv"));
 
                     this.m_View.EnableCloseButton = false;
@@ -268,7 +268,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     this.m_View.EnableCloseButton = false;
                     this.m_View.EnableOkButton = true;
 
-                    this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, String.Format("{0}::{1} {2}",
+                    this.m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "ConfirmCl"));
 
                     m_UdpServerImpl.CloseConnection();
@@ -282,7 +282,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     this.m_View.EnableCloseButton = true;
                     this.m_View.EnableOkButton = false;
 
-                    this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, String.Format("{0}::{1} {2}",
+                    this.m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "Canceled"));
 
                     m_UdpServerImpl.CloseConnection();
@@ -302,7 +302,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
             information = String.Format("{0}::{1} {2}",
                                 GetType().Name, new StackFrame().GetMethod().Name, "Eingehende: " + message.ComStatus.ToString() + " Ausgehend: " + outMsStatus);
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             return outMsg;
         }
@@ -331,7 +331,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch
             {
-                this.m_Logger.WriteLine(ETTLogLevel.ettLogException, GetType().Name +
+                this.m_Logger.WriteLine(ETTLogLevel.Error, GetType().Name +
                             new StackFrame().GetMethod().Name +
                             "Fehler beim Erstellen von BaseData.");
             }
@@ -378,7 +378,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "Bereitstellen der Projektdaten als String.");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             SyncData data = new SyncData();
 
@@ -423,16 +423,16 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             switch (dpt)
             {
-                case Dpt.Bit:
+                case Dpt.Schalter:
                     return "1 bit";
 
-                case Dpt.Value:
+                case Dpt.Dimmer:
                     return "4 bit";
 
-                case Dpt.Byte:
+                case Dpt.Wert:
                     return "1 Byte";
 
-                case Dpt.Null:
+                case Dpt.None:
                     return "";
 
                 case Dpt.Bit2:
@@ -451,7 +451,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             LKGroupAddress destAddresss = new LKGroupAddress();
             destAddresss.Name = srcAddress.Name;
@@ -464,7 +464,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             List<LKKNXObject> lstDestObjects = new List<LKKNXObject>();
 
@@ -538,7 +538,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             foreach (KeyValuePair<ushort, KnxRangeData> entry in srcList)
             {
@@ -567,7 +567,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
                 string information = String.Format("{0}::{1} {2}",
                                         GetType().Name, new StackFrame().GetMethod().Name, "");
-                this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+                this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
                 // Zu übernehmenden String
                 string SyncMsg = msg.Text;
@@ -577,6 +577,9 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     message.Ack = false;
                     message.Text = "Update Projectdata failed.";
+                    message.UniqueID = msg.UniqueID;
+                    message.ComStatus = ComState.Canceled;
+                    return message;
                 }
 
                 dmxExportData = m_DCon.GetDataRoot();
@@ -632,7 +635,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception ex)
             {
-                this.m_Logger.WriteLine(ETTLogLevel.ettLogException,
+                this.m_Logger.WriteLine(ETTLogLevel.Error,
                         String.Format("{0}::{1} {2} {3}", GetType().Name,
                                                           new StackFrame().GetMethod().Name,
                                                           "Fehler beim Schreiben der Projektdaten ets -> dmxGate. e.Message:",
@@ -671,8 +674,8 @@ namespace WelraTia.Ett.Logic.Presenter
 
         private bool DptIsKnown(Dpt dpt)
         {
-            if (!(dpt != Dpt.Bit && dpt != Dpt.Value && dpt != Dpt.Byte
-                && dpt != Dpt.Null))
+            if (!(dpt != Dpt.Schalter && dpt != Dpt.Dimmer && dpt != Dpt.Wert
+                && dpt != Dpt.None))
             {
                 return true;
             }
@@ -703,15 +706,15 @@ namespace WelraTia.Ett.Logic.Presenter
 
             if (type == "1 bit")
             {
-                dpt = Dpt.Bit;
+                dpt = Dpt.Schalter;
             }
             else if (type == "4 bit")
             {
-                dpt = Dpt.Value;
+                dpt = Dpt.Dimmer;
             }
             else if (type == "1 Byte")
             {
-                dpt = Dpt.Byte;
+                dpt = Dpt.Wert;
             }
             else if (type == "2 bit")
             {
@@ -767,7 +770,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             else
             {
-                dpt = Dpt.Null;
+                dpt = Dpt.None;
             }
 
             return dpt;
@@ -777,7 +780,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             foreach (LKRange range in srcList)
             {
@@ -821,7 +824,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             string information = String.Format("{0}::{1} {2}",
                                     GetType().Name, new StackFrame().GetMethod().Name, "");
-            this.m_Logger.WriteLine(ETTLogLevel.ettLogTrace, information);
+            this.m_Logger.WriteLine(ETTLogLevel.Debug, information);
 
             DataConnectorDmx dConDmx = DataConnectorDmx.GetInstance();
 

@@ -3,11 +3,9 @@ using WelraTia.Ett.Logic.GuiInterfaces;
 using ZALNOVIO.ETT.Net.Communicators;
 using ZALNOVIO.ETT.DMX.Gateway3.Project.Download;
 using ZALNOVIO.ETT.Core.Logging;
-using ZALNOVIO.ETT.Data.MasterData.Definitions;
 using ZALNOVIO.ETT.Gateway.Protocols;
 using ZALNOVIO.ETT.XPort;
 using ZALNOVIO.ETT.Gateway.Data;
-using ZALNOVIO.ETT.Data.MasterData.Files;
 using ZALNOVIO.ETT.Core.Helper;
 using System.Threading;
 using WelraTia.Ett.Data;
@@ -38,9 +36,8 @@ namespace WelraTia.Ett.Logic.Presenter
 
             m_Log = ETTLog.Instance;
             InitializeCom();
-            // Version reading runs on a background thread, so the constructor returns before the
-            // gateway answers.
-            SetVersionThreaded();
+            // The version is read once the window exists: the form calls SetVersionThreaded in
+            // OnShown, as its Retry button does.
         }
 
         #endregion
@@ -175,7 +172,7 @@ namespace WelraTia.Ett.Logic.Presenter
             catch (Exception ex)
             {
                 m_View.Version = string.Format("{0}.{1}", "--", "--");
-                m_Log.WriteLine(ZALNOVIO.ETT.Core.Logging.ETTLogLevel.ERROR, ex.Message);
+                m_Log.WriteLine(ZALNOVIO.ETT.Core.Logging.ETTLogLevel.Error, ex.Message);
             }
             finally
             {
@@ -235,7 +232,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception ex)
             {
-                m_Log.WriteLine(ETTLogLevel.ERROR, ex.Message);
+                m_Log.WriteLine(ETTLogLevel.Error, ex.Message);
             }
         }
 

@@ -87,7 +87,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 else {
                     // On failure a new gateway project is loaded, so the tool always ends up with
                     // a project open.
-                    m_MainLogic.LoadProject(DmxGatewayMode.GATEWAY);
+                    m_MainLogic.LoadProject(DmxGatewayMode.Master);
                     m_FormGui.ShowNotification(NotifyHelper.Translate(GetType().Namespace, "REGION_FORM_GUI_PRESENTER", "PROJECT_LOAD_FAIL"));
                 }
             }
@@ -101,7 +101,7 @@ namespace WelraTia.Ett.Logic.Presenter
                     m_MainLogic.LoadProject(lastProject);
                 }
                 else {
-                    m_MainLogic.LoadProject(DmxGatewayMode.GATEWAY);
+                    m_MainLogic.LoadProject(DmxGatewayMode.Master);
                 }
             }
 			// Runs on every path, so the busy cursor is always cleared after a load attempt.

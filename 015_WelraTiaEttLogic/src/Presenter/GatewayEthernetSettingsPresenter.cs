@@ -13,7 +13,6 @@ using ZALNOVIO.ETT.XPort;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.General;
-using WelraTia.Ett.Data.Gw;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Net;
 
@@ -142,9 +141,8 @@ namespace WelraTia.Ett.Logic.Presenter
                 m_View.BootP = (XmlUtil.GetChildNodeByAttribute(itemInterface, "name", "bootp").FirstChild.InnerText == "disable" ? false : true);
                 m_View.Dhcp = (XmlUtil.GetChildNodeByAttribute(itemInterface, "name", "dhcp").FirstChild.InnerText == "disable" ? false : true);
                 string cidrIpMask = XmlUtil.GetChildNodeByAttribute(itemInterface, "name", "ip address").FirstChild.InnerText;
-                // Compared against the entity-escaped text, so the match depends on how the file
-                // stores it.
-                if (cidrIpMask == "&#60;None&#62;")
+                // InnerText is already decoded, so an entity in the file reads as "<None>" here.
+                if (cidrIpMask == "<None>")
                 {
                     m_View.IpAddress = string.Empty;
                     m_View.Mask = string.Empty;
@@ -163,7 +161,7 @@ namespace WelraTia.Ett.Logic.Presenter
                 }
 
                 string ipGateway = XmlUtil.GetChildNodeByAttribute(itemInterface, "name", "default gateway").FirstChild.InnerText;
-                if (ipGateway == "&#60;None&#62;")
+                if (ipGateway == "<None>")
                 {
                     m_View.IpGateway = string.Empty;
                 }
@@ -339,9 +337,7 @@ namespace WelraTia.Ett.Logic.Presenter
             var items = ipAddress.Split('/');
             if (items.Length == 2)
             {
-                // Passes true, so an invalid address part shows a notification even though the
-                // caller asked for none.
-                ValidateIp(ref IpIsValid, items[0], true);
+                ValidateIp(ref IpIsValid, items[0], ShowNotification);
                 // A non-numeric prefix throws instead of returning false; in GetDataFromGateway
                 // this ends in the outer catch.
                 int cidr = int.Parse(items[1]);

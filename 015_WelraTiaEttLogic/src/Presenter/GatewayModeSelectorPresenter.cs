@@ -12,14 +12,8 @@ using ZALNOVIO.ETT.DMX.Gateway3;
 using ZALNOVIO.ETT.DMX.Gateway3.Project;
 using ZALNOVIO.ETT.Gateway;
 using ZALNOVIO.ETT.Gateway.Manager;
-using ZALNOVIO.ETT.Gateway.Manager.Data;
-using ZALNOVIO.ETT.Gateway.Manager.Events;
-using ZALNOVIO.ETT.Download;
 using ZALNOVIO.ETT.DMX.Gateway3.Project.Download;
-using ZALNOVIO.ETT.XPort.Manager;
 using ZALNOVIO.ETT.XPort;
-using ZALNOVIO.ETT.XPort.Protocol;
-using ZALNOVIO.ETT.Logic;
 
 
 namespace WelraTia.Ett.Logic.Presenter
@@ -86,14 +80,14 @@ namespace WelraTia.Ett.Logic.Presenter
     }
 
     /// <summary>
-    /// The last path comes from the file-open profile entry, so a plain save goes to the most
-    /// recently opened project file.
+    /// The last path is the newest entry of LAST_OPEN_PROJECTS (as in ButtonViewPresenter), so a
+    /// plain save goes to the most recently opened project file.
     /// </summary>
     public void SaveProject()
     {
-      string profileSection = "OpenFileDialog_Project";
       ETTProfile profile = ETTProfile.Instance;
-      string oldpath = profile.GetString(profileSection, "Last");
+      var last = profile.GetStringList("LAST_OPEN_PROJECTS");
+      string oldpath = (last.Count > 0) ? last[last.Count - 1] : string.Empty;
 
       if (m_MainLogic.UnsavedUnknown)
       {

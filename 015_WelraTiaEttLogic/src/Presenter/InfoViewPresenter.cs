@@ -1,7 +1,6 @@
 using System;
 
 using ZALNOVIO.ETT.Profile;
-using ZALNOVIO.ETT.LanguageWinForms;
 using ZALNOVIO.ETT.Language;
 using ZALNOVIO.ETT.XPort;
 

@@ -275,11 +275,11 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 // The destination takes the source's data type only when it has none, so a typed
                 // destination keeps its own type.
-                destinationKnxAdress.Dpt = dragDrop.SourceNodeProperty.Dpt;
+                destinationKnxAdress.Dpt = (Dpt)dragDrop.SourceNodeProperty.Dpt;
             }
 
             // wir ersetzten im Ziel Adr Baum die Addr. für alle Obj. .. 
-            m_DataConnector.ChangeBoundedObjects(source, sAddr);
+            m_DataConnector.ChangeBoundedObjects(destinationKnxAdress, sAddr);
 
             // Entfern wir den Quelladr. eintrag
             m_DataConnector.RemoveAdressData(sAddr);
@@ -384,6 +384,17 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </param>
         private void CheckMidGroupMove(DragDrop dragDrop)
         {
+            KnxRangeData source = m_DataConnector.GetRangeDataMid3LayerByAdress(dragDrop.SourceNodeProperty.FullAddress);
+            KnxRangeData destination = m_DataConnector.GetRangeDataMain3LayerByAdress(dragDrop.DestinationNodeProperty.FullAddress);
+
+            if (m_KnxValidator.MoveValidate(source, destination, (ushort)256))
+            {
+                MoveMidGroup(source, destination);
+            }
+            else
+            {
+                m_KnxView.ShowDialog("Gruppe bereits vorhanden!");
+            }
         }
 
         /// <summary>
@@ -402,6 +413,17 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </param>
         private void MoveMidGroup(KnxRangeData source, KnxRangeData dest)
         {
+            // The mid group keeps its number and takes the destination's main part.
+            ushort newAddr = (ushort)(dest.StartAddress | WelraTia.Ett.Common.AddressCalc.ClearFromMain(source.StartAddress));
+            if (m_DataConnector.MoveMidGroup(source, newAddr, false) != null)
+            {
+                m_KnxView.RefreshDataInvoke(KnxDataConverter.NpFromKnxData(m_DataRoot, m_Gam), m_Gam);
+                ((MainLogic)(m_MainLogic)).RefreshDmxTree();
+            }
+            else
+            {
+                m_KnxView.ShowDialog("Not valid!");
+            }
         }
 
         /// <summary>
@@ -560,8 +582,8 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception e)
             {
-                ETTLog.Instance.WriteLine(ETTLogLevel.E_FATAL, e.StackTrace);
-                ETTLog.Instance.WriteLine(ETTLogLevel.E_FATAL, e.Message);
+                ETTLog.Instance.WriteLine(ETTLogLevel.Error, e.StackTrace);
+                ETTLog.Instance.WriteLine(ETTLogLevel.Error, e.Message);
             }
         }
 
@@ -611,6 +633,16 @@ namespace WelraTia.Ett.Logic.Presenter
         }
 
         #endregion
+
+        /// <summary>
+        /// Removes the deleted address from every channel, master and limit object, then redraws
+        /// the KNX tree.
+        /// </summary>
+        internal void DeleteAllSubGrRefs(KnxAddressData deleteObj)
+        {
+            m_DataConnector.RemoveAllAssociatedAddresses(deleteObj);
+            RefreshTree(m_Gam);
+        }
 
         internal void RefreshTree(GroupAddressMode gam)
         {

@@ -3,8 +3,6 @@ using ZALNOVIO.ETT.Core.Logging;
 using ZALNOVIO.ETT.Language;
 using ZALNOVIO.ETT.Profile;
 using ZALNOVIO.ETT.XPort;
-using ZALNOVIO.ETT.XPort.Manager;
-using ZALNOVIO.ETT.XPort.Protocol;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
 using WelraTia.Ett.Data.General;
@@ -101,14 +99,14 @@ namespace WelraTia.Ett.Logic.Presenter
         // input object. Each object is write-only, with transmit off.
         if (m_View.ExtLimitsSelected == 1)
         {
-          kod = m_DConDmx.BuildObjectData(Dpt.DPT_VALUE_BYTE, 8, KnxObjectType.Value);
+          kod = m_DConDmx.BuildObjectData(Dpt.Wert, 8, KnxObjectType.Value);
           kod.FlagWrite = true;
           kod.FlagTransmit = false;
           m_Limits.LimitInputObj = kod;
         }
         else if (m_View.ExtLimitsSelected == 2)
         {
-          kod = m_DConDmx.BuildObjectData(Dpt.DPT_SWITCH, 1, KnxObjectType.Switch);
+          kod = m_DConDmx.BuildObjectData(Dpt.Schalter, 1, KnxObjectType.Switch);
           kod.FlagWrite = true;
           kod.FlagTransmit = false;
           m_Limits.LimitInputObj = kod;

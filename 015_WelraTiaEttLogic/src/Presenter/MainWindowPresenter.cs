@@ -34,7 +34,7 @@ namespace WelraTia.Ett.Logic.Presenter
         {
             m_View = mainWindow;
             m_DCon = DataConnector.GetInstance();
-            m_MainLogic = MainLogic.GetInstance;
+            m_MainLogic = (MainLogic)MainLogic.GetInstance;
             m_MainLogic.RegisterObject(this);
             knxPresenter = m_MainLogic.RegisterKnxObserver(this);
             dmxPresenter = m_MainLogic.RegisterDmxObserver(this);

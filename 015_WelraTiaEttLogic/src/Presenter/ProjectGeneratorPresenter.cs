@@ -30,21 +30,21 @@ namespace WelraTia.Ett.Logic.Presenter
             int numberChannels = m_View.DmxChannelCount;
             bool assocAddre = m_View.AssocAddre;
             bool masterAssoc = m_View.MasterAssoc;
-            // Index 0 selects Link, 1 Tunable and 2 DoubleLinkDepricated; any other value keeps
-            // the Link default.
+            // Index 0 selects Switch, 1 Dimming and 2 Value; any other value keeps
+            // the Switch default.
             int groupTyp = m_View.GruppenTyp;
-            DmxGroupTyp hardGroupTyp = DmxGroupTyp.Link;
+            DmxGroupTyp hardGroupTyp = DmxGroupTyp.Switch;
 
             switch(groupTyp)
             {
                 case 0:
-                    hardGroupTyp = DmxGroupTyp.Link;
+                    hardGroupTyp = DmxGroupTyp.Switch;
                     break;
                 case 1:
-                    hardGroupTyp = DmxGroupTyp.Tunable;
+                    hardGroupTyp = DmxGroupTyp.Dimming;
                     break;
                 case 2:
-                    hardGroupTyp = DmxGroupTyp.DoubleLinkDepricated;
+                    hardGroupTyp = DmxGroupTyp.Value;
                     break;
             }
             /*Create Channels*/
@@ -52,7 +52,7 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 // The first free group number is looked up again on every pass, after the previous
                 // group was added to the root.
-                DmxGroupData dmxGroup = m_DConDmx.BuildGroup(hardGroupTyp, (ushort)m_DConDmx.GetFirstFreeDmxGroup(), (MainLogic.GetInstance.DmxGwMode == DmxGatewayMode.DmxGateway2) ? true : false);
+                DmxGroupData dmxGroup = m_DConDmx.BuildGroup(hardGroupTyp, (ushort)m_DConDmx.GetFirstFreeDmxGroup(), (MainLogic.GetInstance.DmxGwMode == DmxGatewayMode.Master) ? true : false);
                 m_DConDmx.DmxRootAddGroup(dmxGroup);
             }
 

@@ -12,7 +12,7 @@ namespace WelraTia.Ett.Logic.Presenter
   {
     private ISmartMode m_SmartMode;
     private DataConnector m_DataCon;
-    private ETTDataRoot m_RootData;
+    private DataRoot m_RootData;
     private MainLogic m_MainLogic;
 
     private List<DmxChannelData> m_DmxChannel;

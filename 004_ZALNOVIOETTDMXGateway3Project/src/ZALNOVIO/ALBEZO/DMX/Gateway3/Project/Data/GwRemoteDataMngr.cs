@@ -1,10 +1,10 @@
-using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Compiler;
-using ZALNOVIO.ALBEZO.Gateway.Interfaces;
+using ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler;
+using ZALNOVIO.ETT.Gateway.Interfaces;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data
+namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
 {
     /// <summary>
     /// Die DMX-Instanz übergibt alle Daten, die für den Remote-Aufbau notwendig sind, in Dieser Liste

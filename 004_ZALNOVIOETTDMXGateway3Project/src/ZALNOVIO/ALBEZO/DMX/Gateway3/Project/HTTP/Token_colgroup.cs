@@ -1,4 +1,4 @@
-namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.HTTP {
+namespace ZALNOVIO.ETT.DMX.Gateway3.Project.HTTP {
     /// <summary>
     /// Tag token for "colgroup"; with no arguments it is inline and ends with a newline, while
     /// passing only a type leaves the newline off.

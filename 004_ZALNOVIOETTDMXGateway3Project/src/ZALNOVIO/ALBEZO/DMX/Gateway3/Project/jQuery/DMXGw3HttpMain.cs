@@ -1,11 +1,10 @@
-using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.Data;
-using ZALNOVIO.ALBEZO.DMX.Gateway3.Project.HTTP;
-using ZALNOVIO.ALBEZO.Gateway.ValueObjects;
-using ZALNOVIO.ALBEZO.Language;
+using ZALNOVIO.ETT.DMX.Gateway3.Project.Data;
+using ZALNOVIO.ETT.DMX.Gateway3.Project.HTTP;
+using ZALNOVIO.ETT.Language;
 using System;
 using System.Collections.Generic;
 
-namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
+namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
 {
     /// <summary>
     /// Enthält ein Element in einem Array mit zyklischen Pollinginformationen
@@ -348,7 +347,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
         /// Erzeugt eine eingebettetes Javascript-Segment und fügt einen Text hinzu
         /// </summary>
         /// <param name="_Parent">Das übergeordnete Element</param>
-        private static void ScriptConstJSBuildText(Token _Parent,ALBEZOTranslatedTextCollection _Texte, string _Text)
+        private static void ScriptConstJSBuildText(Token _Parent,ETTTranslatedTextCollection _Texte, string _Text)
         {
             // The text is placed in single quotes without escaping, so a translation containing an
             // apostrophe ends the string early. _Text serves as both the variable name and the
@@ -362,7 +361,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
         /// </summary>
         /// <param name="_Parent">Das übergeordnete Element</param>
         /// <param name="_Texte">Die übersetzten Texte der derzeitig gewählten Sprache</param>
-        private void ScriptConstJSTexte(Token _Parent,ALBEZOTranslatedTextCollection _Texte)
+        private void ScriptConstJSTexte(Token _Parent,ETTTranslatedTextCollection _Texte)
         {
             ScriptConstJSBuildText(_Parent, _Texte, "TXT2_NO_NAME_DEFINED");
             ScriptConstJSBuildText(_Parent, _Texte, "TXT2_NO_DMXGRP_DEFINED");
@@ -379,7 +378,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
         /// die Texte und die Pollingvariablen.
         /// </summary>
         /// <param name="_Parent">Das übergeordnete Element</param>
-        private void ScriptConstJS(Token _Parent, DMXGroupCollection _DMXGroups,ALBEZOTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
+        private void ScriptConstJS(Token _Parent, DMXGroupCollection _DMXGroups,ETTTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
         {
             // The script element is written as raw text into the head and comes after all external
             // scripts, so its variables are set before any load handler runs.
@@ -423,7 +422,7 @@ namespace ZALNOVIO.ALBEZO.DMX.Gateway3.Project.jQuery
         /// Erzeugt den fertigen HTML-Text und gibt diesen zurück.
         /// </summary>
         /// <returns>Komplettes HTML-Dokument in Form einer index.html</returns>
-        public string Build(DMXGroupCollection _DMXGroups, ALBEZOTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
+        public string Build(DMXGroupCollection _DMXGroups, ETTTranslatedTextCollection _Texte, listDMXPollingVars _ListTokenIdKnxObjs)
         {
             string mBuffer = string.Empty;
             
