@@ -1,7 +1,6 @@
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
 using ZALNOVIO.ETT.Language;
-using ZALNOVIO.ETT.Libraries;
 using System.ComponentModel;
 using System;
 using System.Drawing;

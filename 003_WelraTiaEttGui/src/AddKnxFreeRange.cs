@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ZALNOVIO.ETT.Language;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Logic.KnxProvider;
 using WelraTia.Ett.Logic.Presenter;
 
 namespace WelraTia.Ett.Gui

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 using ZALNOVIO.ETT.Language;
-using WelraTia.Ett.Logic.Entities;
 using WelraTia.Ett.Logic.Presenter;
 using WelraTia.Ett.Logic.GuiInterfaces;
 

@@ -4,7 +4,6 @@ using System.Reflection;
 using ZALNOVIO.ETT.Language;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.Presenter;
-using WelraTia.Ett.Logic.DmxProvider;
 using WelraTia.Ett.Logic.GuiInterfaces;
 
 namespace WelraTia.Ett.Gui

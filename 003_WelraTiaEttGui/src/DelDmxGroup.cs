@@ -8,7 +8,6 @@ using System.Resources;
 using ZALNOVIO.ETT.Profile;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
-using Common;
 
 namespace WelraTia.Ett.Gui
 {

@@ -188,91 +188,91 @@ namespace WelraTia.Ett.Gui
         {
             switch (contextMenuT.DmxTyp)
             {
-                case ContextMenuItem.CmDmxTyp.ADD_GROUP:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupAdd:
                     {
                         AddDmxGroupForm f = new AddDmxGroupForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.EDIT_GROUP:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupEdit:
                     {
                         EditDmxGroupForm f = new EditDmxGroupForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.ADD_CHANNEL:
+                case ContextMenuItem.CmDmxTyp.CmDmxChannelAdd:
                     {
                         AddDmxChannelForm f = new AddDmxChannelForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.DEL_GROUP:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupDel:
                     {
                         DelDmxGroupForm f = new DelDmxGroupForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.EDIT_CHANNEL:
+                case ContextMenuItem.CmDmxTyp.CmDmxChannelEdit:
                     {
                         EditDmxChannelForm f = new EditDmxChannelForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.DEL_CHANNEL:
+                case ContextMenuItem.CmDmxTyp.CmDmxChannelDel:
                     {
                         DelDmxChannelForm f = new DelDmxChannelForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.EDIT_KNX_OBJECT:
+                case ContextMenuItem.CmDmxTyp.CmDmxObjectEdit:
                     {
                         EditDmxObjectForm f = new EditDmxObjectForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.ADD_GROUP_ADDRESS:
+                case ContextMenuItem.CmDmxTyp.CmDmxGroupAddressAdd:
                     {
                         AddDmxGroupAddressForm f = new AddDmxGroupAddressForm();
                         f.Show(this);
 
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.SET_TRANSMITTING:
+                case ContextMenuItem.CmDmxTyp.CmTransmitting:
                     {
                         this.m_Presenter.SetTransmitting(contextMenuT);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.EDIT_KNX_GROUP:
+                case ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit:
                     {
                         EditKnxGroupForm editKnxGroupForm = new EditKnxGroupForm();
                         editKnxGroupForm.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.DECOUPLE_KNX_OVERLAY_DISABLE:
+                case ContextMenuItem.CmDmxTyp.CmDmxSubGroupDecouple:
                     {
                         DmxWindows.DecoupleSubGroupForm decoupleSubGroupForm = new DmxWindows.DecoupleSubGroupForm();
                         decoupleSubGroupForm.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.EDIT_KNX_FREE_RANGE:
+                case ContextMenuItem.CmDmxTyp.CmDmxSubRangeEdit:
                     {
                         EditKnxFreeRangeForm f = new EditKnxFreeRangeForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.ADD_MASTER:
+                case ContextMenuItem.CmDmxTyp.CmDmxMasterChEdit:
                     {
                         DmxWindows.EditDmxMasterChannelForm f = new DmxWindows.EditDmxMasterChannelForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.EDIT_GROUP_PARAMETER:
+                case ContextMenuItem.CmDmxTyp.CmDmxKnxSetup:
                     {
                         WelraTia.Ett.Gui.KnxWindows.EditKnxParameterForm f = new WelraTia.Ett.Gui.KnxWindows.EditKnxParameterForm();
                         f.Show(this);
                         break;
                     }
-                case ContextMenuItem.CmDmxTyp.ADD_KNX_MODIFY_LIMITS:
+                case ContextMenuItem.CmDmxTyp.CmDmxLimitEdit:
                     {
                         SettingsWindows.LimitParamsForm f = new SettingsWindows.LimitParamsForm();
                         f.Show(this);
@@ -393,7 +393,7 @@ namespace WelraTia.Ett.Gui
         {
             switch (np.Typ)
             {
-                case DmxTyp.ROOT:
+                case DmxTyp.Root:
                     if (np.Overlaid)
                     {
                         treeNode.ImageIndex = 15;
@@ -406,7 +406,7 @@ namespace WelraTia.Ett.Gui
                     }
                     break;
 
-                case DmxTyp.GROUP:
+                case DmxTyp.DmxGroup:
                     if (np.Overlaid)
                     {
                         treeNode.ImageIndex = 11;
@@ -419,15 +419,15 @@ namespace WelraTia.Ett.Gui
                     }
                     break;
 
-                case DmxTyp.MASTER:
+                case DmxTyp.DmxChannelMaster:
                     treeNode.ImageIndex = 2;
                     treeNode.SelectedImageIndex = 2;
                     break;
 
-                case DmxTyp.CHANNEL1BIT:
+                case DmxTyp.DmxChannel:
                     switch (np.ChannelNodeTyp)
                     {
-                        case ChannelNodeTyp.CHANNEL_RED:
+                        case ChannelNodeTyp.Red:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 22;
@@ -440,7 +440,7 @@ namespace WelraTia.Ett.Gui
                             }
                             break;
 
-                        case ChannelNodeTyp.CHANNEL_GREEN:
+                        case ChannelNodeTyp.Green:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 23;
@@ -453,7 +453,7 @@ namespace WelraTia.Ett.Gui
                             }
                             break;
 
-                        case ChannelNodeTyp.CHANNEL_BLUE:
+                        case ChannelNodeTyp.Blue:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 24;
@@ -467,7 +467,7 @@ namespace WelraTia.Ett.Gui
                             }
                             break;
 
-                        case ChannelNodeTyp.CHANNEL_WHITE:
+                        case ChannelNodeTyp.White:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 25;
@@ -481,7 +481,7 @@ namespace WelraTia.Ett.Gui
                             }
                             break;
 
-                        case ChannelNodeTyp.CHANNEL_DIRECT:
+                        case ChannelNodeTyp.Direct:
                             if (np.Overlaid)
                             {
                                 treeNode.ImageIndex = 26;
@@ -497,7 +497,7 @@ namespace WelraTia.Ett.Gui
 
                         // A channel with no channel type set uses image 2, the same image as a
                         // master node.
-                        case ChannelNodeTyp.NOT_SET:
+                        case ChannelNodeTyp.Master:
                             treeNode.ImageIndex = 2;
                             treeNode.SelectedImageIndex = 2;
                             break;
@@ -510,28 +510,28 @@ namespace WelraTia.Ett.Gui
                     }
                     break;
 
-                case DmxTyp.KNX_OBJECT:
+                case DmxTyp.DmxObj:
                     treeNode.ImageIndex = 6;
                     treeNode.SelectedImageIndex = 6;
                     break;
 
-                case DmxTyp.KNX_GROUP_FUNCTION:
+                case DmxTyp.KnxGroup:
                     treeNode.ImageIndex = 7;
                     treeNode.SelectedImageIndex = 7;
                     break;
 
-                case DmxTyp.KNX_GROUP_PASSIVE:
+                case DmxTyp.KnxGroupTransm:
                     treeNode.ImageIndex = 8;
                     treeNode.SelectedImageIndex = 8;
                     break;
 
                 // Free-range and modify-limits nodes share image 27, the last entry in the list.
-                case DmxTyp.KNX_GROUP_FREE_RANGE:
+                case DmxTyp.LimitGroup:
                     treeNode.ImageIndex = 27;
                     treeNode.SelectedImageIndex = 27;
                     break;
 
-                case DmxTyp.KNX_MODIFY_LIMITS:
+                case DmxTyp.LimitItem:
                     treeNode.ImageIndex = 27;
                     treeNode.SelectedImageIndex = 27;
                     break;
@@ -599,82 +599,82 @@ namespace WelraTia.Ett.Gui
 
             switch (xgTyp)
             {
-                case DmxTyp.ROOT:
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EDIT_GROUP_PARAMETER, Properties.Resources.SetupKNX));
+                case DmxTyp.Root:
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxKnxSetup, Properties.Resources.SetupKNX));
 
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.ADD_GROUP, Properties.Resources.DmxGroup));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupAdd, Properties.Resources.DmxGroup));
                     break;
 
-                case DmxTyp.GROUP:
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EDIT_GROUP, Properties.Resources.DmxGroup));
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.ADD_CHANNEL, Properties.Resources.ChannelDirect));
+                case DmxTyp.DmxGroup:
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupEdit, Properties.Resources.DmxGroup));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelAdd, Properties.Resources.ChannelDirect));
 
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.DEL_GROUP, Properties.Resources.Delete));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupDel, Properties.Resources.Delete));
                      break;
 
-                case DmxTyp.CHANNEL1BIT:                                                                
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EDIT_CHANNEL, Properties.Resources.ChannelDirect));
+                case DmxTyp.DmxChannel:                                                                
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelEdit, Properties.Resources.ChannelDirect));
 
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.DEL_CHANNEL, Properties.Resources.Delete));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelDel, Properties.Resources.Delete));
                      break;
 
-                case DmxTyp.MASTER:
+                case DmxTyp.DmxChannelMaster:
                     
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.ADD_MASTER, Properties.Resources.DmxMaster));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxMasterChEdit, Properties.Resources.DmxMaster));
 
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.DEL_CHANNEL, Properties.Resources.Delete));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxChannelDel, Properties.Resources.Delete));
                      break;
 
-                case DmxTyp.KNX_OBJECT:
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EDIT_KNX_OBJECT, Properties.Resources.KNXObjectEts));
+                case DmxTyp.DmxObj:
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxObjectEdit, Properties.Resources.KNXObjectEts));
                     
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.ADD_GROUP_ADDRESS, Properties.Resources.GASub));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupAddressAdd, Properties.Resources.GASub));
                     break;
 
-                case DmxTyp.KNX_GROUP_FUNCTION:
+                case DmxTyp.KnxGroup:
                     // Setting a group address as transmitting is offered only under a building-bus
                     // object. This reads ParentNode, so these nodes must have a parent.
-                    if (np.ParentNode.Typ == DmxTyp.KNX_OBJECT)
+                    if (np.ParentNode.Typ == DmxTyp.DmxObj)
                     {
-                        ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.SET_TRANSMITTING, Properties.Resources.GASubBndTx));  
+                        ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmTransmitting, Properties.Resources.GASubBndTx));  
                         ctmDmxChannel.Items.Add(new ToolStripSeparator()); 
                     }
                     
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EDIT_KNX_GROUP, Properties.Resources.GASub));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit, Properties.Resources.GASub));
                     
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.DECOUPLE_KNX_OVERLAY_DISABLE, Properties.Resources.Delete));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupDecouple, Properties.Resources.Delete));
                     break;
 
-                case DmxTyp.KNX_GROUP_PASSIVE:
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EDIT_KNX_GROUP, Properties.Resources.GASubBndTx));        
+                case DmxTyp.KnxGroupTransm:
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit, Properties.Resources.GASubBndTx));        
                     
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.DECOUPLE_KNX_OVERLAY_DISABLE, Properties.Resources.Delete));     
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxSubGroupDecouple, Properties.Resources.Delete));     
                     break;
 
-                case DmxTyp.KNX_GROUP_FREE_RANGE:             
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.DEL_KNX_FREE_RANGE, Properties.Resources.Delete));       
+                case DmxTyp.LimitGroup:             
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxDeleteLimits, Properties.Resources.Delete));       
                     break;
 
-                case DmxTyp.KNX_MODIFY_LIMITS:
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.ADD_KNX_MODIFY_LIMITS, Properties.Resources.Grenzwert16x16));
+                case DmxTyp.LimitItem:
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxLimitEdit, Properties.Resources.Grenzwert16x16));
 
                     ctmDmxChannel.Items.Add(new ToolStripSeparator());
-                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.ADD_GROUP_ADDRESS, Properties.Resources.GASub));
+                    ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxGroupAddressAdd, Properties.Resources.GASub));
 
                     break;
             }
 
             ctmDmxChannel.Items.Add(new ToolStripSeparator());
-            ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EXPAND_ALL, Properties.Resources.ExpandAll));
-            ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.EXPAND, Properties.Resources.Expand));
-            ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.COLLAPSE, Properties.Resources.Collapse));
+            ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxExpandAll, Properties.Resources.ExpandAll));
+            ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxExpand, Properties.Resources.Expand));
+            ctmDmxChannel.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmDmxTyp.CmDmxCollapse, Properties.Resources.Collapse));
             // Every item goes through ContextMenu_ItemClicked, which stores it for
             // GetSelectedContextMenuItem.
             ctmDmxChannel.ItemClicked += new ToolStripItemClickedEventHandler(this.ContextMenu_ItemClicked);
@@ -725,17 +725,17 @@ namespace WelraTia.Ett.Gui
                 NodePropertyDmx tag = (NodePropertyDmx)this.treeViewDmx.SelectedNode.Tag;
                 ContextMenuItem contextMenuT = new ContextMenuItem(tag);
                 this.m_contextMenuT = new ContextMenuItem(tag);
-                if (tag.Typ == DmxTyp.KNX_GROUP_FUNCTION || tag.Typ == DmxTyp.KNX_GROUP_PASSIVE)
+                if (tag.Typ == DmxTyp.KnxGroup || tag.Typ == DmxTyp.KnxGroupTransm)
                 {
                     // In COMBINED addressing mode the free-range editor opens instead of the group
                     // editor.
-                    if (Gam == GroupAddressMode.COMBINED)
+                    if (Gam == GroupAddressMode.FreeLayer)
                     {
-                        m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.EDIT_KNX_FREE_RANGE;
+                        m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.CmDmxSubRangeEdit;
                     }
                     else
                     {
-                        m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.EDIT_KNX_GROUP;
+                        m_contextMenuT.DmxTyp = ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit;
 
                     }
                     this.m_Presenter.DoubleClick();
@@ -756,15 +756,15 @@ namespace WelraTia.Ett.Gui
 
                 switch ((ContextMenuItem.CmDmxTyp)this.m_ToolStripItem.Tag)
                 {
-                    case ContextMenuItem.CmDmxTyp.EXPAND:
+                    case ContextMenuItem.CmDmxTyp.CmDmxExpand:
                         this.treeViewDmx.SelectedNode.Expand();
                         break;
 
-                    case ContextMenuItem.CmDmxTyp.EXPAND_ALL:
+                    case ContextMenuItem.CmDmxTyp.CmDmxExpandAll:
                         this.treeViewDmx.SelectedNode.ExpandAll();
                         break;
 
-                    case ContextMenuItem.CmDmxTyp.COLLAPSE:
+                    case ContextMenuItem.CmDmxTyp.CmDmxCollapse:
                         this.treeViewDmx.SelectedNode.Collapse();
                         break;
                 }
@@ -985,28 +985,28 @@ namespace WelraTia.Ett.Gui
 
                     switch (((NodePropertyDmx)this.treeViewDmx.SelectedNode.Tag).Typ)
                     {
-                    case DmxTyp.GROUP:
-                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.EDIT_GROUP;
+                    case DmxTyp.DmxGroup:
+                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxGroupEdit;
                         break;
 
-                    case DmxTyp.CHANNEL1BIT:
-                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.EDIT_CHANNEL;
+                    case DmxTyp.DmxChannel:
+                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxChannelEdit;
                         break;
 
-                    case DmxTyp.MASTER:
-                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.ADD_MASTER;
+                    case DmxTyp.DmxChannelMaster:
+                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxMasterChEdit;
                         break;
 
-                    case DmxTyp.KNX_OBJECT:
-                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.EDIT_KNX_OBJECT;
+                    case DmxTyp.DmxObj:
+                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxObjectEdit;
                         break;
 
-                    case DmxTyp.KNX_GROUP_FUNCTION:
-                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.EDIT_KNX_GROUP;
+                    case DmxTyp.KnxGroup:
+                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit;
                         break;
 
-                    case DmxTyp.KNX_GROUP_PASSIVE:
-                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.EDIT_KNX_GROUP;
+                    case DmxTyp.KnxGroupTransm:
+                        m_ToolStripItem.Tag = ContextMenuItem.CmDmxTyp.CmDmxSubGroupEdit;
                         break;
 
                     // For other types the Tag stays null, so GetSelectedContextMenuItem keeps the

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ZALNOVIO.ETT.Language;
-using ZALNOVIO.ETT.Core.Interfaces.GW;
-using ZALNOVIO.ETT.Core.EditorRoutines;
 using WelraTia.Ett.Logic.Presenter;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using System.Reflection;

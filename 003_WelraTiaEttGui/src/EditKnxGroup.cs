@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using WelraTia.Ett.Gui;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Gui.Presenter;
 using ZALNOVIO.ETT.Language;
 using WelraTia.Ett.Logic.Presenter;
 

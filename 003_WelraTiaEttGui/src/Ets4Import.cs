@@ -489,7 +489,7 @@ namespace WelraTia.Ett.Gui
                 }
                 else
                 {
-                    Seperator = Seperator.Semicolon;
+                    Seperator = Seperator.Semi;
                 }
             }
         }

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 using ZALNOVIO.ETT.Core.Logging;
-using ZALNOVIO.ETT.Core.Interfaces.GW;
-using ZALNOVIO.ETT.Core.Interfaces.Local;
 using ZALNOVIO.ETT.Language;
 using WelraTia.Ett.Logic.Presenter;
 using WelraTia.Ett.Logic.GuiInterfaces;
@@ -231,7 +229,7 @@ namespace WelraTia.Ett.Gui
         {
             // Logs namespace, region and input separated by '|' on a second line.
             string message = "m_Translator_NoTranslationFound:" + Environment.NewLine + e.NameSpace + "|" + e.Region + "|" + e.Input;
-            m_Presenter.WriteLog(ETTLogLevel.Warning, message);
+            m_Presenter.WriteLog(ETTLogLevel.Error, message);
         }
 
         void m_Translator_LanguageChanged(object sender, EventArgs e)
@@ -309,6 +307,9 @@ namespace WelraTia.Ett.Gui
 
             // Registered once shown; OnClosed removes it again.
             WindowManager.Instance.AddWindow(this);
+
+            // The version is read once the window exists
+            m_Presenter.SetVersionThreaded();
         }
         #endregion
 

@@ -55,7 +55,7 @@ namespace WelraTia.Ett.Gui
 
         public Logic.CustomDialogResult ShowYesNoCancel(string text, string caption)
         {
-            return MessageBox.Show(text, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            return (Logic.CustomDialogResult)MessageBox.Show(text, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
         }
 
         #region Ownly for SaveAs Dialog

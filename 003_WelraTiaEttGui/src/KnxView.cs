@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WelraTia.Ett.Logic.GuiInterfaces;
-using WelraTia.Ett.Logic.Sideload;
 using WelraTia.Ett.Logic;
 using System.Windows.Forms;
 
@@ -247,7 +246,7 @@ namespace WelraTia.Ett.Gui
             // request.
             m_KnxPresenter = new KnxViewPresenter(this);
 
-            SendEvent(ComunicationEventArgs.eventType.ETTKNXUPDATE);
+            SendEvent(ComunicationEventArgs.eventType.DataFromModel);
 
             m_NodeStateList = new Dictionary<GroupAddressMode, TreeNode>();
             m_TreePosList = new Dictionary<GroupAddressMode, Point>();
@@ -278,7 +277,7 @@ namespace WelraTia.Ett.Gui
         private void addItemToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowAddKnxGroup();
-            SendEvent(ComunicationEventArgs.eventType.ETTKNXADD);
+            SendEvent(ComunicationEventArgs.eventType.AddItem);
         }
 
         /// <summary>
@@ -288,7 +287,7 @@ namespace WelraTia.Ett.Gui
         /// <param name="e">Event argumente</param>
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            SendEvent(ComunicationEventArgs.eventType.ETTKNXSELECT);
+            SendEvent(ComunicationEventArgs.eventType.AfterSelected);
         }
 
         /// <summary>
@@ -656,10 +655,10 @@ namespace WelraTia.Ett.Gui
         public ContextMenuItem GetSelectedContextMenuItem()
         {
             NodePropertyKnx npa = (NodePropertyKnx) treeViewKnx.SelectedNode.Tag;
-            // A null Tag means the root was selected, which is reported as an Unknown menu item.
+            // A null Tag means the root was selected, which is reported as an AddRoot menu item.
             if (npa == null)
             {
-                ContextMenuItem dummy = new ContextMenuItem(ContextMenuItem.TypEnum.Unknown);
+                ContextMenuItem dummy = new ContextMenuItem(ContextMenuItem.TypEnum.AddRoot);
                 return dummy;
             }
             npa.FullPath = treeViewKnx.SelectedNode.FullPath;
@@ -672,34 +671,34 @@ namespace WelraTia.Ett.Gui
                 || ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxNodeAdd)
                 || ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxMainNodeAdd))
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KnxAdd;
+                cmi.Typ = ContextMenuItem.TypEnum.Add;
             }
             else if ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxFreeNodeAdd)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KnxAddFreeNode;
+                cmi.Typ = ContextMenuItem.TypEnum.AddAdress;
             }
             else if ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxFreeAdd)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KnxAddFree;
+                cmi.Typ = ContextMenuItem.TypEnum.AddRange;
             }
             else if ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxGroupDelete)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KnxDelete;
+                cmi.Typ = ContextMenuItem.TypEnum.Delete;
             }
             else if ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxFreeDelete)
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KnxDelete;
+                cmi.Typ = ContextMenuItem.TypEnum.Delete;
             }
             else if (((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxGroupEdit)
                 || ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxMiddleGroupEdit)
                 || ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxNodeEdit))
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KnxEdit;
+                cmi.Typ = ContextMenuItem.TypEnum.Edit;
             }
             else if (((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxFreeEdit)
                 || ((ContextMenuItem.CmKnxTyp)m_ToolStripItem.Tag == ContextMenuItem.CmKnxTyp.KnxFreeNodeEdit))
             {
-                cmi.Typ = ContextMenuItem.TypEnum.KnxEditFree;
+                cmi.Typ = ContextMenuItem.TypEnum.EditRange;
             }
 
             // A tag that matches none of the branches, such as the expand and collapse entries,
@@ -865,7 +864,7 @@ namespace WelraTia.Ett.Gui
             // Für den Root-Knoten das Image setzen.
             // Prinzipiel ist am Root ein Image überflüssig, wird aber aus
             // ästhetischen Gründen beibehalten.
-            if (np.Typ == RangeTyp.KnxParentNode)
+            if (np.Typ == RangeTyp.Root)
             {
                 // Child nodes get their image inside the loop. Only the root level needs it set
                 // here.
@@ -876,20 +875,20 @@ namespace WelraTia.Ett.Gui
             {
                 DateTime start = DateTime.Now;
 
-                if ((npCurrent.Typ == RangeTyp.KnxSubNode)
-                    || (npCurrent.Typ == RangeTyp.KnxSubBind))
+                if ((npCurrent.Typ == RangeTyp.SubGroup)
+                    || (npCurrent.Typ == RangeTyp.ReferencedSubGroup))
                 {
                     m_TmpTreeNode = new TreeNode(KnxDataConverter.BuildGroupAddressSubString(npCurrent.FullAddress, npCurrent.Name, m_Gam));
                 }
-                else if (npCurrent.Typ == RangeTyp.KnxMiddle)
+                else if (npCurrent.Typ == RangeTyp.MidGroup)
                 {
                     m_TmpTreeNode = new TreeNode(BuildGroupAddressMidString(npCurrent.FullAddress, npCurrent.Name));
                 }
-                else if (npCurrent.Typ == RangeTyp.KnxMain)
+                else if (npCurrent.Typ == RangeTyp.MainGroup)
                 {
                     m_TmpTreeNode = new TreeNode(KnxDataConverter.BuildGroupAddressMainString(npCurrent.FullAddress, npCurrent.Name, m_Gam));
                 }
-                else if (npCurrent.Typ == RangeTyp.KnxFree)
+                else if (npCurrent.Typ == RangeTyp.FreeGroup)
                 {
                     m_TmpTreeNode = new TreeNode(BuildGroupAddressFreeString(npCurrent, npCurrent.Name));
                 }
@@ -910,7 +909,7 @@ namespace WelraTia.Ett.Gui
                 tn.Nodes.Add(m_TmpTreeNode);
                 // Sub nodes and sub binds are always leaves. Their children, if any, are never
                 // turned into tree nodes.
-                if ((npCurrent.Typ != RangeTyp.KnxSubNode) && (npCurrent.Typ != RangeTyp.KnxSubBind))
+                if ((npCurrent.Typ != RangeTyp.SubGroup) && (npCurrent.Typ != RangeTyp.ReferencedSubGroup))
                 {
                     GenerateNodes(npCurrent, m_TmpTreeNode);
                 }
@@ -929,7 +928,7 @@ namespace WelraTia.Ett.Gui
             string addressStringEnd = null;
             switch (m_Gam)
             {
-                case GroupAddressMode.FREE:
+                case GroupAddressMode.FreeLayer:
                     addressStringStart = String.Format("({0})", npEntry.Address);
                     // The range end is inclusive. For example, Address 100 and Size 16 give
                     // "(100)..(115) 'name'". In any mode other than FREE both address parts stay
@@ -951,7 +950,7 @@ namespace WelraTia.Ett.Gui
             string subAddressString = null;
             switch (m_Gam)
             {
-                case GroupAddressMode.TRIPPLE:
+                case GroupAddressMode.TrippleLayer:
                     // A middle-group address string is produced only in TRIPPLE mode. In other
                     // modes the label is just " 'name'".
                     subAddressString = Ett.Common.AddressCalc.AdressMidAsStringTripple(address);
@@ -971,10 +970,10 @@ namespace WelraTia.Ett.Gui
             // TreeView default image.
             switch (np.Typ)
             {
-                case RangeTyp.KnxParentNode:
+                case RangeTyp.Root:
                     // The root icon depends on the mode: the free-range root in FREE mode, the
                     // normal root otherwise.
-                    if (m_Gam == GroupAddressMode.FREE)
+                    if (m_Gam == GroupAddressMode.FreeLayer)
                     {
                         treeNode.ImageIndex = 0;
                         treeNode.SelectedImageIndex = 0;
@@ -985,23 +984,23 @@ namespace WelraTia.Ett.Gui
                         treeNode.SelectedImageIndex = 6;
                     }
                     break;
-                case RangeTyp.KnxMain:
+                case RangeTyp.MainGroup:
                     treeNode.ImageIndex = 1;
                     treeNode.SelectedImageIndex = 1;
                     break;
-                case RangeTyp.KnxMiddle:
+                case RangeTyp.MidGroup:
                     treeNode.ImageIndex = 2;
                     treeNode.SelectedImageIndex = 2;
                     break;
-                case RangeTyp.KnxSubNode:
+                case RangeTyp.SubGroup:
                     treeNode.ImageIndex = 3;
                     treeNode.SelectedImageIndex = 3;
                     break;
-                case RangeTyp.KnxFree:
+                case RangeTyp.FreeGroup:
                     treeNode.ImageIndex = 4;
                     treeNode.SelectedImageIndex = 4;
                     break;
-                case RangeTyp.KnxSubBind:
+                case RangeTyp.ReferencedSubGroup:
                     treeNode.ImageIndex = 5;
                     treeNode.SelectedImageIndex = 5;
                     break;
@@ -1018,14 +1017,14 @@ namespace WelraTia.Ett.Gui
             DateTime timestamp = DateTime.Now;
             // FREE mode offers range and node entries only. The other modes build main, middle and
             // sub entries.
-            if (m_Gam == GroupAddressMode.FREE)
+            if (m_Gam == GroupAddressMode.FreeLayer)
             {
-                if (rt == RangeTyp.KnxParentNode)
+                if (rt == RangeTyp.Root)
                 {
                     // Add new range. Layer1
                     cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxFreeAdd, Ett.Gui.Properties.Resources.GAFree));
                 }
-                else if ((rt == RangeTyp.KnxSubNode) || (rt == RangeTyp.KnxSubBind))
+                else if ((rt == RangeTyp.SubGroup) || (rt == RangeTyp.ReferencedSubGroup))
                 {
                     // Edit node.
                     cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxFreeNodeEdit, Ett.Gui.Properties.Resources.GASub));
@@ -1049,9 +1048,9 @@ namespace WelraTia.Ett.Gui
             }
             else
             {
-                if (rt == RangeTyp.KnxParentNode)
+                if (rt == RangeTyp.Root)
                     cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxParentNodeAdd, Ett.Gui.Properties.Resources.GAMain));
-                else if (rt == RangeTyp.KnxMiddle)
+                else if (rt == RangeTyp.MidGroup)
                 {
                     // Edit middle group.
                     cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxMiddleGroupEdit, Ett.Gui.Properties.Resources.GAMid));
@@ -1061,7 +1060,7 @@ namespace WelraTia.Ett.Gui
                     // Delete range.
                     cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxGroupDelete, Ett.Gui.Properties.Resources.Delete));
                 }
-                if ((rt == RangeTyp.KnxSubNode) || (rt == RangeTyp.KnxSubBind))
+                if ((rt == RangeTyp.SubGroup) || (rt == RangeTyp.ReferencedSubGroup))
                 {
                     // Edit node.
                     cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxNodeEdit, Ett.Gui.Properties.Resources.GASub));
@@ -1072,9 +1071,9 @@ namespace WelraTia.Ett.Gui
                 // Middle groups exist only in TRIPPLE mode, so only there can a main group get
                 // "add middle group". In DOUBLE mode nodes are added directly under the main
                 // group.
-                if (m_Gam == GroupAddressMode.TRIPPLE)
+                if (m_Gam == GroupAddressMode.TrippleLayer)
                 {
-                    if (rt == RangeTyp.KnxMain)
+                    if (rt == RangeTyp.MainGroup)
                     {
                         // Edit main group.
                         cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxGroupEdit, Ett.Gui.Properties.Resources.GAMain));
@@ -1085,9 +1084,9 @@ namespace WelraTia.Ett.Gui
                         cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxGroupDelete, Ett.Gui.Properties.Resources.Delete));
                     }
                 }
-                else if (m_Gam == GroupAddressMode.DOUBLE)
+                else if (m_Gam == GroupAddressMode.DoubleLayer)
                 {
-                    if (rt == RangeTyp.KnxMain)
+                    if (rt == RangeTyp.MainGroup)
                     {
                         // Edit main group.
                         cms.Items.Add(CreateToolStripMenuItem(ContextMenuItem.CmKnxTyp.KnxGroupEdit, Ett.Gui.Properties.Resources.GAMain));
@@ -1188,7 +1187,7 @@ namespace WelraTia.Ett.Gui
                     if (prop == null)
                     {
                         prop = new NodePropertyKnx();
-                        prop.Typ = RangeTyp.KnxParentNode;
+                        prop.Typ = RangeTyp.Root;
                     }
 
                     // A new strip is built for every right-click. This way the entries always
@@ -1242,7 +1241,7 @@ namespace WelraTia.Ett.Gui
                         }
                     default:
                         {
-                            SendEvent(ComunicationEventArgs.eventType.ETTKNXDELETE);
+                            SendEvent(ComunicationEventArgs.eventType.ContextMenu);
                             break;
                         }
                 }
@@ -1294,17 +1293,17 @@ namespace WelraTia.Ett.Gui
                 NodePropertyKnx knxEntry = (NodePropertyKnx) treeViewKnx.SelectedNode.Tag;
                 ContextMenuItem knxContextMenuWorkaround = new ContextMenuItem(knxEntry);
                 m_contextMenuT = new ContextMenuItem(knxEntry);
-                if ((knxEntry.Typ == RangeTyp.KnxSubNode) || (knxEntry.Typ == RangeTyp.KnxSubBind))
+                if ((knxEntry.Typ == RangeTyp.SubGroup) || (knxEntry.Typ == RangeTyp.ReferencedSubGroup))
                 {
                     // Only sub nodes and sub binds react to a double-click. The edit type depends
                     // on whether FREE mode is active.
-                    if (m_Gam == GroupAddressMode.FREE)
+                    if (m_Gam == GroupAddressMode.FreeLayer)
                     {
-                        m_contextMenuT.Typ = ContextMenuItem.TypEnum.KnxEditFree;
+                        m_contextMenuT.Typ = ContextMenuItem.TypEnum.EditRange;
                     }
                     else
                     {
-                        m_contextMenuT.Typ = ContextMenuItem.TypEnum.KnxEdit;
+                        m_contextMenuT.Typ = ContextMenuItem.TypEnum.Edit;
                     }
 
                     // The presenter fetches the prepared item through GetDoubleClickInfo, so
@@ -1329,11 +1328,11 @@ namespace WelraTia.Ett.Gui
 
                     // Free ranges get the range edit. Sub nodes get the free-node edit in FREE
                     // mode and the group edit in all other cases.
-                    if (knxEntry.Typ == RangeTyp.KnxFree)
+                    if (knxEntry.Typ == RangeTyp.FreeGroup)
                     {
                         m_ToolStripItem.Tag = ContextMenuItem.CmKnxTyp.KnxFreeEdit;
                     }
-                    else if (m_Gam == GroupAddressMode.FREE && (knxEntry.Typ == RangeTyp.KnxSubBind || knxEntry.Typ == RangeTyp.KnxSubNode))
+                    else if (m_Gam == GroupAddressMode.FreeLayer && (knxEntry.Typ == RangeTyp.ReferencedSubGroup || knxEntry.Typ == RangeTyp.SubGroup))
                     {
                         m_ToolStripItem.Tag = ContextMenuItem.CmKnxTyp.KnxFreeNodeEdit;
                     }
@@ -1342,7 +1341,7 @@ namespace WelraTia.Ett.Gui
                         m_ToolStripItem.Tag = ContextMenuItem.CmKnxTyp.KnxGroupEdit;
                     }
 
-                    SendEvent(ComunicationEventArgs.eventType.ETTKNXDELETE);
+                    SendEvent(ComunicationEventArgs.eventType.ContextMenu);
                 }
             }
             else

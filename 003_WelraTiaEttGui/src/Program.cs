@@ -1,18 +1,10 @@
 using System;
 using ZALNOVIO.ETT.Language;
-using ZALNOVIO.Logging;
 using WelraTia.Ett;
 using WelraTia.Ett.Common;
-using WelraTia.Ett.Common.Configs;
-using WelraTia.Ett.Core;
-using WelraTia.Ett.DMX;
-using WelraTia.Ett.Gateway;
-using WelraTia.Ett.Gateway.Container;
 using WelraTia.Ett.Gui;
-using WelraTia.Ett.Gui.Presenter;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.Presenter;
-using WelraTia.EttAPI.Interfaces;
 
 namespace WelraTia.Ett.Gui
 {

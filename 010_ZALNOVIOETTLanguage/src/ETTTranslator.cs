@@ -127,7 +127,7 @@ namespace ZALNOVIO.ETT.Language
 
             // Designer controls are private instance fields, so non-public fields are read. Every
             // field value, including nulls and non-controls, is passed to TranslateObject.
-            FieldInfo[] fi = _Form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+            FieldInfo[] fi = _Form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly);
 
             foreach (FieldInfo f in fi)
             {

@@ -330,7 +330,7 @@ namespace ZALNOVIO.ETT.Language
 
 			// Designer-generated fields are private instance fields, so the non-public flag is
 			// what finds the child controls; public fields are not visited.
-			BindingFlags oFlags =  BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic;
+			BindingFlags oFlags =  BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             FieldInfo[] oFields = _UserControl.GetType().GetFields(oFlags);
 
             foreach (FieldInfo oField in oFields)
@@ -352,7 +352,7 @@ namespace ZALNOVIO.ETT.Language
                 throw new Exception("Control without Name");
             }
 
-			BindingFlags oFlags =  BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic;
+			BindingFlags oFlags =  BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             FieldInfo[] oFields = _Control.GetType().GetFields(oFlags);
 
             foreach (FieldInfo oField in oFields)

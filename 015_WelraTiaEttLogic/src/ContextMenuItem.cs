@@ -11,14 +11,14 @@ namespace WelraTia.Ett.Logic
         public enum TypEnum { None, Edit, Add, Delete, AddRoot, AddRange, AddAdress, EditRange }
         public enum CmKnxTyp
         {
-            cmAddMainGroup, cmEditMainGroup,
-            cmAddMidGroup, cmEditMidGroup,
-            cmAddSubGroup, cmEditSubGroup,
-            cmAddSubFree, cmEditSubFree,
-            cmAddRange, cmEditRange,
-            cmDelGroup, cmDelRange,
-            CmExpandAll, CmExpand, CmCollapse,
-            cmAddSubGroupfromDouble
+            KnxParentNodeAdd, KnxGroupEdit,
+            KnxMiddleGroupAdd, KnxMiddleGroupEdit,
+            KnxNodeAdd, KnxNodeEdit,
+            KnxFreeNodeAdd, KnxFreeNodeEdit,
+            KnxFreeAdd, KnxFreeEdit,
+            KnxGroupDelete, KnxFreeDelete,
+            KnxFreeExpandAll, KnxFreeExpand, KnxFreeCollapse,
+            KnxMainNodeAdd
         }
 
         //enum für die DMX-Übertragung

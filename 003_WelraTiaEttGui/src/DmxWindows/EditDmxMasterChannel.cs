@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Reflection;
 using ZALNOVIO.ETT.Language;
-using ECE.ECEUserControls;
-using WelraTia.Logic.Common;
-using ECE.Common;
 using WelraTia.Ett.Logic.Presenter;
 using WelraTia.Ett.Logic.GuiInterfaces;
 

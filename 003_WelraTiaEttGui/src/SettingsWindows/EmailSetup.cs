@@ -1,9 +1,7 @@
 namespace WelraTia.Ett.Gui.SettingsWindows
 {
     using ZALNOVIO.ETT.Language;
-    using WelraTia.Ett.Language;
     using WelraTia.Ett.Logic;
-    using WelraTia.Ett.Logic.ControlPresenter;
     using WelraTia.Ett.Logic.GuiInterfaces;
     using WelraTia.Ett.Logic.Presenter;
     using System;

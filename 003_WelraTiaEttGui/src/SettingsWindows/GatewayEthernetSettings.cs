@@ -162,7 +162,7 @@ namespace WelraTia.Ett.Gui.SettingsWindows
 		{
 			string msg = "m_Translator_NoTranslationFound:"
 				+ Environment.NewLine + e.NameSpace + "|" + e.Region + "|" + e.Input;
-			m_Presenter.WriteLog(ETTLogLevel.Missing, msg);
+			m_Presenter.WriteLog(ETTLogLevel.Error, msg);
 		}
 
 		/// <summary>

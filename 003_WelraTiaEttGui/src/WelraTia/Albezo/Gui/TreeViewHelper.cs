@@ -1,11 +1,11 @@
-using WelraTia.Albezo.Logic;
+using WelraTia.Ett.Logic;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace WelraTia.Albezo.Gui
+namespace WelraTia.Ett.Gui
 {
     class TreeViewHelper
     {
@@ -240,6 +240,10 @@ namespace WelraTia.Albezo.Gui
         internal Point GetTreeViewScrollPos(TreeView treeView)
         {
             int x = 0, y = 0;
+            // user32 exists on Windows only; elsewhere the position stays 0,0, as ListBoxVista
+            // guards its native call.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return new Point(x, y);
             // Invoke marshals the native call onto the UI thread, so this may be called from a
             // worker thread; it blocks until the UI thread has run the delegate.
             treeView.Invoke(new EventHandler(delegate
@@ -260,6 +264,8 @@ namespace WelraTia.Albezo.Gui
         {
             // SetScrollPos only moves the scroll bar thumb; the tree content itself is not
             // scrolled by this call.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             treeView.Invoke(new EventHandler(delegate
             {
                 TreeViewHelper.SetScrollPos(treeView.Handle, TreeViewHelper.SB_HORZ, scrollPosition.X, true);

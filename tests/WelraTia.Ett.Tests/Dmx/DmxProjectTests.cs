@@ -1,0 +1,64 @@
+using System.Linq;
+using System.Windows.Forms;
+using WelraTia.Ett.Data.Dmx;
+using WelraTia.Ett.Data.General;
+using WelraTia.Ett.Data.Knx;
+using WelraTia.Ett.Gui;
+using WelraTia.Ett.Gui.DmxWindows;
+using WelraTia.Ett.Logic;
+using WelraTia.Ett.Tests.Knx;
+using Xunit;
+using static WelraTia.Ett.Tests.Dmx.DmxUi;
+
+namespace WelraTia.Ett.Tests.Dmx
+{
+    /// <summary>Project-wide DMX jobs: settings, a Slave project with limits, the generator.</summary>
+    [Collection("Knx")]
+    public class DmxProjectTests
+    {
+        [Fact]
+        public void DmxSettings_WrittenToProject() => KnxUi.Run(() =>
+        {
+            New(DmxGatewayMode.Master);
+            var f = new DmxSettingsForm();
+            f.Show(MainForm);
+            Get<NumericUpDown>(f, "numericUpDown_Quantitiy").Value = 100;
+            Get<NumericUpDown>(f, "numericUpDown_Delay").Value = 20;
+            Get<ComboBox>(f, "comboBox_TimeBase").SelectedIndex = 2;
+            Ok(f);
+
+            ProjectData p = Dc.GetDataRoot().ProjData;
+            Assert.Equal(new ushort[] { 100, 20 }, new[] { p.SendingChannelQuantitiy, p.DmxDelay });
+            Assert.Equal(RampTimeBase.x1s, p.RmpTBase);
+        });
+
+        [Fact]
+        public void SlaveProject_OffersNoDimmingButFourLimits() => KnxUi.Run(() =>
+        {
+            New(DmxGatewayMode.Slave);
+            Form f = Menu<AddDmxGroupForm>(Node(null), ContextMenuItem.CmDmxTyp.CmDmxGroupAdd);
+            ListBox list = Get<ListBox>(f, "listBox_DmxGroups");
+            Assert.Equal(5, list.Items.Count);
+            list.SelectedIndex = 4;
+            Ok(f);
+
+            Assert.Equal(4, Dc.GetDataRoot().LimitListe.Count);
+            Assert.Contains(All(Tree.Nodes), n => ((NodePropertyDmx)n.Tag)?.Typ == DmxTyp.LimitItem);
+        });
+
+        [Fact]
+        public void GenerateProject_GroupsWithLinkedAddresses() => KnxUi.Run(() =>
+        {
+            New(DmxGatewayMode.Master);
+            KnxAddressData a = Address(2049, Dpt.None), b = Address(2050, Dpt.None);
+            var f = new ProjectGeneratorForm();
+            f.Show(MainForm);
+            Get<NumericUpDown>(f, "numericUpDown_ChannelCount").Value = 3;
+            Get<CheckBox>(f, "checkBox_AssocAddre").Checked = true;
+            Ok(f);
+
+            Assert.Equal(3, Groups.Count);
+            Assert.Equal(new[] { a, b, a }, Groups.Select(g => g.DmxChannelList[0].KnxObjectDataList[0].AssociatedKnxAdressList.Single()));
+        });
+    }
+}
