@@ -101,6 +101,27 @@ namespace EtsStandIn
         }
 
         /// <summary>
+        /// The tool starts its TCP listener on a thread after its UDP reply, so early tries may be refused.
+        /// </summary>
+        private static TcpClient ConnectTool()
+        {
+            for (int i = 0; ; i++)
+            {
+                TcpClient client = new TcpClient();
+                try
+                {
+                    client.Connect(Tool, 43437);
+                    return client;
+                }
+                catch (SocketException) when (i < 50)
+                {
+                    client.Close();
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+        }
+
+        /// <summary>
         /// One TCP connection per request. The reply is an int32 length and then a whole frame
         /// with its own length; Confirm gets no reply (null).
         /// </summary>
@@ -111,9 +132,8 @@ namespace EtsStandIn
             msg.Ack = true;
             msg.ComStatus = state;
             msg.Text = text;
-            using (TcpClient client = new TcpClient())
+            using (TcpClient client = ConnectTool())
             {
-                client.Connect(Tool, 43437);
                 NetworkStream stream = client.GetStream();
                 byte[] frame = msg.GetMsgAsBytes();
                 stream.Write(frame, 0, frame.Length);

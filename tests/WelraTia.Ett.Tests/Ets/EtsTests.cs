@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WelraTia.Ett.Common;
@@ -214,13 +215,23 @@ namespace WelraTia.Ett.Tests.Ets
             return new[] { project.Text, ack.ToString() };
         }
 
+        /// <summary>The tool starts its TCP listener on a thread after its UDP reply, so early tries may be refused.</summary>
+        private static TcpClient ConnectTool()
+        {
+            for (int i = 0; ; i++)
+            {
+                var client = new TcpClient();
+                try { client.Connect(IPAddress.Loopback, 43437); return client; }
+                catch (SocketException) when (i < 50) { client.Close(); Thread.Sleep(100); }
+            }
+        }
+
         /// <summary>One request per connection; the reply is an int32 length and a whole frame.</summary>
         private static MessageGateTcp Tcp(byte[] id, ComState state, string text)
         {
             MessageGateTcp msg = new MessageGateTcp { UniqueID = id, Ack = true, ComStatus = state, Text = text };
-            using (var client = new TcpClient())
+            using (var client = ConnectTool())
             {
-                client.Connect(IPAddress.Loopback, 43437);
                 NetworkStream s = client.GetStream();
                 byte[] frame = msg.GetMsgAsBytes();
                 s.Write(frame, 0, frame.Length);
