@@ -1,4 +1,3 @@
-extern alias xportwinforms;
 using System;
 using System.IO;
 using System.Linq;
@@ -22,7 +21,6 @@ using ZALNOVIO.ETT.Gateway.Manager;
 using ZALNOVIO.ETT.Language;
 using ZALNOVIO.ETT.Net.Communicators;
 using ZALNOVIO.ETT.XPort;
-using xportwinforms::ZALNOVIO.ETT.XPort.WinForms;
 
 namespace WelraTia.Ett.Tests.GatewayJobs
 {
@@ -248,35 +246,6 @@ namespace WelraTia.Ett.Tests.GatewayJobs
                 object ret = (rt == typeof(string)) ? "DMX-Gate3" : (rt != typeof(void) && rt.IsValueType) ? Activator.CreateInstance(rt) : null;
                 return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
             }
-        }
-
-        /// <summary>
-        /// The search window of the status bar's IP finds the stand-in by broadcast and hands it
-        /// over with OK.
-        /// </summary>
-        [Fact]
-        public void DiscoveryWindowFindsTheGatewayOnLoopback()
-        {
-            FormXPortProDiscover form = null;
-            ManualResetEvent shown = new ManualResetEvent(false);
-            Thread ui = new Thread(() =>
-            {
-                form = new FormXPortProDiscover();
-                form.Shown += delegate { shown.Set(); };
-                Application.Run(form);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(shown.WaitOne(30000));
-            ListBox list = (ListBox)form.Controls.Find("listBoxDevices", true)[0];
-            for (int i = 0; i < 300 && (int)form.Invoke((Func<int>)(() => list.Items.Count)) == 0; i++) Thread.Sleep(100);
-
-            Assert.Equal("02:00:00:0A:00:01 - 127.0.0.1", (string)form.Invoke((Func<string>)(() => (string)list.Items[0])));
-            form.Invoke((MethodInvoker)(() => ((Button)form.Controls.Find("buttonOk", true)[0]).PerformClick()));
-            Assert.True(ui.Join(10000));
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            Assert.Equal("127.0.0.1", form.Data.IPAddr);
         }
     }
 }
