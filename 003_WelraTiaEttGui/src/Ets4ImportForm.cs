@@ -29,6 +29,7 @@ namespace WelraTia.Ett.Gui
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            WindowPositionHelper.FitToContent(this, ets4Import1);
             // The window is placed relative to its owner only when it has one and the start
             // position is Manual, as the designer sets. Otherwise the default location stays.
             if (Owner != null && this.StartPosition == System.Windows.Forms.FormStartPosition.Manual)
