@@ -23,6 +23,7 @@ namespace WelraTia.Ett.Gui
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
+			WindowPositionHelper.FitToContent(this, etsSync1);
 
 			#region Stuff for window positioning
 			// The designer sets StartPosition to Manual; without an owner the form stays at its
