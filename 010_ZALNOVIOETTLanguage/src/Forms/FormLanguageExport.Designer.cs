@@ -5,7 +5,7 @@ namespace ZALNOVIO.ETT.Language.Forms
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonOk;
         private System.Windows.Forms.Label labelFile;
-        private System.Windows.Forms.TextBox textBoxFile;
+        protected System.Windows.Forms.TextBox textBoxFile;
 
         /// <summary>
         /// erforderliche Designervariable.

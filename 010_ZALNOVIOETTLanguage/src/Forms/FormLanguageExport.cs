@@ -15,7 +15,7 @@ namespace ZALNOVIO.ETT.Language.Forms
     /// </summary>
     public partial class FormLanguageExport : Form
     {
-        private string m_WorkDir;
+        protected string m_WorkDir;
 
         public FormLanguageExport(string _WorkDir)
         {
@@ -29,7 +29,7 @@ namespace ZALNOVIO.ETT.Language.Forms
         {
             try
             {
-                Export();
+                Execute();
             }
             catch (Exception ex)
             {
@@ -38,7 +38,10 @@ namespace ZALNOVIO.ETT.Language.Forms
             }
         }
 
-        private void Export()
+        /// <summary>
+        /// The work of the OK button; FormLanguageImport reads the file instead.
+        /// </summary>
+        protected virtual void Execute()
         {
             List<TranslatorInfo> oLanguages = LanguageHelper.Languages(m_WorkDir);
             SortedDictionary<string, string[]> oRows = new SortedDictionary<string, string[]>(StringComparer.Ordinal);

@@ -9,35 +9,18 @@ using ZALNOVIO.ETT.Language.Translate;
 namespace ZALNOVIO.ETT.Language.Forms
 {
     /// <summary>
-    /// Reads the csv file written by FormLanguageExport back into the language files of the work
+    /// The export dialog reading the csv file it writes back into the language files of the work
     /// directory; a column whose language file does not exist is skipped, empty cells are skipped.
     /// </summary>
-    public partial class FormLanguageImport : Form
+    public class FormLanguageImport : FormLanguageExport
     {
-        private string m_WorkDir;
-
-        public FormLanguageImport(string _WorkDir)
+        public FormLanguageImport(string _WorkDir) : base(_WorkDir)
         {
-            InitializeComponent();
-
-            m_WorkDir = _WorkDir;
-            textBoxFile.Text = ETTTranslator.Instance.CvsFile(_WorkDir);
+            Name = "FormLanguageImport";
+            Text = "Sprachen importieren";
         }
 
-        private void buttonOk_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                Import();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(this, ex.Message, Text);
-                DialogResult = DialogResult.None;
-            }
-        }
-
-        private void Import()
+        protected override void Execute()
         {
             string[] aLines = File.ReadAllLines(textBoxFile.Text, Encoding.UTF8);
             string[] aHeader = aLines[0].Split(LanguageDefines.constCvsSeparator);
