@@ -535,7 +535,7 @@ namespace WelraTia.Ett.Data
                 ushort otherRangeEnd = (ushort)(otherRangeStart + range.Value.Size - 1);
 
                 // every not affected Range is ok
-                if (startAddress < otherRangeEnd && endAddress > otherRangeStart)
+                if (startAddress <= otherRangeEnd && endAddress >= otherRangeStart)
                 {
                     fits = false;
                 }
@@ -2255,6 +2255,7 @@ namespace WelraTia.Ett.Data
         public void RemoveLimits()
         {
             this.GetDataRoot().LimitListe.Clear();
+            this.IsDirty = true;
         }
     }
 }

@@ -67,6 +67,17 @@ namespace WelraTia.Ett.Gui
             this.menuDebugDmxGatewayMode = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDebugDmxGatewayModeMaster = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDebugDmxGatewayModeSlave = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuGateway = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuGatewayDownloadProject = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuGatewayDownloadFirmware = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparatorGateway1 = new System.Windows.Forms.ToolStripSeparator();
+            this.menuGatewayDeleteData = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuGatewayDeletePalette = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparatorGateway2 = new System.Windows.Forms.ToolStripSeparator();
+            this.menuGatewayReconstructProject = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparatorGateway3 = new System.Windows.Forms.ToolStripSeparator();
+            this.menuGatewayEthernetSettings = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuGatewayDiagnostics = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHelpDocumentation = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHelpEts4Sync = new System.Windows.Forms.ToolStripMenuItem();
@@ -89,6 +100,7 @@ namespace WelraTia.Ett.Gui
             this.menuEts,
             this.menuLog,
             this.menuDebug,
+            this.menuGateway,
             this.menuHelp});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
@@ -366,6 +378,64 @@ namespace WelraTia.Ett.Gui
             this.menuHelpEts4Import.Text = "menuHelpEts4Import";
             this.menuHelpEts4Import.Click += new System.EventHandler(this.menuHelpEts4Import_Click);
             // 
+            // menuGateway
+            // 
+            this.menuGateway.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuGatewayDownloadProject,
+            this.menuGatewayDownloadFirmware,
+            this.toolStripSeparatorGateway1,
+            this.menuGatewayDeleteData,
+            this.menuGatewayDeletePalette,
+            this.toolStripSeparatorGateway2,
+            this.menuGatewayReconstructProject,
+            this.toolStripSeparatorGateway3,
+            this.menuGatewayEthernetSettings,
+            this.menuGatewayDiagnostics});
+            this.menuGateway.Name = "menuGateway";
+            this.menuGateway.Text = "menuGateway";
+            // 
+            // menuGatewayDownloadProject
+            // 
+            this.menuGatewayDownloadProject.Name = "menuGatewayDownloadProject";
+            this.menuGatewayDownloadProject.Text = "menuGatewayDownloadProject";
+            this.menuGatewayDownloadProject.Click += new System.EventHandler(this.menuGatewayDownloadProject_Click);
+            // 
+            // menuGatewayDownloadFirmware
+            // 
+            this.menuGatewayDownloadFirmware.Name = "menuGatewayDownloadFirmware";
+            this.menuGatewayDownloadFirmware.Text = "menuGatewayDownloadFirmware";
+            this.menuGatewayDownloadFirmware.Click += new System.EventHandler(this.menuGatewayDownloadFirmware_Click);
+            // 
+            // menuGatewayDeleteData
+            // 
+            this.menuGatewayDeleteData.Name = "menuGatewayDeleteData";
+            this.menuGatewayDeleteData.Text = "menuGatewayDeleteData";
+            this.menuGatewayDeleteData.Click += new System.EventHandler(this.menuGatewayDeleteData_Click);
+            // 
+            // menuGatewayDeletePalette
+            // 
+            this.menuGatewayDeletePalette.Name = "menuGatewayDeletePalette";
+            this.menuGatewayDeletePalette.Text = "menuGatewayDeletePalette";
+            this.menuGatewayDeletePalette.Click += new System.EventHandler(this.menuGatewayDeletePalette_Click);
+            // 
+            // menuGatewayReconstructProject
+            // 
+            this.menuGatewayReconstructProject.Name = "menuGatewayReconstructProject";
+            this.menuGatewayReconstructProject.Text = "menuGatewayReconstructProject";
+            this.menuGatewayReconstructProject.Click += new System.EventHandler(this.menuGatewayReconstructProject_Click);
+            // 
+            // menuGatewayEthernetSettings
+            // 
+            this.menuGatewayEthernetSettings.Name = "menuGatewayEthernetSettings";
+            this.menuGatewayEthernetSettings.Text = "menuGatewayEthernetSettings";
+            this.menuGatewayEthernetSettings.Click += new System.EventHandler(this.menuGatewayEthernetSettings_Click);
+            // 
+            // menuGatewayDiagnostics
+            // 
+            this.menuGatewayDiagnostics.Name = "menuGatewayDiagnostics";
+            this.menuGatewayDiagnostics.Text = "menuGatewayDiagnostics";
+            this.menuGatewayDiagnostics.Click += new System.EventHandler(this.menuGatewayDiagnostics_Click);
+            // 
             // menuHelp
             // 
             this.menuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -469,6 +539,17 @@ namespace WelraTia.Ett.Gui
         private System.Windows.Forms.ToolStripMenuItem menuDebugDmxGatewayMode;
         private System.Windows.Forms.ToolStripMenuItem menuDebugDmxGatewayModeMaster;
         private System.Windows.Forms.ToolStripMenuItem menuDebugDmxGatewayModeSlave;
+        private System.Windows.Forms.ToolStripMenuItem menuGateway;
+        private System.Windows.Forms.ToolStripMenuItem menuGatewayDownloadProject;
+        private System.Windows.Forms.ToolStripMenuItem menuGatewayDownloadFirmware;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorGateway1;
+        private System.Windows.Forms.ToolStripMenuItem menuGatewayDeleteData;
+        private System.Windows.Forms.ToolStripMenuItem menuGatewayDeletePalette;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorGateway2;
+        private System.Windows.Forms.ToolStripMenuItem menuGatewayReconstructProject;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparatorGateway3;
+        private System.Windows.Forms.ToolStripMenuItem menuGatewayEthernetSettings;
+        private System.Windows.Forms.ToolStripMenuItem menuGatewayDiagnostics;
         private System.Windows.Forms.ToolStripMenuItem menuHelp;
         private System.Windows.Forms.ToolStripMenuItem menuHelpDocumentation;
         private System.Windows.Forms.ToolStripMenuItem menuHelpEts4Sync;

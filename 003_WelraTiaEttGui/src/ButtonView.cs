@@ -11,6 +11,7 @@ using ZALNOVIO.ETT.Gateway.WinForms;
 using ZALNOVIO.ETT.Language;
 using ZALNOVIO.ETT.Profile;
 using ZALNOVIO.ETT.XPort.WinForms;
+using WelraTia.Ett.Gui.SettingsWindows;
 using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
@@ -43,7 +44,6 @@ namespace WelraTia.Ett.Gui
         public ButtonView()
         {
             InitializeComponent();
-            InitializeGatewayMenu();
             m_Presenter = new ButtonViewPresenter(this);
         }
 
@@ -411,6 +411,54 @@ namespace WelraTia.Ett.Gui
 
         #region Gateway
 
+        private void menuGatewayDownloadProject_Click(object sender, EventArgs e)
+        {
+            m_Presenter.DownloadProject();
+        }
+
+        private void menuGatewayDownloadFirmware_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Intel-HEX (*.hex)|*.hex|*.*|*.*";
+                if (dialog.ShowDialog(this.ParentForm) == DialogResult.OK)
+                {
+                    m_Presenter.DownloadFirmware(dialog.FileName);
+                }
+            }
+        }
+
+        private void menuGatewayDeleteData_Click(object sender, EventArgs e)
+        {
+            m_Presenter.DeleteData();
+        }
+
+        private void menuGatewayDeletePalette_Click(object sender, EventArgs e)
+        {
+            m_Presenter.DeletePalette();
+        }
+
+        private void menuGatewayReconstructProject_Click(object sender, EventArgs e)
+        {
+            m_Presenter.ReconstructProjectDepDirtyFlag();
+        }
+
+        private void menuGatewayEthernetSettings_Click(object sender, EventArgs e)
+        {
+            using (GatewayEthernetSettingsForm form = new GatewayEthernetSettingsForm())
+            {
+                form.ShowDialog(this.ParentForm);
+            }
+        }
+
+        private void menuGatewayDiagnostics_Click(object sender, EventArgs e)
+        {
+            using (FormDiagnostics form = new FormDiagnostics())
+            {
+                form.ShowDialog(this.ParentForm);
+            }
+        }
+
         /// <summary>
         /// Firmware, project and web files in one window; true only when all three succeeded.
         /// </summary>
@@ -429,6 +477,18 @@ namespace WelraTia.Ett.Gui
         public bool doProjectDownload(DMXGw3ProjectDownload _DMX3ProjectDownload)
         {
             using (FormProjectDownload form = new FormProjectDownload(_DMX3ProjectDownload))
+            {
+                form.ShowDialog(this.ParentForm);
+                return form.IsDownloadOk;
+            }
+        }
+
+        /// <summary>
+        /// Shows the progress of deleting files on the gateway; true when it succeeded.
+        /// </summary>
+        public bool doDeleteFiles(DMXGw3DeleteBasic _Delete, string _CaptionKey)
+        {
+            using (FormProjectDownload form = new FormProjectDownload(_Delete, _CaptionKey))
             {
                 form.ShowDialog(this.ParentForm);
                 return form.IsDownloadOk;

@@ -32,35 +32,15 @@ namespace EtsStandIn
             SyncData etsProject = ReadEtsProject(args[0]);
             byte[] id = Guid.NewGuid().ToByteArray();
 
-            // 1. UDP hello; the tool answers to the sender address on port 43436.
-            string metaXml;
-            using (UdpClient reply = new UdpClient(43436))
-            using (UdpClient hello = new UdpClient())
+            // 1. UDP hello.
+            MessageGateUdp answer = Hello(id);
+            if (answer == null)
             {
-                reply.Client.ReceiveTimeout = 1000;
-                MessageGateUdp msg = MessageGateUdp.PrepareOutgoingMsg(Encoding.UTF8.GetBytes("ETS"));
-                msg.UniqueID = id;
-                msg.ComStatus = ComState.Empty;
-                byte[] frame = msg.GetMsgAsBytes();
-                MessageGateUdp answer = null;
-                for (int tries = 0; answer == null && tries < 30; tries++)
-                {
-                    hello.Send(frame, frame.Length, new IPEndPoint(Tool, 43435));
-                    try
-                    {
-                        IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
-                        answer = MessageGateUdp.BuildIncomingMessage(reply.Receive(ref from));
-                    }
-                    catch (SocketException) { }
-                }
-                if (answer == null)
-                {
-                    Console.Error.WriteLine("no answer on UDP 43436");
-                    return 1;
-                }
-                Console.WriteLine("UDP reply: " + answer.ComStatus);
-                metaXml = answer.Text;
+                Console.Error.WriteLine("no answer on UDP 43436");
+                return 1;
             }
+            Console.WriteLine("UDP reply: " + answer.ComStatus);
+            string metaXml = answer.Text;
 
             // 2. SyncRequest: the tool sends its project.
             MessageGateTcp data = Request(id, ComState.SyncRequest, string.Empty);
@@ -101,6 +81,34 @@ namespace EtsStandIn
         }
 
         /// <summary>
+        /// UDP hello; the tool answers to the sender address on port 43436 (null: no answer).
+        /// </summary>
+        public static MessageGateUdp Hello(byte[] id)
+        {
+            using (UdpClient reply = new UdpClient(43436))
+            using (UdpClient hello = new UdpClient())
+            {
+                reply.Client.ReceiveTimeout = 1000;
+                MessageGateUdp msg = MessageGateUdp.PrepareOutgoingMsg(Encoding.UTF8.GetBytes("ETS"));
+                msg.UniqueID = id;
+                msg.ComStatus = ComState.Empty;
+                byte[] frame = msg.GetMsgAsBytes();
+                MessageGateUdp answer = null;
+                for (int tries = 0; answer == null && tries < 30; tries++)
+                {
+                    hello.Send(frame, frame.Length, new IPEndPoint(Tool, 43435));
+                    try
+                    {
+                        IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                        answer = MessageGateUdp.BuildIncomingMessage(reply.Receive(ref from));
+                    }
+                    catch (SocketException) { }
+                }
+                return answer;
+            }
+        }
+
+        /// <summary>
         /// The tool starts its TCP listener on a thread after its UDP reply, so early tries may be refused.
         /// </summary>
         private static TcpClient ConnectTool()
@@ -125,7 +133,7 @@ namespace EtsStandIn
         /// One TCP connection per request. The reply is an int32 length and then a whole frame
         /// with its own length; Confirm gets no reply (null).
         /// </summary>
-        private static MessageGateTcp Request(byte[] id, ComState state, string text)
+        public static MessageGateTcp Request(byte[] id, ComState state, string text)
         {
             MessageGateTcp msg = new MessageGateTcp();
             msg.UniqueID = id;

@@ -5,12 +5,12 @@
 //   HTTP 80     GET /remote/gateway.php?data=<payload>: the frames of ETTGwProtocol (ASCII hex, reply
 //               ACK.. / NAK..); the project and firmware bytes written are kept and dumped to
 //               gateway-memory.txt / gateway-firmware.txt in the folder.
-//   FTP  21     USER PASS OPTS SYST PWD CWD TYPE PASV LIST STOR RETR SIZE DELE MKD NOOP QUIT; files are
+//   FTP  21     USER PASS OPTS PWD CWD TYPE PASV LIST STOR RETR DELE QUIT; files are
 //               kept in the folder given on the command line (directories made as needed).
 //   FTP  20     raw XCR upload: STOR xport_pro.xcr without PASV takes its data connection on port 20,
 //               answers 150 on connect, 150 on the first data bytes and 226 after EOF; a dotted mask
 //               "a.b.c.d/e.f.g.h" in the file is kept as CIDR "a.b.c.d/n".
-// Usage: mono GatewayStub.exe <folder> [--http-port N] [--version 0A01]   (ports below 1024: root)
+// Usage: mono GatewayStub.exe <folder> [--version 0A01]   (ports below 1024: root)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,11 +27,11 @@ namespace GatewayStub
         public const string MEMORY_FILE = "gateway-memory.txt";
         public const string FIRMWARE_FILE = "gateway-firmware.txt";
         public const int UDP_PORT = 30718;
+        public const int HTTP_PORT = 80;
         public const int FTP_PORT = 21;
         public const int FTP_DATA_PORT = 20;
 
         public string Root { get; private set; }
-        public int HttpPort { get; private set; }
         /// <summary>Gateway version reported by command 01 (major in the high byte).</summary>
         public int Version { get; set; }
         public SortedDictionary<int, byte> Memory = new SortedDictionary<int, byte>();
@@ -48,18 +48,17 @@ namespace GatewayStub
         private UdpClient m_UdpBroadcast;
         private UdpClient m_Udp;
 
-        public GatewayStandIn(string _Root, int _Version, int _HttpPort)
+        public GatewayStandIn(string _Root, int _Version)
         {
             Root = Path.GetFullPath(_Root);
             Version = _Version;
-            HttpPort = _HttpPort;
         }
 
         public void Start()
         {
             Directory.CreateDirectory(Path.Combine(Root, "http", "data"));
             m_Http = new HttpListener();
-            m_Http.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", HttpPort));
+            m_Http.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", HTTP_PORT));
             m_Http.Start();
             m_Ftp = new TcpListener(IPAddress.Loopback, FTP_PORT);
             m_Ftp.Start();
@@ -272,17 +271,12 @@ namespace GatewayStub
                         {
                             case "USER": Reply(s, "331 Password required"); break;
                             case "PASS": Reply(s, "230 User logged in"); break;
-                            case "OPTS": case "NOOP": Reply(s, "200 OK"); break;
+                            case "OPTS": Reply(s, "200 OK"); break;
                             case "TYPE": Reply(s, "200 Type set"); break;
-                            case "SYST": Reply(s, "215 UNIX Type: L8"); break;
                             case "PWD": Reply(s, "257 \"" + Cwd + "\""); break;
                             case "CWD":
                                 if (Directory.Exists(Local(Path1))) { Cwd = Path1; Reply(s, "250 OK"); }
                                 else Reply(s, "550 No such directory");
-                                break;
-                            case "MKD":
-                                Directory.CreateDirectory(Local(Path1));
-                                Reply(s, "257 \"" + Path1 + "\" created");
                                 break;
                             case "PASV":
                                 Pasv = new TcpListener(IPAddress.Loopback, 0);
@@ -290,16 +284,11 @@ namespace GatewayStub
                                 int Port = ((IPEndPoint)Pasv.LocalEndpoint).Port;
                                 Reply(s, string.Format("227 Entering Passive Mode (127,0,0,1,{0},{1})", Port >> 8, Port & 0xFF));
                                 break;
-                            case "SIZE":
-                                if (File.Exists(Local(Path1))) Reply(s, "213 " + new FileInfo(Local(Path1)).Length);
-                                else Reply(s, "550 File not found");
-                                break;
                             case "DELE":
                                 if (File.Exists(Local(Path1))) { File.Delete(Local(Path1)); Reply(s, "250 File deleted"); }
                                 else Reply(s, "550 File not found");
                                 break;
                             case "LIST":
-                            case "NLST":
                             case "RETR":
                             case "STOR":
                                 Transfer(s, Cmd, Arg.StartsWith("-") ? Cwd : Path1, Pasv);
@@ -320,7 +309,7 @@ namespace GatewayStub
         {
             string Local1 = Local(_Path);
             if (_Verb == "RETR" && !File.Exists(Local1)) { Reply(_Cmd, "550 File not found"); return; }
-            if ((_Verb == "LIST" || _Verb == "NLST") && !Directory.Exists(Local1)) { Reply(_Cmd, "550 No such directory"); return; }
+            if (_Verb == "LIST" && !Directory.Exists(Local1)) { Reply(_Cmd, "550 No such directory"); return; }
             TcpClient Data = AcceptData(_Pasv ?? m_FtpData);
             if (Data == null) { Reply(_Cmd, "425 No data connection"); return; }
             using (Data)
@@ -357,8 +346,7 @@ namespace GatewayStub
                         foreach (string e in Directory.GetFileSystemEntries(Local1))
                         {
                             string Name = Path.GetFileName(e);
-                            if (_Verb == "NLST") List.Append(Name + "\r\n");
-                            else if (Directory.Exists(e)) List.AppendFormat("drwxr-xr-x 1 gw gw 0 Jan 01 00:00 {0}\r\n", Name);
+                            if (Directory.Exists(e)) List.AppendFormat("drwxr-xr-x 1 gw gw 0 Jan 01 00:00 {0}\r\n", Name);
                             else List.AppendFormat("-rw-r--r-- 1 gw gw {0} Jan 01 00:00 {1}\r\n", new FileInfo(e).Length, Name);
                         }
                         Out = Encoding.UTF8.GetBytes(List.ToString());
@@ -382,18 +370,17 @@ namespace GatewayStub
         {
             if (args.Length < 1)
             {
-                Console.WriteLine("usage: GatewayStub.exe <folder> [--http-port N] [--version 0A01]");
+                Console.WriteLine("usage: GatewayStub.exe <folder> [--version 0A01]");
                 return 2;
             }
-            int HttpPort = 80, Version = 0x0A01;
+            int Version = 0x0A01;
             for (int i = 1; i + 1 < args.Length; i += 2)
             {
-                if (args[i] == "--http-port") HttpPort = int.Parse(args[i + 1]);
                 if (args[i] == "--version") Version = Convert.ToInt32(args[i + 1], 16);
             }
-            GatewayStandIn Gw = new GatewayStandIn(args[0], Version, HttpPort);
+            GatewayStandIn Gw = new GatewayStandIn(args[0], Version);
             Gw.Start();
-            Console.WriteLine("gateway stand-in on 127.0.0.1: http {0}, ftp 21/20, udp 30718; version {1:X4}; folder {2}", HttpPort, Version, Gw.Root);
+            Console.WriteLine("gateway stand-in on 127.0.0.1: http 80, ftp 21/20, udp 30718; version {0:X4}; folder {1}", Version, Gw.Root);
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

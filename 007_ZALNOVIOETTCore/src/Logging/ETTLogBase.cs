@@ -70,7 +70,10 @@ namespace ZALNOVIO.ETT.Core.Logging
                         Close();
                     }
                     // Leaving Off reopens the writer closed above
-                    else if (m_swLog == null) Open();
+                    else if (m_swLog == null)
+                    {
+                        Open();
+                    }
 
                     // Set log level
                     m_LogLevel = value;

@@ -97,6 +97,7 @@ namespace ZALNOVIO.ETT.Language.Forms
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Sprachen exportieren";
+            this.Load += new System.EventHandler(this.FormLanguageExport_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

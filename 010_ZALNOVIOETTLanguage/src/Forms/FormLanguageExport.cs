@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 
+using ZALNOVIO.ETT.Language.Helper;
 using ZALNOVIO.ETT.Language.Translate;
 
 namespace ZALNOVIO.ETT.Language.Forms
@@ -23,6 +25,19 @@ namespace ZALNOVIO.ETT.Language.Forms
 
             m_WorkDir = _WorkDir;
             textBoxFile.Text = ETTTranslator.Instance.CvsFile(_WorkDir);
+        }
+
+        private void FormLanguageExport_Load(object sender, EventArgs e)
+        {
+            ETTTranslator oTranslator = ETTTranslator.Instance;
+            string sNamespace = Infos.NameSpace(MethodBase.GetCurrentMethod());
+            // The import dialog shows these controls too; its texts stand under its own class name.
+            string sRegion = GetType().Name;
+
+            Text = oTranslator.Translate(sNamespace, sRegion, "Caption");
+            labelFile.Text = oTranslator.Translate(sNamespace, sRegion, labelFile.Name);
+            buttonOk.Text = oTranslator.Translate(sNamespace, sRegion, buttonOk.Name);
+            buttonCancel.Text = oTranslator.Translate(sNamespace, sRegion, buttonCancel.Name);
         }
 
         private void buttonOk_Click(object sender, EventArgs e)

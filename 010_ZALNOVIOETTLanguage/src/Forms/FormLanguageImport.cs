@@ -16,8 +16,6 @@ namespace ZALNOVIO.ETT.Language.Forms
     {
         public FormLanguageImport(string _WorkDir) : base(_WorkDir)
         {
-            Name = "FormLanguageImport";
-            Text = "Sprachen importieren";
         }
 
         protected override void Execute()

@@ -217,9 +217,9 @@ namespace ZALNOVIO.ETT.Language {
 			}
 		}
 		private void GgfReplaceCharakters(ref string _sData) {
-			// Each step must be an XML name, so characters not allowed there are escaped per step:
-			// a key such as "Save File" becomes "Save_x0020_File" before it is used as an element name.
-			_sData = string.Join("/", System.Array.ConvertAll(_sData.Split('/'), System.Xml.XmlConvert.EncodeLocalName));
+			// Spaces cannot appear in an XPath step, so a key such as "Save File" becomes
+			// "Save%20File" before it is used as an element name.
+			this.GgfReplaceCharakter(ref _sData, " ", "%20");
 		}
 		private string XmlPathFromRegion(string _sNameSpace, string _sRegion, string _sInput) {
 			string sPath = "/ZALNOVIO.ETT.ETTCore.Language/" + _sNameSpace + "/" + _sRegion + "/" + _sInput;

@@ -23,6 +23,7 @@ namespace WelraTia.Ett.Logic.GuiInterfaces
                                        ETTGwDownloadWebData _GwDownloadWebData);
 
     bool doProjectDownload( DMXGw3ProjectDownload _DMX3ProjectDownload);
+    bool doDeleteFiles(DMXGw3DeleteBasic _Delete, string _CaptionKey);
     void EditPCIPAddress();
     void EnableSaveButtons(bool _DirtyFlag);
     void ShowNotification(String text);

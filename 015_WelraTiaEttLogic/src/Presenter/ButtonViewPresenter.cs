@@ -569,6 +569,37 @@ namespace WelraTia.Ett.Logic.Presenter
             }
         }
 
+        /// <summary>
+        /// deletes the data files on the Interface
+        /// </summary>
+        public void DeleteData()
+        {
+            DeleteFiles(new DMXGw3DeleteData(), "DeleteData");
+        }
+
+        /// <summary>
+        /// deletes the palette files on the Interface
+        /// </summary>
+        public void DeletePalette()
+        {
+            DeleteFiles(new DMXGw3DeletePalette(), "DeletePalette");
+        }
+
+        /// <summary>
+        /// The delete job talks to the gateway with the parameter of the project download.
+        /// </summary>
+        private void DeleteFiles(DMXGw3DeleteBasic _Delete, String _CaptionKey)
+        {
+            _Delete.Parameter = GetDMXGw3ProjectDownload().Parameter;
+            // event injections
+            _Delete.MsgException += new EventHandler<EventException>(EventHandler_MsgException);
+            _Delete.MsgError += new EventHandler<EventString>(EventHandler_MsgError);
+            _Delete.MsgInfo += new EventHandler<EventString>(EventHandler_MsgInfo);
+            _Delete.MsgDebug += new EventHandler<EventString>(EventHandler_MsgDebug);
+
+            m_View.doDeleteFiles(_Delete, _CaptionKey);
+        }
+
        /// <summary>
        /// Edit the ETT PC IP address
        /// </summary>

@@ -384,17 +384,6 @@ namespace WelraTia.Ett.Logic.Presenter
         /// </param>
         private void CheckMidGroupMove(DragDrop dragDrop)
         {
-            KnxRangeData source = m_DataConnector.GetRangeDataMid3LayerByAdress(dragDrop.SourceNodeProperty.FullAddress);
-            KnxRangeData destination = m_DataConnector.GetRangeDataMain3LayerByAdress(dragDrop.DestinationNodeProperty.FullAddress);
-
-            if (m_KnxValidator.MoveValidate(source, destination, (ushort)256))
-            {
-                MoveMidGroup(source, destination);
-            }
-            else
-            {
-                m_KnxView.ShowDialog("Gruppe bereits vorhanden!");
-            }
         }
 
         /// <summary>

@@ -39,7 +39,6 @@ namespace ZALNOVIO.ETT.Gateway.Protocols
         public const byte CMD_FW_DATA = 0x07;
         public const byte CMD_FW_END = 0x08;
         public const string REPLY_ACK = "ACK";
-        public const string REPLY_NAK = "NAK";
         #endregion
 
         #region private member

@@ -31,7 +31,7 @@ namespace WelraTia.Ett.Tests.Core
         [Fact]
         public void LoadedLanguageGivesStoredTextAndFallbackForMissing()
         {
-            WriteLan("testlang", "<NS><Form1><Save_x0020_File output=\"Datei speichern\"/></Form1></NS>");
+            WriteLan("testlang", "<NS><Form1><SaveFile output=\"Datei speichern\"/></Form1></NS>");
             ETTTranslator t = ETTTranslator.Instance;
             t.Load("testlang");
             SetEditor(null);
@@ -39,7 +39,7 @@ namespace WelraTia.Ett.Tests.Core
             t.NoTranslationFound += (s, e) => missing = e.Input;
 
             Assert.Equal("Testisch", t.Native);
-            Assert.Equal("Datei speichern", t.Translate("NS", "Form1", "Save File"));
+            Assert.Equal("Datei speichern", t.Translate("NS", "Form1", "SaveFile"));
             Assert.Equal("!NO TEXT!", t.Translate("NS", "Form1", "Other"));
             Assert.Equal("Other", missing);
         }
@@ -52,10 +52,10 @@ namespace WelraTia.Ett.Tests.Core
             t.Load("testedit");
             SetEditor(new EditDelegate(Edit));
 
-            Assert.Equal("Neuer Text", t.Translate("NS", "New (Text)"));
+            Assert.Equal("Neuer Text", t.Translate("NS", "NewText"));
             SetEditor(null);
             t.Load("testedit");
-            Assert.Equal("Neuer Text", t.Translate("NS", "New (Text)"));
+            Assert.Equal("Neuer Text", t.Translate("NS", "NewText"));
         }
     }
 }

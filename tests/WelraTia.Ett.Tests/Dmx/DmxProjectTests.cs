@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WelraTia.Ett.Data.Dmx;
@@ -6,13 +8,14 @@ using WelraTia.Ett.Data.Knx;
 using WelraTia.Ett.Gui;
 using WelraTia.Ett.Gui.DmxWindows;
 using WelraTia.Ett.Logic;
+using WelraTia.Ett.Tests.Gui;
 using WelraTia.Ett.Tests.Knx;
 using Xunit;
 using static WelraTia.Ett.Tests.Dmx.DmxUi;
 
 namespace WelraTia.Ett.Tests.Dmx
 {
-    /// <summary>Project-wide DMX jobs: settings, a Slave project with limits, the generator.</summary>
+    /// <summary>Project-wide DMX jobs: settings, a Slave project with limits and their deletion, the generator.</summary>
     [Collection("Knx")]
     public class DmxProjectTests
     {
@@ -44,6 +47,22 @@ namespace WelraTia.Ett.Tests.Dmx
 
             Assert.Equal(4, Dc.GetDataRoot().LimitListe.Count);
             Assert.Contains(All(Tree.Nodes), n => ((NodePropertyDmx)n.Tag)?.Typ == DmxTyp.LimitItem);
+        });
+
+        [Fact]
+        public void DeleteLimits_IsAChangeToSave() => MainUi.Run(new[] { MainUi.Sample }, gui =>
+        {
+            KnxUi.Logic.LoadProject(DmxGatewayMode.Slave);
+            DcDmx.InitLimits(4);
+            KnxUi.Logic.RefreshDmxTree();
+            KnxUi.Logic.SaveProject(Path.Combine(Path.GetTempPath(), "ett-limits-" + Guid.NewGuid().ToString("N") + ".dmxgw3"));
+            Assert.False(MainUi.MenuItem(gui, "menuFileSave").Enabled);
+            MainUi.Answer = DialogResult.OK;
+            Click(All(Tree.Nodes).First(n => ((NodePropertyDmx)n.Tag)?.Typ == DmxTyp.LimitGroup), ContextMenuItem.CmDmxTyp.CmDmxDeleteLimits);
+
+            Assert.Empty(Dc.GetDataRoot().LimitListe);
+            Assert.Equal("*", MainUi.Status(gui, "status_Dirty"));
+            Assert.True(MainUi.MenuItem(gui, "menuFileSave").Enabled);
         });
 
         [Fact]

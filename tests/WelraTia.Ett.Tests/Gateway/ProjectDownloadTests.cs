@@ -20,7 +20,7 @@ namespace WelraTia.Ett.Tests.Gateway
 
         public GatewayStubFixture()
         {
-            Stub = new GatewayStandIn(Path.Combine(Path.GetTempPath(), "ett-gw-" + Guid.NewGuid().ToString("N")), 0x0A01, 80);
+            Stub = new GatewayStandIn(Path.Combine(Path.GetTempPath(), "ett-gw-" + Guid.NewGuid().ToString("N")), 0x0A01);
             Stub.Start();
         }
 

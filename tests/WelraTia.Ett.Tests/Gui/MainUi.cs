@@ -31,6 +31,7 @@ namespace WelraTia.Ett.Tests.Gui
         public static void Run(string[] args, Action<FormGui> body)
         {
             StopSharedWindow();
+            Answer = DialogResult.Cancel;
             Messages.Clear();
             Exception error = null;
             var t = new Thread(() =>

@@ -69,9 +69,16 @@ namespace WelraTia.Ett.Tests.Knx
                 v.SetSize(20);
                 Ok(f);
                 f.Close();
+                // Both ends of a range belong to it: 1099 is taken, 1100 is free.
                 f = Menu<AddKnxFreeRangeForm>(Root, "KnxFreeAdd");
                 v = (IAddKnxFreeRange)f.Controls[0];
-                v.SetStartAddress(1050);
+                v.SetStartAddress(1099);
+                v.SetSize(10);
+                Ok(f);
+                f.Close();
+                f = Menu<AddKnxFreeRangeForm>(Root, "KnxFreeAdd");
+                v = (IAddKnxFreeRange)f.Controls[0];
+                v.SetStartAddress(1100);
                 v.SetSize(10);
                 Ok(f);
                 f.Close();
@@ -80,7 +87,8 @@ namespace WelraTia.Ett.Tests.Knx
                 Ok(e);
                 Assert.Equal(3, Messages.Count);
                 Assert.Null(Node(RangeTyp.FreeGroup, 1090));
-                Assert.Null(Node(RangeTyp.FreeGroup, 1050));
+                Assert.Null(Node(RangeTyp.FreeGroup, 1099));
+                Assert.NotNull(Node(RangeTyp.FreeGroup, 1100));
                 Assert.Equal(10, Dc.GetRangeAtDepth(1010, 3).Size);
                 Assert.Null(Node(RangeTyp.FreeGroup, 1095));
             });
