@@ -2,11 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WelraTia.Ett.Common;
@@ -83,6 +79,15 @@ namespace WelraTia.Ett.Tests.Ets
             Assert.Equal(200, m.NumericUpDown1Value);
             Assert.Equal(2, m.Mail[0]);
             Assert.Empty(Messages);
+
+            // The event whose address is deleted in the KNX tree keeps its value, without an address.
+            f.Close();
+            Ok(Menu<DeleteKnxElementForm>(Addr(AddressCalc.FullAddress(1, 2, 3)), "KnxGroupDelete"));
+            f = new EmailSetup();
+            f.Show(KnxUi.Gui);
+            m = Find<EmailMaster>(f, "EmailMaster");
+            Assert.Equal("", Find<TextBox>(m, "textBoxAddress1").Text);
+            Assert.Equal(2, m.Mail[0]);
         });
 
         [Fact]
@@ -120,8 +125,8 @@ namespace WelraTia.Ett.Tests.Ets
             Assert.Empty(Messages);
         });
 
-        /// <summary>Tool project with 5/5/5, the sync window open, the ETS side played until it is done.</summary>
-        private static string[] Sync(string etsData, Func<Form, bool> done)
+        /// <summary>Tool project with 5/5/5, the sync window open, the ETS stand-in's part played until it is done.</summary>
+        private static T Sync<T>(Func<T> ets, Func<Form, bool> done)
         {
             New(GroupAddressMode.TrippleLayer);
             Dc.AddMainGroup(AddressCalc.MainGroupAsFullAdress(5), "Alt");
@@ -131,36 +136,33 @@ namespace WelraTia.Ett.Tests.Ets
             KnxUi.Logic.RefreshDmxTree();
             var f = new EtsSyncForm();
             f.Show(KnxUi.Gui);
-            Task<string[]> ets = Task.Run(() => PlayEts(etsData));
+            Task<T> task = Task.Run(ets);
             Stopwatch w = Stopwatch.StartNew();
-            while (!(ets.IsCompleted && done(f)) && w.ElapsedMilliseconds < 20000)
+            while (!(task.IsCompleted && done(f)) && w.ElapsedMilliseconds < 20000)
             {
                 Application.DoEvents();
             }
-            return ets.Result;
+            return task.Result;
         }
 
+        /// <summary>The ETS stand-in with stubs/ets/ets-project.xml; it prints the project the tool sends.</summary>
         [Fact]
         public void EtsSyncSendsTheProjectTakesEtsAddressesAndStoresDeviceData() => Run(() =>
         {
-            SyncData ets = new SyncData();
-            LKRange main = new LKRange { Name = "Licht", RangeStart = 1, RangeEnd = 2047 };
-            main.Ranges.Add(new LKRange { Name = "EG", RangeStart = 256, RangeEnd = 511 });
-            ets.BN.Data.GroupAddressList.Ranges.Add(main);
-            LKSubGroup sub = new LKSubGroup();
-            sub.GroupAddress.Name = "Flur";
-            sub.GroupAddress.Value = AddressCalc.FullAddress(0, 1, 1);
-            sub.Transport.Type = "1 bit";
-            ets.BN.Data.GroupAddressList.SubGroups.Add(sub);
-            string[] r = Sync(ets.GetAsString(), f => Find<Button>(f, "button_Ok").Enabled);
+            TextWriter console = Console.Out;
+            StringWriter printed = new StringWriter();
+            Console.SetOut(printed);
+            int exit;
+            try { exit = Sync(() => EtsStandIn.Program.Main(new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ets-project.xml") }), f => Find<Button>(f, "button_Ok").Enabled); }
+            finally { Console.SetOut(console); }
 
-            Assert.Contains("AltWert", r[0]);
-            Assert.Equal("True", r[1]);
+            Assert.Equal(0, exit);
+            Assert.Contains("AltWert", printed.ToString());
             Assert.Null(Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(5, 5, 5)));
-            Assert.Equal("Flur", Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(0, 1, 1)).Name);
-            Assert.Equal("EG", Dc.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(0, 1)).Name);
-            Assert.Equal("Testprojekt", Dc.GetDataRoot().EtsBaseData.ProjectName);
-            Assert.Equal("dev-1", Dc.GetDataRoot().EtsBaseData.UnaryDeviceID);
+            Assert.Equal("Flur schalten", Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(0, 1, 1)).Name);
+            Assert.Equal("Erdgeschoss", Dc.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(0, 1)).Name);
+            Assert.Equal("ets-project", Dc.GetDataRoot().EtsBaseData.ProjectName);
+            Assert.False(string.IsNullOrEmpty(Dc.GetDataRoot().EtsBaseData.UnaryDeviceID));
             Find<Button>(Application.OpenForms.OfType<EtsSyncForm>().Single(), "button_Ok").PerformClick();
             Assert.Empty(Messages);
         });
@@ -168,77 +170,17 @@ namespace WelraTia.Ett.Tests.Ets
         [Fact]
         public void EtsSyncWithUnreadableEtsDataKeepsTheProject() => Run(() =>
         {
-            string[] r = Sync("<kein Projekt", f => true);
+            byte[] id = Guid.NewGuid().ToByteArray();
+            bool ack = Sync(() =>
+            {
+                EtsStandIn.Program.Hello(id);
+                EtsStandIn.Program.Request(id, ComState.SyncRequest, "");
+                return EtsStandIn.Program.Request(id, ComState.ProjectDataSrv, "<kein Projekt").Ack;
+            }, f => true);
 
-            Assert.Equal("False", r[1]);
+            Assert.False(ack);
             Assert.Equal("AltWert", Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(5, 5, 5)).Name);
             Assert.Equal("Alt", Dc.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(5, 5)).Name);
         });
-
-        /// <summary>
-        /// The ETS side: UDP hello, then SyncRequest, ProjectDataSrv with the ETS data and, if the
-        /// tool took it, Confirm over TCP. Returns the tool's project text and the data's ack.
-        /// </summary>
-        private static string[] PlayEts(string etsData)
-        {
-            byte[] id = Guid.NewGuid().ToByteArray();
-            MessageGateUdp answer = null;
-            using (var reply = new UdpClient(43436))
-            using (var hello = new UdpClient())
-            {
-                reply.Client.ReceiveTimeout = 500;
-                MessageGateUdp msg = MessageGateUdp.PrepareOutgoingMsg(new byte[0]);
-                msg.UniqueID = id;
-                msg.ComStatus = ComState.Empty;
-                byte[] frame = msg.GetMsgAsBytes();
-                for (int i = 0; answer == null && i < 20; i++)
-                {
-                    hello.Send(frame, frame.Length, new IPEndPoint(IPAddress.Loopback, 43435));
-                    try { IPEndPoint from = null; answer = MessageGateUdp.BuildIncomingMessage(reply.Receive(ref from)); }
-                    catch (SocketException) { }
-                }
-            }
-            Assert.Equal(ComState.Processing, answer?.ComStatus);
-
-            MessageGateTcp project = Tcp(id, ComState.SyncRequest, "");
-            Assert.Equal(ComState.ProjectData, project.ComStatus);
-            bool ack = Tcp(id, ComState.ProjectDataSrv, etsData).Ack;
-            if (ack)
-            {
-                BMSyncData meta = new BMSyncData();
-                meta.BN.BaseMetaData.BaseData.UnaryDeviceID = "dev-1";
-                meta.BN.BaseMetaData.MetaData.ETS.Database.ProjectName = "Testprojekt";
-                MemoryStream ms = new MemoryStream();
-                meta.WriteToStream(ms);
-                Tcp(id, ComState.Confirm, Encoding.UTF8.GetString(ms.ToArray()).TrimStart('\uFEFF'));
-            }
-            return new[] { project.Text, ack.ToString() };
-        }
-
-        /// <summary>The tool starts its TCP listener on a thread after its UDP reply, so early tries may be refused.</summary>
-        private static TcpClient ConnectTool()
-        {
-            for (int i = 0; ; i++)
-            {
-                var client = new TcpClient();
-                try { client.Connect(IPAddress.Loopback, 43437); return client; }
-                catch (SocketException) when (i < 50) { client.Close(); Thread.Sleep(100); }
-            }
-        }
-
-        /// <summary>One request per connection; the reply is an int32 length and a whole frame.</summary>
-        private static MessageGateTcp Tcp(byte[] id, ComState state, string text)
-        {
-            MessageGateTcp msg = new MessageGateTcp { UniqueID = id, Ack = true, ComStatus = state, Text = text };
-            using (var client = ConnectTool())
-            {
-                NetworkStream s = client.GetStream();
-                byte[] frame = msg.GetMsgAsBytes();
-                s.Write(frame, 0, frame.Length);
-                if (state == ComState.Confirm) return null;
-                var r = new BinaryReader(s);
-                return MessageGateTcp.BuildIncomingMessage(r.ReadBytes(r.ReadInt32()), true);
-            }
-        }
     }
 }

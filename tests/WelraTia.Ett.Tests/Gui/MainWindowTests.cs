@@ -1,8 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Gui;
+using WelraTia.Ett.Logic.Presenter;
 using ZALNOVIO.ETT.Core.Logging;
 using ZALNOVIO.ETT.Profile;
 using Xunit;
@@ -32,6 +36,13 @@ namespace WelraTia.Ett.Tests.Gui
             Assert.Equal("DMX-Gate3", gui.Text);
             Assert.Empty(Root(gui, "treeViewKnx").Nodes);
         });
+
+        [Fact]
+        public void Start_WithoutArgument_LoadsTheNewestRecentProject()
+        {
+            ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", new List<string> { "/nonexistent/alt.dmxgw3", Sample });
+            Run(new string[0], gui => Assert.Equal("DMX-Gate3 - " + Path.GetFileNameWithoutExtension(Sample), gui.Text));
+        }
 
         [Fact]
         public void SelectingTheKnxRoot_FillsTheDetailTable() => Run(new[] { Sample }, gui =>
@@ -64,6 +75,19 @@ namespace WelraTia.Ett.Tests.Gui
         });
 
         [Fact]
+        public void SaveAs_ThatFails_KeepsTheProjectMarkedAsChanged() => Run(new[] { Sample }, gui =>
+        {
+            MenuItem(gui, "menuGroupAddrDual").PerformClick();
+            // What the save dialog's OK hands the presenter: a path in a folder that does not exist.
+            ButtonView buttons = Get<ButtonView>(gui, "buttonViewControl");
+            buttons.GetType().GetField("m_FileSavePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(buttons, "/nonexistent/neu.dmxgw3");
+            ((ButtonViewPresenter)Field(buttons, "m_Presenter")).SaveProjectAs();
+
+            Assert.Equal("*", Status(gui, "status_Dirty"));
+            Assert.True(MenuItem(gui, "menuFileSave").Enabled);
+        });
+
+        [Fact]
         public void Close_WithUnsavedChanges_AsksAndCancelKeepsTheWindow() => Run(new[] { Sample }, gui =>
         {
             MenuItem(gui, "menuGroupAddrDual").PerformClick();
@@ -88,13 +112,49 @@ namespace WelraTia.Ett.Tests.Gui
         });
 
         [Fact]
+        public void New_WithChanges_SavesIntoTheNewestRecentProjectFirst()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "ett-new-" + Guid.NewGuid().ToString("N") + ".dmxgw3");
+            File.Copy(Sample, copy);
+            Run(new[] { copy }, gui =>
+            {
+                MenuItem(gui, "menuGroupAddrDual").PerformClick();
+                byte[] saved = File.ReadAllBytes(copy);
+                Answer = DialogResult.Yes;
+                MenuItem(gui, "menuFileNew").PerformClick();
+                Get<Button>(Application.OpenForms.OfType<GatewayModeSelectorForm>().Single(), "btn_Ok").PerformClick();
+
+                Assert.Equal(new[] { "Projekt speichern" }, Messages);
+                Assert.NotEqual(saved, File.ReadAllBytes(copy));
+            });
+        }
+
+        [Fact]
+        public void DebugGatewayMode_SwitchesTheStatusBarAndTheDmxSettings() => Run(new[] { Sample }, gui =>
+        {
+            MenuItem(gui, "menuDebugDmxGatewayModeSlave").PerformClick();
+            Assert.Equal("DMX-Slave", Status(gui, "status_Mode"));
+            Assert.False(MenuItem(gui, "menuSetupGwDmxControl").Enabled);
+            MenuItem(gui, "menuDebugDmxGatewayModeMaster").PerformClick();
+            Assert.Equal("DMX-Master", Status(gui, "status_Mode"));
+            Assert.True(MenuItem(gui, "menuSetupGwDmxControl").Enabled);
+        });
+
+        [Fact]
         public void LogLevelMenu_ChecksTheLevelAndKeepsIt() => Run(new[] { Sample }, gui =>
         {
             MenuItem(gui, "menuLogDebug").PerformClick();
             Assert.True(MenuItem(gui, "menuLogDebug").Checked);
             Assert.False(MenuItem(gui, "menuLogError").Checked);
             Assert.Equal((int)ETTLogLevel.Debug, ETTProfile.Instance.GetInt32("Log", "Level"));
+
+            // After Off the log writes again.
+            MenuItem(gui, "menuLogOff").PerformClick();
             MenuItem(gui, "menuLogError").PerformClick();
+            string line = "wieder an " + Guid.NewGuid();
+            MainUi.Logic.WriteLog(ETTLogLevel.Error, line);
+            using (var log = new StreamReader(new FileStream(ETTLog.Instance.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                Assert.Contains(line, log.ReadToEnd());
         });
     }
 }

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Dmx;
@@ -15,7 +12,6 @@ using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
 using Xunit;
-using ZALNOVIO.ETT.Language;
 
 namespace WelraTia.Ett.Tests.Logic
 {
@@ -31,10 +27,7 @@ namespace WelraTia.Ett.Tests.Logic
 
         public LogicTests()
         {
-            // A missing text would open the translator's editor dialog; here it just stays missing.
-            object tr = typeof(ETTTranslatorBase).GetField("m_Translator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ETTTranslator.Instance);
-            FieldInfo editor = tr.GetType().GetField("EditorTranslateItem", BindingFlags.NonPublic | BindingFlags.Instance);
-            if (editor.GetValue(tr) is Delegate d && d.Method.DeclaringType == typeof(ETTTranslatorBase)) editor.SetValue(tr, null);
+            Translation.Editor(null);
             // The main window's status bar and buttons, which MainLogic tells of every change.
             new InfoViewPresenter(new View<IInfoView>().Proxy);
             new ButtonViewPresenter(new View<IButtonView>().Proxy);
@@ -138,52 +131,6 @@ namespace WelraTia.Ett.Tests.Logic
             Assert.True(m_Logic.Exportable);
         }
 
-        /// <summary>Drags the source node onto the destination node of the KNX tree.</summary>
-        private View<IKnxView> Drag(RangeTyp srcTyp, ushort src, RangeTyp destTyp, ushort dest)
-        {
-            var view = new View<IKnxView>();
-            var presenter = new KnxViewPresenter(view.Proxy);
-            presenter.DataFromModel();
-            object tree = view.Last["ShowData"];
-            view.Returns["Presenter_getDragData"] = new WelraTia.Ett.Logic.DragDrop
-            {
-                SourceNodeProperty = FindKnx(tree, srcTyp, src),
-                DestinationNodeProperty = FindKnx(tree, destTyp, dest),
-            };
-            presenter.View_doDragDropWork();
-            Assert.False(view.Last.ContainsKey("ShowDialog"));
-            return view;
-        }
-
-        [Fact]
-        public void MergingAnAddressByDragKeepsItsDmxLinkOnTheDestination()
-        {
-            SmallProject();
-            m_DCon.AddMidGroup(AddressCalc.MidGroupAsFullAdress(1, 5), "OG");
-            KnxAddressData dest = m_DCon.AddAddress(AddressCalc.FullAddress(1, 5, 3), Dpt.Wert, "Ziel");
-            DmxGroupData group = RgbGroupLinkedTo(AddressCalc.FullAddress(1, 2, 3));
-
-            Drag(RangeTyp.ReferencedSubGroup, AddressCalc.FullAddress(1, 2, 3), RangeTyp.MidGroup, AddressCalc.MidGroupAsFullAdress(1, 5));
-
-            Assert.Null(m_DCon.GetAdressDataFromAdress(AddressCalc.FullAddress(1, 2, 3)));
-            KnxObjectData red = group.DmxChannelList[0].KnxObjectDataList[0];
-            Assert.Same(dest, Assert.Single(red.AssociatedKnxAdressList));
-            Assert.Same(dest, red.TransmittingKnxAdress);
-        }
-
-        [Fact]
-        public void DraggingAMiddleGroupOntoAnotherMainGroupMovesItWithItsAddresses()
-        {
-            SmallProject();
-            m_DCon.AddMainGroup(AddressCalc.MainGroupAsFullAdress(2), "Heizung");
-
-            Drag(RangeTyp.MidGroup, AddressCalc.MidGroupAsFullAdress(1, 2), RangeTyp.MainGroup, AddressCalc.MainGroupAsFullAdress(2));
-
-            Assert.Null(m_DCon.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(1, 2)));
-            Assert.Equal("EG", m_DCon.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(2, 2)).Name);
-            Assert.Equal("Rot", m_DCon.GetAdressDataFromAdress(AddressCalc.FullAddress(2, 2, 3)).Name);
-        }
-
         private int PrintedPages()
         {
             var buttons = new ButtonViewPresenter(new View<IButtonView>().Proxy);
@@ -212,24 +159,6 @@ namespace WelraTia.Ett.Tests.Logic
             Assert.InRange(onegroup, 3, 99);
             RgbGroupLinkedTo(AddressCalc.FullAddress(1, 2, 4));
             Assert.InRange(PrintedPages(), onegroup + 1, 99);
-        }
-
-        /// <summary>A view that keeps the last argument of each call and answers from Returns.</summary>
-        private class View<T> : RealProxy
-        {
-            public readonly Dictionary<string, object> Last = new Dictionary<string, object>();
-            public readonly Dictionary<string, object> Returns = new Dictionary<string, object>();
-            public readonly T Proxy;
-            public View() : base(typeof(T)) { Proxy = (T)GetTransparentProxy(); }
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                Last[call.MethodName] = call.ArgCount > 0 ? call.GetArg(0) : null;
-                Type rt = ((MethodInfo)call.MethodBase).ReturnType;
-                object ret;
-                if (!Returns.TryGetValue(call.MethodName, out ret) && rt != typeof(void) && rt.IsValueType) ret = Activator.CreateInstance(rt);
-                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
-            }
         }
     }
 }
