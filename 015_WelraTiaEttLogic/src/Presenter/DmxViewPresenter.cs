@@ -137,7 +137,7 @@ namespace WelraTia.Ett.Logic.Presenter
             if (m_View.ShowYesNoNotification(text, caption))
             {
                 m_DataConnector.RemoveLimits();
-                RefreshTree();
+                m_MainLogic.RefreshDmxTree();
             }
         }
         public void DoubleClick()

@@ -53,6 +53,8 @@ namespace WelraTia.Ett.Tests.Dmx
         public void DeleteLimits_IsAChangeToSave() => MainUi.Run(new[] { MainUi.Sample }, gui =>
         {
             KnxUi.Logic.LoadProject(DmxGatewayMode.Slave);
+            KnxUi.Logic.RefreshDmxTree();
+            string objects = MainUi.Status(gui, "status_KNXObjects");
             DcDmx.InitLimits(4);
             KnxUi.Logic.RefreshDmxTree();
             KnxUi.Logic.SaveProject(Path.Combine(Path.GetTempPath(), "ett-limits-" + Guid.NewGuid().ToString("N") + ".dmxgw3"));
@@ -61,6 +63,7 @@ namespace WelraTia.Ett.Tests.Dmx
             Click(All(Tree.Nodes).First(n => ((NodePropertyDmx)n.Tag)?.Typ == DmxTyp.LimitGroup), ContextMenuItem.CmDmxTyp.CmDmxDeleteLimits);
 
             Assert.Empty(Dc.GetDataRoot().LimitListe);
+            Assert.Equal(objects, MainUi.Status(gui, "status_KNXObjects"));
             Assert.Equal("*", MainUi.Status(gui, "status_Dirty"));
             Assert.True(MainUi.MenuItem(gui, "menuFileSave").Enabled);
         });
