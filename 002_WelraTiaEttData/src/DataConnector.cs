@@ -1263,9 +1263,14 @@ namespace WelraTia.Ett.Data
                 {
                     if (kvp.Key == oldAdr)
                     {
+                        if (this.m_DataSource.DataRoot.KnxDataRoot.KnxAdressesList.ContainsKey(newAdr))
+                        {
+                            return null;
+                        }
+
                         kvp.Value.Address = newAdr;
                         // Returns during the enumeration right after changing the list, so the
-                        // enumerator is never advanced again; Add throws if newAdr already exists.
+                        // enumerator is never advanced again; a newAdr already in use is refused above.
                         this.m_DataSource.DataRoot.KnxDataRoot.KnxAdressesList.Add(
                             newAdr, kvp.Value);
                         this.m_DataSource.DataRoot.KnxDataRoot.KnxAdressesList.Remove(
@@ -1616,8 +1621,8 @@ namespace WelraTia.Ett.Data
 
             KnxRangeData selectedTargetRange = this.GetRangeDataMain3LayerByAdress(AddressCalc.ClearFromMidSub(destinationAddress));
 
-            // A main group that exists but has no mid groups may be targeted; an Add below then
-            // throws because that key is already present.
+            // A main group that exists but has no mid groups may be targeted; it is then
+            // replaced by the moved group below.
             if (selectedTargetRange != null && selectedTargetRange.Childelements.Count > Constants.Default.USHORT_0)
             {
                 // target was there and not empty
@@ -1629,12 +1634,12 @@ namespace WelraTia.Ett.Data
             destination.Name = srcMainRange.Name;
             destination.Size = srcMainRange.Size;
 
-            this.m_DataSource.DataRoot.KnxDataRoot.KnxRanges3LayerList.Add(destination.StartAddress, destination);
+            this.m_DataSource.DataRoot.KnxDataRoot.KnxRanges3LayerList[destination.StartAddress] = destination;
             foreach (KeyValuePair<ushort, KnxRangeData> range in srcMainRange.Childelements)
             {
-                // The mid bits of each child are ORed onto the raw destination, and keep=true
+                // The mid bits of each child are ORed onto the destination main start, and keep=true
                 // leaves the source children in place until the Clear that follows.
-                this.MoveMidGroup(range.Value, (ushort)(destinationAddress | AddressCalc.ClearFromMain(range.Key)), true);
+                this.MoveMidGroup(range.Value, (ushort)(destination.StartAddress | AddressCalc.ClearFromMain(range.Key)), true);
             }
 
             // Children are cleared only after every mid group has been copied, so the loop never
