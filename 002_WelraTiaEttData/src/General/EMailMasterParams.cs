@@ -5,7 +5,8 @@ namespace WelraTia.Ett.Data.General
     // E-Mailparameter anpassen
     // Die einzelnen Einträge in den Array s enstpechen den
     // Nummern beim targets| Recipients im ETS3!
-    public class EMailMasterParams
+    [System.Serializable]
+    public class EMailMasterParams : ISerializable
     {
        private EMailSettings[] m_aEMailSettingArray;
         public EMailSettings[] EMailSettingArray
