@@ -97,6 +97,18 @@ namespace WelraTia.Ett.Data
             {
                 return null;
             }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+                return null;
+            }
+            catch (InvalidCastException)
+            {
+                return null;
+            }
+            finally
+            {
+                _Stream.Close();
+            }
 
             return dataRoot;
         }
