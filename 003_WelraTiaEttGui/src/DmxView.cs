@@ -977,7 +977,7 @@ namespace WelraTia.Ett.Gui
         {
             if ((keyData == Keys.Return) || (keyData == Keys.F2))
             {
-                if (null != ((NodePropertyDmx)this.treeViewDmx.SelectedNode.Tag))
+                if ((this.treeViewDmx.SelectedNode != null) && (null != ((NodePropertyDmx)this.treeViewDmx.SelectedNode.Tag)))
                 {
                     // A menu item is created with no menu, only to carry the action in its Tag, as
                     // a clicked item would. It is read through GetSelectedContextMenuItem.
