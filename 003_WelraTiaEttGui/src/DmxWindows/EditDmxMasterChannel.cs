@@ -136,7 +136,7 @@ namespace WelraTia.Ett.Gui.DmxWindows
 
         public string GetDmxChannelType()
         {
-            return this.comboBox_Typ.SelectedText;
+            return this.comboBox_Typ.Text;
         }
 
         public int GetDmxChannelIndex()
