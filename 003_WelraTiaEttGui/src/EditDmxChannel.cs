@@ -294,7 +294,7 @@ namespace WelraTia.Ett.Gui
             // it. Other keys are reported as unhandled.
             if (keyData == System.Windows.Forms.Keys.Return)
             {
-                btn_Ok_Click(new object(), new EventArgs());
+                if (btn_Ok.Enabled) btn_Ok_Click(new object(), new EventArgs());
             }
             else if (keyData == System.Windows.Forms.Keys.Escape)
             {
@@ -306,7 +306,7 @@ namespace WelraTia.Ett.Gui
 
         /// <summary>
         /// Requires value 0 to be strictly below value 1; 100 and 100 count as invalid.
-        /// btn_Ok.Enabled reflects whichever of this check or the min/max check ran last.
+        /// btn_Ok.Enabled is true only when both this check and the min/max check pass.
         /// </summary>
         private void UserHintSwitchToValue()
         {
@@ -314,7 +314,7 @@ namespace WelraTia.Ett.Gui
             {
                 numericUpDown_Wert0.BackColor = Color.White;
                 numericUpDown_Wert1.BackColor = Color.White;
-                btn_Ok.Enabled = true;
+                btn_Ok.Enabled = numericUpDown_Min.Value < numericUpDown_Max.Value;
             }
             else
             {
@@ -331,7 +331,7 @@ namespace WelraTia.Ett.Gui
             {
                 numericUpDown_Min.BackColor = Color.White;
                 numericUpDown_Max.BackColor = Color.White;
-                btn_Ok.Enabled = true;
+                btn_Ok.Enabled = numericUpDown_Wert0.Value < numericUpDown_Wert1.Value;
             }
             else
             {

@@ -41,6 +41,10 @@ namespace WelraTia.Ett.Tests.Dmx
             Form f = Menu<EditDmxChannelForm>(Node(ch), Cm.CmDmxChannelEdit);
             Get<TextBox>(f, "textBox_Name").Text = "Spot";
             Get<ComboBox>(f, "comboBox_Typ").SelectedIndex = 1;
+            // Min not below max keeps OK off, also when the switch values change to a valid pair.
+            Get<NumericUpDown>(f, "numericUpDown_Min").Value = 255;
+            Get<NumericUpDown>(f, "numericUpDown_Wert1").Value = 200;
+            Assert.False(Get<Button>(f, "btn_Ok").Enabled);
             Get<NumericUpDown>(f, "numericUpDown_Wert0").Value = 10;
             Get<NumericUpDown>(f, "numericUpDown_Wert1").Value = 200;
             Get<NumericUpDown>(f, "numericUpDown_Min").Value = 5;
