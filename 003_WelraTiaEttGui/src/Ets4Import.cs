@@ -366,7 +366,7 @@ namespace WelraTia.Ett.Gui
             openFileDialog_ImportFile.Filter = FileFilter;
             if (openFileDialog_ImportFile.ShowDialog() == DialogResult.OK)
             {
-                // FilePath changes only on OK. Text typed into textBox1 does not reach FilePath.
+                // FilePath changes on OK here, and is taken again from textBox1 when the import starts.
                 FilePath = openFileDialog_ImportFile.FileName;
                 textBox1.Text = FilePath;
             }
@@ -377,6 +377,7 @@ namespace WelraTia.Ett.Gui
         /// </summary>
         private void button_Start_Click(object sender, EventArgs e)
         {
+            FilePath = textBox1.Text;
             m_Presenter.ImportFile();
             // The window closes as soon as ImportFile returns, so any result message has to be
             // shown from inside that call.
