@@ -71,7 +71,10 @@ namespace WelraTia.Ett.Gui
         {
             saveFileDialog_SaveProject.Filter = "DMX-Gate3 Project|*.dmxgw3";
             saveFileDialog_SaveProject.Title = "title_SaveProject";
-            saveFileDialog_SaveProject.ShowDialog();
+            if (saveFileDialog_SaveProject.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             // The presenter reads this path back through GetFileSavePath, so it must be stored
             // before SaveProjectAs is called.
             m_FileSavePath = saveFileDialog_SaveProject.FileName;
