@@ -183,7 +183,7 @@ namespace WelraTia.Ett.Gui
         {
             _RichTextBox.Invoke(new EventHandler(delegate
                 {
-                    _RichTextBox.SelectedText = string.Empty;
+                    _RichTextBox.Select(_RichTextBox.TextLength, 0);
                     _RichTextBox.AppendText(_AppendText);
                     // AppendText leaves the caret at the end, so scrolling to it keeps the newest
                     // log text in view.
