@@ -1320,7 +1320,7 @@ namespace WelraTia.Ett.Gui
             // edit tag is synthesized and sent through the same path as a context-menu click.
             if (keyData == Keys.Return || keyData == Keys.F2)
             {
-                NodePropertyKnx knxEntry = (NodePropertyKnx)treeViewKnx.SelectedNode.Tag;
+                NodePropertyKnx knxEntry = treeViewKnx.SelectedNode == null ? null : (NodePropertyKnx)treeViewKnx.SelectedNode.Tag;
 
                 if (knxEntry != null)
                 {
