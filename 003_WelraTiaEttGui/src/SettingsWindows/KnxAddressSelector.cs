@@ -75,9 +75,9 @@ namespace WelraTia.Ett.Gui.SettingsWindows
         /// <returns>Index des ausgewaehlten Adressensetzes in der Tabelle</returns>
         public int GetSelectedAddressIndex()
         {
-            // Returns -1 when the table has no rows. SelectedRows only holds rows because
+            // Returns -1 when no row is selected. SelectedRows only holds rows because
             // FillTable sets full-row selection.
-            if(this.dataGridView_AddressTable.RowCount > 0)
+            if(this.dataGridView_AddressTable.SelectedRows.Count > 0)
             {
                 return this.dataGridView_AddressTable.SelectedRows[0].Index;
             }
