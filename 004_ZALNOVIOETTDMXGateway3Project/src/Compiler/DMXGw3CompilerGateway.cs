@@ -412,7 +412,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 				limitInstance.ExtLimitGuideline = TypeConvert.Int32ToByte((int)limit.ExtLimigGuideline);
 				foreach (KeyValuePair<int, EObjectType> kvp in objectsTypeDict)
 				{
-					if (kvp.Value.KnxObject == limit.LimitInputObj)
+					if (limit.LimitInputObj != null && kvp.Value.KnxObject == limit.LimitInputObj)
 					{
 						limitInstance.GwInObject = limit.LimitInputObj;
 						limitInstance.GwInObjectNr = kvp.Key;
