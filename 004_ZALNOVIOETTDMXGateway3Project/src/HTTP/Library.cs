@@ -358,9 +358,9 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.HTTP
         /// <param name="_Flag">die Belegung für das Attribut</param>
         public void Add_selected(bool _Flag)
         {
-            // This writes the text "true" or "false" as the value. With a bare boolean attribute,
-            // selected="false" still counts as present when the markup is read as HTML.
-            AddAttribute("selected", _Flag ? "true" : "false");
+            // Only a set flag writes the attribute. HTML treats any present selected attribute
+            // as true, so a cleared flag leaves it out entirely.
+            if (_Flag) AddAttribute("selected", "true");
         }
 
         /// <summary>
