@@ -751,13 +751,13 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
 
         /// <summary>
         /// The switch's HTML ID is the KNX switch tag. It is returned so callers can register it
-        /// for polling. _Master is not used in the body, so master and slave switches are identical
-        /// here.
+        /// for polling. Only the master variant gets an onchange handler, so slave switches only
+        /// show status.
         /// </summary>
         protected string Build_Default_Switch_Base(Token _Parent, DMXChannel _Channel, bool _Master)
         {
             string TagName1 = _Channel.KNXObjSwitch.Tag;
-            string _onchange = "handleSwitch(" + TagName1 + "," + _Channel.KNXObjSwitch.Nummer + ")";
+            string _onchange = _Master ? "handleSwitch(" + TagName1 + "," + _Channel.KNXObjSwitch.Nummer + ")" : null;
 
             Build_Default_Switch_jQuery(_Parent, TagName1, _Channel.Name, _onchange);
 
