@@ -38,12 +38,13 @@ namespace ZALNOVIO.ETT.Core.Logging
             get { return m_LogLevel; }
             set 
             {
-                // Switching to Off closes the file. Switching back to another level does not
-                // reopen it, so IsWriteable stays false.
+                // Switching to Off closes the file. Switching back to another level reopens it.
                 if (m_LogLevel != value) 
                 {
                     if (value == ETTLogLevel.Off) 
                         Close();
+                    else if (m_swLog == null)
+                        Open();
                     m_LogLevel = value;
                     fireLevelChanged();
                 }
