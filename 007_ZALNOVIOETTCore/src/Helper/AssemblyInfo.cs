@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace ZALNOVIO.ETT.Core.Helper
 {
@@ -61,6 +62,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The path of the calling assembly. If
         /// the path is not accessable the default will
         /// be returned (<see cref="DEFAULT_ASSEMBLY_PATH"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string AssemblyPath()
         {
             // Default
@@ -69,7 +71,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get path of calling assebly
-                sPath = AssemblyPath(Assembly.GetExecutingAssembly());
+                sPath = AssemblyPath(Assembly.GetCallingAssembly());
             }
             catch
             {
@@ -126,6 +128,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The versionnumber of the calling assembly. If
         /// the version number is not accessable the default will
         /// be returned (<see cref="DEFAULT_VERSION"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Version()
         {
             // Default
@@ -134,7 +137,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get version number of calling assebly
-                sVersion = Version(Assembly.GetExecutingAssembly());
+                sVersion = Version(Assembly.GetCallingAssembly());
             }
             catch
             {
@@ -197,6 +200,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The revision number of the calling assembly. If
         /// the version number is not accessable the default will
         /// be returned (<see cref="DEFAULT_REVISION"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Revision()
         {
             // Default
@@ -205,7 +209,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get revision number of calling assebly
-                sRevision = Revision(Assembly.GetExecutingAssembly());
+                sRevision = Revision(Assembly.GetCallingAssembly());
             }
             catch
             {
@@ -268,6 +272,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The build number of the calling assembly. If
         /// the build number is not accessable the default will
         /// be returnet (<see cref="DEFAULT_BUILD"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Build()
         {
             // Default
@@ -276,7 +281,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get build number of calling assebly
-                sBuild = Build(Assembly.GetExecutingAssembly());
+                sBuild = Build(Assembly.GetCallingAssembly());
             }
             catch
             {
@@ -339,6 +344,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The title of the calling assembly. If
         /// the title is not accessable the default will
         /// be returned (<see cref="DEFAULT_TITLE"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Title()
         {
             // Default
@@ -347,7 +353,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get title number of calling assebly
-                sTitle = Title(Assembly.GetExecutingAssembly());
+                sTitle = Title(Assembly.GetCallingAssembly());
             }
             catch
             {
@@ -408,6 +414,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The company of the calling assembly. If
         /// the company is not accessable the default will
         /// be returnet (<see cref="DEFAULT_COMPANY"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Company()
         {
             // Default
@@ -416,7 +423,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get company of calling assebly
-                sCompany = Company(Assembly.GetExecutingAssembly());
+                sCompany = Company(Assembly.GetCallingAssembly());
             }
             catch
             {
@@ -477,6 +484,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The product of the calling assembly. If
         /// the product is not accessable the default will
         /// be returned (<see cref="DEFAULT_PRODUCT"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Product()
         {
             // Default
@@ -485,7 +493,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get product of calling assebly
-                sProduct = Product(Assembly.GetExecutingAssembly());
+                sProduct = Product(Assembly.GetCallingAssembly());
             }
             catch
             {
@@ -546,6 +554,7 @@ namespace ZALNOVIO.ETT.Core.Helper
         /// <returns>The copyright of the calling assembly. If
         /// the copyright is not accessable the default will
         /// be returned (<see cref="DEFAULT_COPYRIGHT"/>)</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string Copyright()
         {
             // Default
@@ -554,7 +563,7 @@ namespace ZALNOVIO.ETT.Core.Helper
             try
             {
                 // Get copyright of calling assebly
-                sCopyright = Copyright(Assembly.GetExecutingAssembly());
+                sCopyright = Copyright(Assembly.GetCallingAssembly());
             }
             catch
             {
