@@ -66,23 +66,26 @@ namespace ZALNOVIO.ETT.Core.Logging
         /// <returns><c>true</c> if text was written, <c>false</c> otherwise</returns>
         public bool WriteLine(ETTLogLevel _Level, string _Text)
         {
-            // Check if one can write on this level
-            if (!IsWriteable(_Level)) return false;
+            lock (syncRoot)
+            {
+                // Check if one can write on this level
+                if (!IsWriteable(_Level)) return false;
 
-            // Write log level
-            if (!WriteLevel(_Level)) return false;
+                // Write log level
+                if (!WriteLevel(_Level)) return false;
 
-            // Write time stamp
-            if (!WriteTimeStamp()) return false;
+                // Write time stamp
+                if (!WriteTimeStamp()) return false;
 
-            // Write a line to the current log file
-            if (!WriteText(_Text)) return false;
+                // Write a line to the current log file
+                if (!WriteText(_Text)) return false;
 
-            // Write line end
-            if (!WriteText(Environment.NewLine)) return false;
+                // Write line end
+                if (!WriteText(Environment.NewLine)) return false;
 
-            // Successful written
-            return true;
+                // Successful written
+                return true;
+            }
         }
 
         /// <summary>
@@ -94,29 +97,32 @@ namespace ZALNOVIO.ETT.Core.Logging
         /// <returns><c>true</c> if text was written, <c>false</c> otherwise</returns>
         public bool WriteLine(ETTLogLevel _Level, string _Name, string _Text)
         {
-            // Check if one can write on this level
-            if (!IsWriteable(_Level)) return false;
+            lock (syncRoot)
+            {
+                // Check if one can write on this level
+                if (!IsWriteable(_Level)) return false;
 
-            // Write log level
-            if (!WriteLevel(_Level)) return false;
+                // Write log level
+                if (!WriteLevel(_Level)) return false;
 
-            // Write time stamp
-            if (!WriteTimeStamp()) return false;
+                // Write time stamp
+                if (!WriteTimeStamp()) return false;
 
-            // Write the name of the object
-            if (!WriteText(_Name)) return false;
+                // Write the name of the object
+                if (!WriteText(_Name)) return false;
 
-            // Write separator
-            if (!WriteText(": ")) return false;
+                // Write separator
+                if (!WriteText(": ")) return false;
 
-            // Write a line to the current log file
-            if (!WriteText(_Text)) return false;
+                // Write a line to the current log file
+                if (!WriteText(_Text)) return false;
 
-            // Write line end
-            if (!WriteText(Environment.NewLine)) return false;
+                // Write line end
+                if (!WriteText(Environment.NewLine)) return false;
 
-            // Successful written
-            return true;
+                // Successful written
+                return true;
+            }
         }
         #endregion Public methods
     }
