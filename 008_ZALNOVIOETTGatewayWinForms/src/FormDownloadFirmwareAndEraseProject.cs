@@ -395,18 +395,17 @@ namespace ZALNOVIO.ETT.Gateway.WinForms
       ETTDelegates.DelegateInt32 del = new ETTDelegates.DelegateInt32(handle_GwFwDownload_RestartProgress);
       // The timer raises Elapsed on a thread-pool thread, so the bar update goes through Invoke
       // onto the UI thread.
-      this.Invoke(del, new object[] { 100 - m_counter });
+      // Each tick takes its own counter value atomically. Only one tick can therefore see 0 and
+      // reach the Execute branch; ticks that are already queued see a value below zero.
+      int current = System.Threading.Interlocked.Decrement(ref m_counter) + 1;
+      this.Invoke(del, new object[] { 100 - current });
 
-      if (m_counter <= 0)
+      if (current == 0)
       {
-        m_ProjectDownload.Execute(true);
         m_Timer.Stop();
+        m_ProjectDownload.Execute(true);
         m_Timer.Close();
       }
-
-      // The counter is also decremented on the final tick. A tick that is already queued therefore
-      // sees m_counter < 0 and does not reach the Execute branch again.
-      m_counter--;
     }
 
     private void buttonStart_Click(object sender, EventArgs e)
