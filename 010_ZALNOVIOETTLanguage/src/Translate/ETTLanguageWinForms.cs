@@ -218,8 +218,8 @@ namespace ZALNOVIO.ETT.Language {
 		}
 		private void GgfReplaceCharakters(ref string _sData) {
 			// Spaces cannot appear in an XPath step, so a key such as "Save File" becomes
-			// "Save%20File" before it is used as an element name.
-			this.GgfReplaceCharakter(ref _sData, " ", "%20");
+			// "Save_x0020_File" before it is used as an element name.
+			this.GgfReplaceCharakter(ref _sData, " ", "_x0020_");
 		}
 		private string XmlPathFromRegion(string _sNameSpace, string _sRegion, string _sInput) {
 			string sPath = "/ZALNOVIO.ETT.ETTCore.Language/" + _sNameSpace + "/" + _sRegion + "/" + _sInput;
