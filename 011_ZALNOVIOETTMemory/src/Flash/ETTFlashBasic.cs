@@ -104,14 +104,17 @@ namespace ZALNOVIO.ETT.Memory.Flash
                     int dataEnd = Memory.EndAddress;
                     if (Debug) base.fireMsgDebug(string.Format("Memory: 0x{0:X6}..0x{1:X6}", dataStart, dataEnd));
 
-                    // A range whose start equals its end is given one block starting at its
-                    // unaligned address.
+                    // A range whose start equals its end is given the one aligned block that
+                    // contains it, unless that block is already in the pool.
                     if (dataStart == dataEnd)
                     {
-                        int BlockStartAddr = dataStart;
+                        int BlockStartAddr = dataStart & BlockAddrMask;
                         int BlockEndAddr = BlockStartAddr + _BlockSize - 1;
-                        if (Debug) base.fireMsgDebug(string.Format("Block: 0x{0:X6}..0x{1:X6}", BlockStartAddr, BlockEndAddr));
-                        _BlockPool.Add(new BinMemory(BlockStartAddr, _BlockSize, _ErasedValue));
+                        if (!IsBlockInPool(_BlockPool, BlockStartAddr))
+                        {
+                            if (Debug) base.fireMsgDebug(string.Format("Block: 0x{0:X6}..0x{1:X6}", BlockStartAddr, BlockEndAddr));
+                            _BlockPool.Add(new BinMemory(BlockStartAddr, _BlockSize, _ErasedValue));
+                        }
                     }
                     else
                     {
