@@ -10,8 +10,9 @@ namespace ZALNOVIO.ETT.Memory.Intel
     public class ETTIntel : ReadHexBasic
     {
         /// <summary>
-        /// Parses one Intel HEX record. Any error is logged with the line number and reported as
-        /// NoIntelHex, so a bad line is skipped rather than ending the read.
+        /// Parses one Intel HEX record. Any error is logged with the line number; a checksum error
+        /// is reported as ErrChecksum, any other error as NoIntelHex, so such a line is skipped
+        /// rather than ending the read.
         /// </summary>
         private ETTRecordTyp ReadLine(string _Line, int _LineNr, out byte[] _Data, out int _Address, out int _Offset)
         {
@@ -67,7 +68,8 @@ namespace ZALNOVIO.ETT.Memory.Intel
                 }
                 if (checksum != 0)
                 {
-                    throw new Exception("Wrong checksum in IntelHex record!");
+                    base.fireMsgInfo("#" + _LineNr + ": Wrong checksum in IntelHex record! - Line: " + _Line);
+                    return ETTRecordTyp.ErrChecksum;
                 }
 
                 //

@@ -17,7 +17,6 @@ namespace WelraTia.Ett.Tests.Core
                 ":020000040800F2",          // upper address 0x0800
                 ":0400000001020304F2",
                 ":0400040005060708DE",      // joins the previous record
-                ":0400100011223344FF",      // bad checksum: skipped
                 ":02002000AABB79",
                 ":00000001FF" });
 
@@ -27,6 +26,10 @@ namespace WelraTia.Ett.Tests.Core
             Assert.Equal(0x08000000, ranges[0].Address);
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, ranges[0].Data);
             Assert.Equal(0x08000020, ranges[1].Address);
+
+            File.WriteAllLines(file, new[] { ":0400100011223344FF", ":00000001FF" }); // bad checksum
+            List<BinMemory> refused;
+            Assert.False(new ETTIntel().ReadFromFile(file, out refused));
 
             List<BinMemory> pages;
             Assert.True(new ETTFlashPageCollection().FlashPageCollection(ranges, 16, 0xFF, out pages));
