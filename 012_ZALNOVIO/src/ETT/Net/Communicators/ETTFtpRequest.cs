@@ -95,6 +95,7 @@ namespace ZALNOVIO.ETT.Net.Communicators
                 FtpStatusCode Code = response.StatusCode;
                 // The status text ends with CRLF, which is trimmed before logging.
                 string       Description = response.StatusDescription.TrimEnd('\r', '\n');
+                response.Close();
                 fireMsgDebug(Description);
                 return Code == FtpStatusCode.ClosingData;
             }
@@ -131,9 +132,10 @@ namespace ZALNOVIO.ETT.Net.Communicators
                 requestStream.Close();
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-                // Unlike the string overload, UseBinary is left at its default and the response is
-                // not closed.
-                return response.StatusCode == FtpStatusCode.ClosingData;
+                // Unlike the string overload, UseBinary is left at its default.
+                FtpStatusCode Code = response.StatusCode;
+                response.Close();
+                return Code == FtpStatusCode.ClosingData;
             }
             catch(Exception Exc)
             {
