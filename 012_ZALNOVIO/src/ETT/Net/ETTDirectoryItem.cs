@@ -20,13 +20,13 @@ namespace ZALNOVIO.ETT.Net
         {
             try
             {
-                // Runs of spaces collapse to one so the fields fall on fixed indices; a name
-                // containing spaces keeps only its first word.
+                // Runs of spaces collapse to one so the fields fall on fixed indices; the name
+                // takes the rest of the line, its own spaces included.
                 while (_Line.Contains("  "))
                 {
                     _Line = _Line.Replace("  ", " ");
                 }
-                string[] Items = _Line.Split(' ');
+                string[] Items = _Line.Split(new char[] { ' ' }, 9);
                 Rights = Items[0];
                 Owner = Items[2];
                 Group = Items[3];
