@@ -262,7 +262,7 @@ namespace ZALNOVIO.ETT.Profile
       {
         if (_sMajor == IsMajor.Name)
         {
-          this.m_ProfileDaten.Major.Clear();
+          this.m_ProfileDaten.Major.Remove(IsMajor);
           break;
         }
       }
