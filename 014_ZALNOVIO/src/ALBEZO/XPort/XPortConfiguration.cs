@@ -117,8 +117,8 @@ namespace ZALNOVIO.ETT.XPort
                 // wait for timeout
                 //
                 int tickEnd = Environment.TickCount + m_XPortTimeout;
-                // Only one pass actually waits: the address check always holds, so ReceiveFrom
-                // blocks until a datagram arrives or ReceiveTimeout throws.
+                // Each pass blocks in ReceiveFrom until a datagram arrives or ReceiveTimeout throws;
+                // datagrams from other senders are skipped.
                 while (true)
                 {
                     if (Environment.TickCount > tickEnd)
@@ -128,12 +128,11 @@ namespace ZALNOVIO.ETT.XPort
                     }
                     IPEndPoint _notYetUsedEndpoint = new IPEndPoint(m_IPAddress, m_ConfigPort);
                     EndPoint _remoteEP = _notYetUsedEndpoint;
+                    // _remoteEP is overwritten with the real source.
+                    int _numReceived = _Socket.ReceiveFrom(_ReceiveData, ref _remoteEP);
                     IPAddress _remoteAddress = ((IPEndPoint)_remoteEP).Address;
-                    if (_remoteAddress.Equals(m_IPAddress))
+                    if (_remoteAddress.Equals(m_IPAddress) || m_IPAddress.Equals(IPAddress.Broadcast))
                     {
-                        // Accepts the first datagram from any sender; _remoteEP is overwritten
-                        // with the real source.
-                        int _numReceived = _Socket.ReceiveFrom(_ReceiveData, ref _remoteEP);
                         // Copies only the bytes received; a reply longer than 1024 bytes is cut
                         // off by the 1024-byte receive buffer.
                         _RxData = new byte[_numReceived];
