@@ -40,15 +40,15 @@ namespace ZALNOVIO.ETT.XPort
             }
             set
             {
-                // The setter copies from index 8 of the encoded value, not index 0; e.g.
-                // "ABCDEFGHIJ" stores "IJ" followed by six zeros, and a value of 8 bytes or fewer
-                // stores all zeros.
+                // The setter copies from index 0 of the encoded value; e.g.
+                // "ABCDEFGHIJ" stores "ABCDEFGH", and a shorter value is padded
+                // with zeros.
                 Byte[] _byteDHCPName = Encoding.ASCII.GetBytes(value);
                 for (int i = 0; i < constSizeOfDHCPName; i++)
                 {
-                    if ((i + constSizeOfDHCPName) < _byteDHCPName.Length)
+                    if (i < _byteDHCPName.Length)
                     {
-                        Data[offsetDHCPName + i] = _byteDHCPName[i + constSizeOfDHCPName];
+                        Data[offsetDHCPName + i] = _byteDHCPName[i];
                     }
                     else
                     {
