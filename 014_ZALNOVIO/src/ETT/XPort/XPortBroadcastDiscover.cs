@@ -160,7 +160,8 @@ namespace ZALNOVIO.ETT.XPort
                 // closed.
                 if(socket != null)
                     {
-                    socket.Shutdown(SocketShutdown.Both);
+                    if(socket.Connected)
+                        socket.Shutdown(SocketShutdown.Both);
                     socket.Close();
                     }
                 }
