@@ -233,12 +233,15 @@ namespace ZALNOVIO.ETT.XPort
 
                         Thread.Sleep(10);
                         }
+
+                    if (!String.IsNullOrEmpty(m_MsgTerminate))
+                        throw new Exception(m_MsgTerminate);
                     }
 
                 fireMsgDebug("alle Daten eingesammelt");
                 // Sort relies on XPortData's own ordering.
                 m_Liste.Sort();
-                ggfBroadcastResult(m_Liste, true, String.Empty);
+                ggfBroadcastResult(new List<XPortData>(m_Liste), true, String.Empty);
                 }
             catch (Exception ex)
                 {
