@@ -66,15 +66,18 @@ namespace WelraTia.Ett.Logic.Presenter
                     BuildComboBox();
                     VisibleUi(true,true,true); // Hauptgruppe visible = true, Mittelgruppe visible = true, Name feld visible = true
                     actRange = m_DataCon.GetRangeDataMid3LayerByAdress(contextMenuItem.NodePropertyKnx.FullAddress);
-                    // The result is used without a null check, so a mid group with no free sub
-                    // address fails here.
+                    // When the mid group has no free sub address left, the dialog keeps its
+                    // previous values instead of showing a proposal.
                     freeAddress = m_DataCon.GetFirstFreeAdress(actRange);
-                    m_AddKnxGroup.SetMainAdress(freeAddress.MainGroup);
-                    m_AddKnxGroup.SetMidAdress(freeAddress.MidGroup);
-                    m_AddKnxGroup.SetSubAdress(freeAddress.SubGroup3Layer);
-                    // The datapoint type of the proposed free address is taken over as the
-                    // preselected entry.
-                    m_AddKnxGroup.SetDmxSelectedDpt(DptToIndex(freeAddress.Dpt));
+                    if(freeAddress != null)
+                    {
+                        m_AddKnxGroup.SetMainAdress(freeAddress.MainGroup);
+                        m_AddKnxGroup.SetMidAdress(freeAddress.MidGroup);
+                        m_AddKnxGroup.SetSubAdress(freeAddress.SubGroup3Layer);
+                        // The datapoint type of the proposed free address is taken over as the
+                        // preselected entry.
+                        m_AddKnxGroup.SetDmxSelectedDpt(DptToIndex(freeAddress.Dpt));
+                    }
                 }
             }else
             {
