@@ -154,8 +154,10 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     case CustomDialogResult.Yes:
                         {
-                            SaveProject();
-                            LoadProject();
+                            if (SaveProject())
+                            {
+                                LoadProject();
+                            }
                             break;
                         }
                     case CustomDialogResult.No:
@@ -191,8 +193,10 @@ namespace WelraTia.Ett.Logic.Presenter
                 {
                     case CustomDialogResult.Yes:
                         {
-                            SaveProject();
-                            ReconstructProject();
+                            if (SaveProject())
+                            {
+                                ReconstructProject();
+                            }
                             break;
                         }
                     case CustomDialogResult.No:
