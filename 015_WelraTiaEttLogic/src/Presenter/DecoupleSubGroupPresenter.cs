@@ -95,10 +95,10 @@ namespace WelraTia.Ett.Logic.Presenter
             
             // the first knx address found get the transmitting destination again 
             // if the list still contain such an knx address
-            if (knxObj.AssociatedKnxAdressList.Count > 0)
+            if (knxObj.TransmittingKnxAdress == null && knxObj.AssociatedKnxAdressList.Count > 0)
             {
-                // When any addresses remain, the first one in the list becomes the new
-                // transmitter; with none left, the transmitter stays null.
+                // When the transmitter was cleared and any addresses remain, the first one in the
+                // list becomes the new transmitter; with none left, the transmitter stays null.
                 knxObj.TransmittingKnxAdress = knxObj.AssociatedKnxAdressList[0];
             }
 
