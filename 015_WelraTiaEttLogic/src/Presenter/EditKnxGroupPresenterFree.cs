@@ -134,7 +134,11 @@ namespace WelraTia.Ett.Logic.Presenter
                     // fit check.
                     if(startAddress == m_ContextMenuItem.NodePropertyKnx.FullAddress)
                     {
-                        if (m_DataCon.CheckIfNewRangeFitsTopLevel(startAddress, size, m_RangeData))
+                        bool fits = (depth <= 2)
+                            ? m_DataCon.CheckIfNewRangeFitsTopLevel(startAddress, size, m_RangeData)
+                            : m_DataCon.CheckIfNewRangeFitsInRange(m_DataCon.GetParentRange(m_RangeData, (ushort)depth), startAddress, size, m_RangeData)
+                              && m_DataCon.CheckIfResizeIsPossible(m_RangeData, startAddress, size);
+                        if (fits)
                         {
                             m_DataCon.SetRangeName(m_RangeData, description);
                             m_DataCon.SetRangeSize(m_RangeData, size);
