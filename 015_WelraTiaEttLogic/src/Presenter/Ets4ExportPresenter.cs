@@ -133,9 +133,10 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             catch (Exception e)
             {
-                // Export failures are only logged. The view gets no notice and no exception
-                // reaches the caller, so a failed export looks the same as a finished one.
+                // Export failures are logged and shown in the view. No exception reaches the
+                // caller.
                 m_Log.WriteLine(ETTLogLevel.Error, "CSV Export fehlgeschlagen: " + e.StackTrace);
+                m_View.ShowNotification("CSV Export fehlgeschlagen: " + e.Message);
             }
         }
 
@@ -285,8 +286,8 @@ namespace WelraTia.Ett.Logic.Presenter
 
                 dom.PreserveWhitespace = true;
 
-                // The writer is closed only on success. If Save throws, the catch only logs and
-                // the file handle stays open.
+                // The writer is closed only on success. If Save throws, the catch does not close
+                // it and the file handle stays open.
                 XmlTextWriter xmlWriter = new XmlTextWriter(filePath, System.Text.Encoding.UTF8);
                 xmlWriter.Formatting = Formatting.Indented;
                 dom.Save(xmlWriter);
@@ -296,6 +297,7 @@ namespace WelraTia.Ett.Logic.Presenter
             catch (Exception e)
             {
                 m_Log.WriteLine(ETTLogLevel.Error, "XML Export fehlgeschlagen: " + e.StackTrace);
+                m_View.ShowNotification("XML Export fehlgeschlagen: " + e.Message);
             }
         }
 
