@@ -48,12 +48,14 @@ namespace WelraTia.Ett.Logic.Presenter
                     break;
             }
             /*Create Channels*/
+            List<DmxGroupData> createdGroups = new List<DmxGroupData>();
             for (int i = 0; i < numberChannels; i++)
             {
                 // The first free group number is looked up again on every pass, after the previous
                 // group was added to the root.
                 DmxGroupData dmxGroup = m_DConDmx.BuildGroup(hardGroupTyp, (ushort)m_DConDmx.GetFirstFreeDmxGroup(), (MainLogic.GetInstance.DmxGwMode == DmxGatewayMode.Master) ? true : false);
                 m_DConDmx.DmxRootAddGroup(dmxGroup);
+                createdGroups.Add(dmxGroup);
             }
 
             /*Associate groups*/
@@ -69,9 +71,8 @@ namespace WelraTia.Ett.Logic.Presenter
 
             if (assocAddre)
             {
-                // This walks every group in the data root, not only the ones just created, so
-                // existing groups also receive addresses.
-                List<DmxGroupData> dmxGroups = DataConnector.GetInstance().GetDataRoot().DmxDataRoot.DmxGroupDataList;
+                // This walks only the groups just created, so existing groups keep their addresses.
+                List<DmxGroupData> dmxGroups = createdGroups;
                 foreach (DmxGroupData dmxGroup in dmxGroups)
                 {
                     foreach (DmxChannelData dmxCh in dmxGroup.DmxChannelList)
@@ -159,9 +160,18 @@ namespace WelraTia.Ett.Logic.Presenter
                             
                 string relRange  = knxDescription.Substring(startRange, endRange - startRange);              
                 string[] fullRange = relRange.Split(new string[1] { seperator }, System.StringSplitOptions.None);
-                // Every piece must parse as an integer; an empty piece, as from "[]" or "[3,]",
-                // makes int.Parse throw and ends the whole run.
-                int[] intRange = System.Array.ConvertAll<string, int>(fullRange, int.Parse);
+                // Pieces that do not parse as an integer, such as the empty one from "[]" or "[3,]",
+                // are skipped.
+                List<int> parsedRange = new List<int>();
+                foreach (string piece in fullRange)
+                {
+                    int number;
+                    if (int.TryParse(piece, out number))
+                    {
+                        parsedRange.Add(number);
+                    }
+                }
+                int[] intRange = parsedRange.ToArray();
                 
                 for (int i = 0; i < intRange.Length; i++)
                 {

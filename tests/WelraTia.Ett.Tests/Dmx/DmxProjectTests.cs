@@ -81,6 +81,21 @@ namespace WelraTia.Ett.Tests.Dmx
 
             Assert.Equal(3, Groups.Count);
             Assert.Equal(new[] { a, b, a }, Groups.Select(g => g.DmxChannelList[0].KnxObjectDataList[0].AssociatedKnxAdressList.Single()));
+
+            // A second run links only the group it adds.
+            f = new ProjectGeneratorForm();
+            f.Show(MainForm);
+            Get<CheckBox>(f, "checkBox_AssocAddre").Checked = true;
+            Ok(f);
+            Assert.Equal(new[] { a, b, a, a }, Groups.Select(g => g.DmxChannelList[0].KnxObjectDataList[0].AssociatedKnxAdressList.Single()));
+
+            // Linking by name: an empty piece between the tags is passed over.
+            KnxObjectData last = Groups[3].DmxChannelList[0].KnxObjectDataList[0];
+            b.Name = "Licht [" + last.ObjectNumber + ",]";
+            f = new ProjectGeneratorForm();
+            f.Show(MainForm);
+            Get<Button>(f, "btn_Associate").PerformClick();
+            Assert.Equal(new[] { a, b }, last.AssociatedKnxAdressList);
         });
     }
 }
