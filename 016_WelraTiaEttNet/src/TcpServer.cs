@@ -70,7 +70,12 @@ namespace WelraTia.Ett.Net
 			m_TcpListener.Stop();
 			try
 			{
-				foreach (NetworkStream clientStream in m_ClientStreams)
+				NetworkStream[] clientStreams;
+				lock (m_ClientStreams)
+				{
+					clientStreams = m_ClientStreams.ToArray();
+				}
+				foreach (NetworkStream clientStream in clientStreams)
 				{
 					clientStream.Close();
 					m_Logger.WriteLine(ETTLogLevel.Debug, String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "ClientStream gescklossen."));
@@ -134,50 +139,64 @@ namespace WelraTia.Ett.Net
 			IPEndPoint remoteEP = (IPEndPoint)tcpClient.Client.RemoteEndPoint;
 			NetworkStream clientStream = tcpClient.GetStream();
 
-			m_ClientStreams.Add(clientStream);
-
-			//Read datalen
-			byte[] bytesTemp = new byte[4];
-			int bytesToRead = bytesTemp.Length;
-			//Read all
-			bytesTemp = Read(bytesToRead, clientStream);
+			lock (m_ClientStreams)
+			{
+				m_ClientStreams.Add(clientStream);
+			}
+			try
+			{
+				//Read datalen
+				byte[] bytesTemp = new byte[4];
+				int bytesToRead = bytesTemp.Length;
+				//Read all
+				bytesTemp = Read(bytesToRead, clientStream);
 			
-			//check msg
-			if (bytesTemp.Length < 4)
-			{
-				return;
-			}
-
-			bytesToRead = BitConverter.ToInt32(bytesTemp, 0);
-			if (bytesToRead < 0)
-			{
-				return;
-			}
-			//Read all
-			byte[] bytes = Read(bytesToRead, clientStream);
-			if (bytes.Length < bytesToRead)
-			{
-				return;
-			}
-			//Receive Message as String
-			string msg = Encoding.UTF8.GetString(bytes, 0, bytesToRead);
-
-			//blocking = transaction
-
-			if (syncron)
-			{
-				byte[] responseBytes = m_DelMsgeHandler(remoteEP.Address, remoteEP.Port, bytes);
-				
-				if (null != responseBytes)
+				//check msg
+				if (bytesTemp.Length < 4)
 				{
-					WriteResponse(responseBytes, clientStream);
+					return;
 				}
+
+				bytesToRead = BitConverter.ToInt32(bytesTemp, 0);
+				if (bytesToRead < 0)
+				{
+					return;
+				}
+				//Read all
+				byte[] bytes = Read(bytesToRead, clientStream);
+				if (bytes.Length < bytesToRead)
+				{
+					return;
+				}
+				//Receive Message as String
+				string msg = Encoding.UTF8.GetString(bytes, 0, bytesToRead);
+
+				//blocking = transaction
+
+				if (syncron)
+				{
+					byte[] responseBytes = m_DelMsgeHandler(remoteEP.Address, remoteEP.Port, bytes);
 				
+					if (null != responseBytes)
+					{
+						WriteResponse(responseBytes, clientStream);
+					}
+				
+				}
+				else
+				{
+					//not blocking = no transaction
+					m_DelMsgeHandler(remoteEP.Address, remoteEP.Port, bytes);
+				}
 			}
-			else
+			finally
 			{
-				//not blocking = no transaction
-				m_DelMsgeHandler(remoteEP.Address, remoteEP.Port, bytes);
+				lock (m_ClientStreams)
+				{
+					m_ClientStreams.Remove(clientStream);
+				}
+				clientStream.Close();
+				tcpClient.Close();
 			}
 		}
 
