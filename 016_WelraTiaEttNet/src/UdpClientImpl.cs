@@ -31,6 +31,10 @@ namespace WelraTia.Ett.Net
 				{
 					throw new GeneralNetException(e.Message);
 				}
+				finally
+				{
+					socket.Close();
+				}
 			}
 				
 			string message = String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "UDP msg sent: " + address + ":" + port);
