@@ -23,6 +23,7 @@ namespace WelraTia.Ett.Net
 		{
 			if (m_Listener != null) {
 				m_Listener.Close();
+				m_Listener = null;
 			}
 
 			if (m_Listener == null)
@@ -50,7 +51,14 @@ namespace WelraTia.Ett.Net
 				while (!m_Done)
 				{
 					byte[] msg = m_Listener.Receive(ref remoteEP);
-					String receiveMsg = m_DelMsgeHandler(remoteEP.Address, remoteEP.Port, msg);
+					try
+					{
+						String receiveMsg = m_DelMsgeHandler(remoteEP.Address, remoteEP.Port, msg);
+					}
+					catch (Exception handlerEx)
+					{
+						m_Logger.WriteLine(ETTLogLevel.Error, handlerEx.ToString());
+					}
 				}
 			}
 			catch (SocketException e)
