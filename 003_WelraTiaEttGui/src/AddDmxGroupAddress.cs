@@ -34,7 +34,7 @@ namespace WelraTia.Ett.Gui
         public int GetSelectedAddressIndex()
         {
             // SelectedRows only holds rows because FillTable sets full-row selection.
-            if (this.dataGridView_AddressTable.RowCount > 0)
+            if (this.dataGridView_AddressTable.SelectedRows.Count > 0)
             {
                 return this.dataGridView_AddressTable.SelectedRows[0].Index;
             }
