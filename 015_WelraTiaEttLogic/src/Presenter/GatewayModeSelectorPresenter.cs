@@ -52,8 +52,10 @@ namespace WelraTia.Ett.Logic.Presenter
           case CustomDialogResult.Yes:
             // After Save As opens a dialog, the reload still runs right away, before the save-as
             // path is known.
-            SaveProject();
-            ConfirmDiscardingChanges();
+            if (SaveProject())
+            {
+              ConfirmDiscardingChanges();
+            }
             break;
           case CustomDialogResult.No:
             ConfirmDiscardingChanges();
@@ -83,7 +85,7 @@ namespace WelraTia.Ett.Logic.Presenter
     /// The last path is the newest entry of LAST_OPEN_PROJECTS (as in ButtonViewPresenter), so a
     /// plain save goes to the most recently opened project file.
     /// </summary>
-    public void SaveProject()
+    public bool SaveProject()
     {
       ETTProfile profile = ETTProfile.Instance;
       var last = profile.GetStringList("LAST_OPEN_PROJECTS");
@@ -104,8 +106,10 @@ namespace WelraTia.Ett.Logic.Presenter
         {
           
           m_View.ShowNotification("*** FileNotExists Notification ***");
+          return false;
         }
       }
+      return true;
     }
 
     /// <summary>

@@ -119,6 +119,18 @@ namespace WelraTia.Ett.Tests.Gui
             Run(new[] { copy }, gui =>
             {
                 MenuItem(gui, "menuGroupAddrDual").PerformClick();
+                // A save that fails because the file is gone keeps the changed project, on opening
+                // a recent project as on New.
+                File.Move(copy, copy + ".away");
+                Answer = DialogResult.Yes;
+                MenuItem(gui, "menuFileRecent").DropDownItems[0].PerformClick();
+                Assert.True(DataConnector.GetInstance().IsDirty);
+                MenuItem(gui, "menuFileNew").PerformClick();
+                Get<Button>(Application.OpenForms.OfType<GatewayModeSelectorForm>().Single(), "btn_Ok").PerformClick();
+                Assert.True(DataConnector.GetInstance().IsDirty);
+                File.Move(copy + ".away", copy);
+                Messages.Clear();
+
                 byte[] saved = File.ReadAllBytes(copy);
                 Answer = DialogResult.Yes;
                 MenuItem(gui, "menuFileNew").PerformClick();
