@@ -42,7 +42,7 @@ namespace WelraTia.Ett.Tests.Ets
         [Fact]
         public void EmailAccountsAndKnxEventsAreSavedIntoTheProjectAndShownAfterLoad() => Run(() =>
         {
-            DmxUi.New(DmxGatewayMode.Master);
+            New(GroupAddressMode.TrippleLayer);
             KnxAddressData ga = DmxUi.Address(AddressCalc.FullAddress(1, 2, 3), Dpt.Wert);
             var f = new EmailSetup();
             f.Show(KnxUi.Gui);
