@@ -86,7 +86,7 @@ namespace WelraTia.Ett.Net
 			}
 			catch
 			{
-				//no error handling here intenden #43
+				//no error handling here intenden
 			}
         }
 

@@ -477,7 +477,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Download
                     .Replace("{ip}", (pdata.GatewaySettings_IpAddress == string.Empty) ? "192.168.200.123" : pdata.GatewaySettings_IpAddress)
                     .Replace("{mask}", (pdata.GatewaySettings_SubnetMask == string.Empty) ? "255.255.255.0" : pdata.GatewaySettings_SubnetMask)
                     .Replace("{gateway}", (pdata.GatewaySettings_Gateway == string.Empty) ? "192.168.200.1" : pdata.GatewaySettings_Gateway)
-                    .Replace("{hostname}", mymessage); // #84
+                    .Replace("{hostname}", mymessage);
 
                 m_Log.WriteLine(ETTLogLevel.Info, string.Format("DMXGw3ProjectDownload::WriteEthernetSettings XML-content: \r\n {0}", xcrcontent));
 
