@@ -81,7 +81,7 @@ namespace WelraTia.Ett.Gui
         public ushort GetActualSize()
         {
             ushort size=(ushort)(numericUpDown_Size.Value);
-            return (ushort)(size);
+            return size;
         }
 
         /// <summary>

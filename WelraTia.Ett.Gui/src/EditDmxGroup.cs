@@ -93,7 +93,7 @@ namespace WelraTia.Ett.Gui
             {
                 // Values outside 1–512 make NumericUpDown throw ArgumentOutOfRangeException, so
                 // callers must pass a valid start channel.
-                numericUpDown_StartChannel.Value = (decimal)value;
+                numericUpDown_StartChannel.Value = value;
             }
         }
 

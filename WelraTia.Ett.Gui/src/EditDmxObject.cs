@@ -194,7 +194,7 @@ namespace WelraTia.Ett.Gui
         public void showNotification(String p)
         {
             // The same message is used as both caption and body text.
-            MessageBox.Show((String)p,(String)p, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(p, p, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         /// <summary>

@@ -376,7 +376,7 @@ namespace WelraTia.Ett.Logic
             }
 
             long TotalTime = temp * _value;
-            double TotTime = (double) TotalTime;
+            double TotTime = TotalTime;
             if(TotalTime >= 60000)
             {
                 TotTime /= 60000;

@@ -43,7 +43,7 @@ namespace WelraTia.Ett.Net
 				sw.Flush();
 
 				Thread HandleClientThread = new Thread(HandleClientCommASync);
-				HandleClientThread.Start((object)clientSocket);
+				HandleClientThread.Start(clientSocket);
 			}
 			catch (ArgumentNullException e)
 			{
@@ -104,7 +104,7 @@ namespace WelraTia.Ett.Net
 					//with connected client
 					Thread clientThread = new Thread(HandleClientCommSync);
 					clientThread.Name = "TcpClient";
-					clientThread.Start((object)client);
+					clientThread.Start(client);
 				}
 			}
 			catch (SocketException e) {

@@ -31,7 +31,7 @@ namespace ZALNOVIO.ETT.Language
                     m_Instance = new ETTTranslator();
                 }
 
-                return (ETTTranslator) m_Instance;
+                return m_Instance;
             
             }
         

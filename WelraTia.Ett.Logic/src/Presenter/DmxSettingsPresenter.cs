@@ -113,7 +113,7 @@ namespace WelraTia.Ett.Logic.Presenter
             {
                 m_Texte.Add(name.ToString());
             }
-            m_Texte = (m_View as IDmxSettings).TranslateCollection(m_Texte);
+            m_Texte = m_View.TranslateCollection(m_Texte);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace WelraTia.Ett.Logic.Presenter
       {
         // Compares references, so only the same object from EMailSettingArray matches, not an
         // equal copy. Returns i + 1 to skip the "none" entry at index 0.
-        if ((object)m_SettingsArray[i] == (object)settings) return i + 1;
+        if (m_SettingsArray[i] == settings) return i + 1;
       }
       return -1;
     }

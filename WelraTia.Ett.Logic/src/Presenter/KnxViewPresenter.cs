@@ -370,7 +370,7 @@ namespace WelraTia.Ett.Logic.Presenter
             }
             else
             {
-                var result = m_KnxValidator.MoveValidate(source, destination, (ushort)256);
+                var result = m_KnxValidator.MoveValidate(source, destination, 256);
             }
         }
 

@@ -330,7 +330,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
 			for (int mailSettIndex = 0; mailSettIndex < masterEventsArray.Length; mailSettIndex++)
 			{
 				// With no address, two zero bytes stand in; the DPT code below is then also 0.
-				retList.AddRange(masterEventsArray[mailSettIndex].Address == null ? new byte[2] : TypeConvert.Int32To2ByteArray((int)masterEventsArray[mailSettIndex].Address.Address, ByteOrder.Regular));
+				retList.AddRange(masterEventsArray[mailSettIndex].Address == null ? new byte[2] : TypeConvert.Int32To2ByteArray(masterEventsArray[mailSettIndex].Address.Address, ByteOrder.Regular));
 				retList.AddRange(TypeConvert.Int32To4ByteArray(masterEventsArray[mailSettIndex].Value, ByteOrder.Regular));
 				retList.Add(TypeConvert.Int32ToByte(masterEventsArray[mailSettIndex].Address != null ? MailDptToInt(masterEventsArray[mailSettIndex].Address.Dpt) : 0));
 				retList.Add(TypeConvert.Int32ToByte(MailOperationToInt(masterEventsArray[mailSettIndex].Operation)));

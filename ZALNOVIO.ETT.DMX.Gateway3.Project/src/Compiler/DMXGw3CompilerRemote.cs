@@ -119,7 +119,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Compiler
                         knxObjStatus = new KNXObject(knxObjectDataNr, KNXDPT.unknown);
             }
 
-            channel = new DMXChannel(inChannel.Description, channelType, (int)inChannel.ChannelNumber, knxObjSwitch, knxObjDimming, knxObjValue, knxObjStatus);
+            channel = new DMXChannel(inChannel.Description, channelType, inChannel.ChannelNumber, knxObjSwitch, knxObjDimming, knxObjValue, knxObjStatus);
 
             return channel;
         }

@@ -118,7 +118,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
             if (this.channelGroupDict.ContainsKey(item.Key))
             {
                 // Matches only when the key exists and holds the very same instance.
-                if ((object)this.channelGroupDict[item.Key] == (object)item.Value)
+                if (this.channelGroupDict[item.Key] == item.Value)
                 {
                     return true;
                 }

@@ -112,7 +112,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
             {
                 // Matches only when the key exists and holds the very same instance, not merely an
                 // equal one.
-                if ((object)this.parameterList[item.Key] == (object)item.Value)
+                if (this.parameterList[item.Key] == item.Value)
                 {
                     return true;
                 }

@@ -61,10 +61,10 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
         this.parameters[index++] = this.DimDown;
         // Start-behaviour flags are ORed into the channel's high byte: switch adds 0x40, value
         // adds 0x10. Channel 512 (0x0200) with both set gives 00 52.
-        this.parameters[1] = this.StartingBehaveSwitch ? (byte) ((int) this.parameters[1] | 64) : this.parameters[1];
+        this.parameters[1] = this.StartingBehaveSwitch ? (byte) (this.parameters[1] | 64) : this.parameters[1];
         // These bits overlap channel numbers of 0x1000 and above, and the default 0xFFFF already
         // has them set.
-        this.parameters[1] = this.StartingBehaveValue ? (byte) ((int) this.parameters[1] | 16) : this.parameters[1];
+        this.parameters[1] = this.StartingBehaveValue ? (byte) (this.parameters[1] | 16) : this.parameters[1];
         return this.parameters;
       }
       private set

@@ -24,10 +24,10 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
       get
       {
         this.byteList.Clear();
-        this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(this.addressDict.Count, ByteOrder.Reverse));
+        this.byteList.AddRange(TypeConvert.Int32To2ByteList(this.addressDict.Count, ByteOrder.Reverse));
         // The address is taken from the value, not the key, so the two can differ.
         foreach (KeyValuePair<ushort, EKnxAddress> keyValuePair in this.addressDict)
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.UInt16To2ByteList((ushort) keyValuePair.Value.Address, ByteOrder.Reverse));
+          this.byteList.AddRange(TypeConvert.UInt16To2ByteList(keyValuePair.Value.Address, ByteOrder.Reverse));
         return this.byteList;
       }
       private set
@@ -65,7 +65,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
     {
       get
       {
-        return (ICollection<ushort>) this.addressDict.Keys;
+        return this.addressDict.Keys;
       }
     }
 
@@ -83,7 +83,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
     {
       get
       {
-        return (ICollection<EKnxAddress>) this.addressDict.Values;
+        return this.addressDict.Values;
       }
     }
 
@@ -139,12 +139,12 @@ return false;
 
     public IEnumerator<KeyValuePair<ushort, EKnxAddress>> GetEnumerator()
     {
-      return (IEnumerator<KeyValuePair<ushort, EKnxAddress>>) this.addressDict.GetEnumerator();
+      return this.addressDict.GetEnumerator();
     }
 
     IEnumerator IEnumerable.GetEnumerator()
     {
-      return (IEnumerator) this.addressDict.GetEnumerator();
+      return this.addressDict.GetEnumerator();
     }
   }
 }

@@ -37,35 +37,35 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
       
       if (this.FlagReadOnInit)
       {
-        short num2 = 0 | (short) 1;
+        short num2 = 0 | 1;
         num1 |= Convert.ToByte(num2);
       }
 
       
       if (this.FlagTransmit)
       {
-        short num2 = 0 | (short) 2;
+        short num2 = 0 | 2;
         num1 |= Convert.ToByte(num2);
       }
 
       
       if (this.FlagWrite)
       {
-        short num2 = 0 | (short) 4;
+        short num2 = 0 | 4;
         num1 |= Convert.ToByte(num2);
       }
 
       
       if (this.FlagRead)
       {
-        short num2 = 0 | (short) 8;
+        short num2 = 0 | 8;
         num1 |= Convert.ToByte(num2);
       }
 
       
       if (this.FlagCommunication)
       {
-        short num2 = 0 | (short) 16;
+        short num2 = 0 | 16;
         num1 |= Convert.ToByte(num2);
       }
 
@@ -73,7 +73,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
       if (this.FlagUpdate)
       {
         // With all flags set the byte is 63 (0x3F).
-        short num2 = 0 | (short) 32;
+        short num2 = 0 | 32;
         num1 |= Convert.ToByte(num2);
       }
       return num1;

@@ -25,7 +25,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
       {
         this.byteList.Clear();
         // Two-byte little-endian count header; 3 objects give 03 00.
-        this.byteList.AddRange((IEnumerable<byte>) WelraTia.Ett.Common.TypeConvert.Int32To2ByteList(this.knxObjectDict.Count, WelraTia.Ett.Common.ByteOrder.Reverse));
+        this.byteList.AddRange(WelraTia.Ett.Common.TypeConvert.Int32To2ByteList(this.knxObjectDict.Count, WelraTia.Ett.Common.ByteOrder.Reverse));
         // Each object adds 5 bytes, in dictionary enumeration order rather than key order: type,
         // flags, then a 3-byte group item.
         foreach (KeyValuePair<int, EKnxObject> keyValuePair in this.knxObjectDict)
@@ -35,7 +35,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
           this.byteList.Add(WelraTia.Ett.Common.TypeConvert.Int32ToByte(eKnxObjectType));
           this.byteList.Add(keyValuePair.Value.GetFlags());
           // ChannelGroupItem 0x010203 is written as 03 02 01.
-          this.byteList.AddRange((IEnumerable<byte>) WelraTia.Ett.Common.TypeConvert.Int32To3ByteList(keyValuePair.Value.ChannelGroupItem, WelraTia.Ett.Common.ByteOrder.Reverse));
+          this.byteList.AddRange(WelraTia.Ett.Common.TypeConvert.Int32To3ByteList(keyValuePair.Value.ChannelGroupItem, WelraTia.Ett.Common.ByteOrder.Reverse));
         }
         return this.byteList;
       }
@@ -79,7 +79,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
     {
       get
       {
-        return (ICollection<int>) this.knxObjectDict.Keys;
+        return this.knxObjectDict.Keys;
       }
     }
 
@@ -97,7 +97,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
     {
       get
       {
-        return (ICollection<EKnxObject>) this.knxObjectDict.Values;
+        return this.knxObjectDict.Values;
       }
     }
 
@@ -154,12 +154,12 @@ return false;
 
     public IEnumerator<KeyValuePair<int, EKnxObject>> GetEnumerator()
     {
-      return (IEnumerator<KeyValuePair<int, EKnxObject>>) this.knxObjectDict.GetEnumerator();
+      return this.knxObjectDict.GetEnumerator();
     }
 
     IEnumerator IEnumerable.GetEnumerator()
     {
-      return (IEnumerator) this.knxObjectDict.GetEnumerator();
+      return this.knxObjectDict.GetEnumerator();
     }
   }
 }

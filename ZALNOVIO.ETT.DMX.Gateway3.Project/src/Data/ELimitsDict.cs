@@ -28,27 +28,27 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
         foreach (KeyValuePair<int, ELimits> keyValuePair in this.limitsDict)
         {
           ELimits eLimits = keyValuePair.Value;
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.DmxChannel, ByteOrder.Reverse));
+          this.byteList.AddRange(TypeConvert.Int32To2ByteList(eLimits.DmxChannel, ByteOrder.Reverse));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.ExtLimitGuideline));
           // A missing input object is written as 0xFFFF (FF FF), not as its number.
           if (eLimits.GwInObject == null)
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList((int) ushort.MaxValue, ByteOrder.Reverse));
+            this.byteList.AddRange(TypeConvert.Int32To2ByteList(ushort.MaxValue, ByteOrder.Reverse));
           else
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.GwInObjectNr, ByteOrder.Reverse));
+            this.byteList.AddRange(TypeConvert.Int32To2ByteList(eLimits.GwInObjectNr, ByteOrder.Reverse));
           // A missing output object is likewise written as 0xFFFF.
           if (eLimits.GwOutObject == null)
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList((int) ushort.MaxValue, ByteOrder.Reverse));
+            this.byteList.AddRange(TypeConvert.Int32To2ByteList(ushort.MaxValue, ByteOrder.Reverse));
           else
-            this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.GwOutObjectNr, ByteOrder.Reverse));
+            this.byteList.AddRange(TypeConvert.Int32To2ByteList(eLimits.GwOutObjectNr, ByteOrder.Reverse));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.LimitFunctions));
           // Delays are two bytes LE each; values above 65535 cannot be stored in two bytes.
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.PowerUpDelay, ByteOrder.Reverse));
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.PowerDownDelay, ByteOrder.Reverse));
+          this.byteList.AddRange(TypeConvert.Int32To2ByteList(eLimits.PowerUpDelay, ByteOrder.Reverse));
+          this.byteList.AddRange(TypeConvert.Int32To2ByteList(eLimits.PowerDownDelay, ByteOrder.Reverse));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.LimitValue));
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.Hysteresis));
           // Send-on-change is stored as a single byte, 0 or 1.
           this.byteList.Add(TypeConvert.Int32ToByte(eLimits.SendOnChange ? 1 : 0));
-          this.byteList.AddRange((IEnumerable<byte>) TypeConvert.Int32To2ByteList(eLimits.CyclicSending, ByteOrder.Reverse));
+          this.byteList.AddRange(TypeConvert.Int32To2ByteList(eLimits.CyclicSending, ByteOrder.Reverse));
         }
         return this.byteList;
       }
@@ -87,7 +87,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
     {
       get
       {
-        return (ICollection<int>) this.limitsDict.Keys;
+        return this.limitsDict.Keys;
       }
     }
 
@@ -105,7 +105,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
     {
       get
       {
-        return (ICollection<ELimits>) this.limitsDict.Values;
+        return this.limitsDict.Values;
       }
     }
 
@@ -161,12 +161,12 @@ return false;
 
     public IEnumerator<KeyValuePair<int, ELimits>> GetEnumerator()
     {
-      return (IEnumerator<KeyValuePair<int, ELimits>>) this.limitsDict.GetEnumerator();
+      return this.limitsDict.GetEnumerator();
     }
 
     IEnumerator IEnumerable.GetEnumerator()
     {
-      return (IEnumerator) this.limitsDict.GetEnumerator();
+      return this.limitsDict.GetEnumerator();
     }
   }
 }

@@ -116,7 +116,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Data
             // separate object does not count.
             if (m_KnxObjectTypeDict.ContainsKey(item.Key))
             {
-                if ((object)m_KnxObjectTypeDict[item.Key] == (object)item.Value)
+                if (m_KnxObjectTypeDict[item.Key] == item.Value)
                 {
                     return true;
                 }

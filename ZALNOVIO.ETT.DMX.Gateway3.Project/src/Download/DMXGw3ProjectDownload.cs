@@ -230,7 +230,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Download
                 // Percent of entries sent so far, taken before the send. With 3 entries the values
                 // are 33, 66 and 100. Casting to double keeps the division from truncating to 0
                 // until the last entry.
-                fireMinorData(Parameter.Texte, "DownloadGatewayProject", (int)((double)AnCount / (double)ALength * 100));
+                fireMinorData(Parameter.Texte, "DownloadGatewayProject", (int)(AnCount / (double)ALength * 100));
                 WriteBytesToGateway(item.Value, _GwProtocol);
             }
             return true;
@@ -289,7 +289,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.Download
 
                 foreach (DmxChannelData c in g.DmxChannelList)
                 {
-                    ETTGwDmxChannelDataItem dmxCollectionlItem = new ETTGwDmxChannelDataItem((int)c.ChannelNumber);
+                    ETTGwDmxChannelDataItem dmxCollectionlItem = new ETTGwDmxChannelDataItem(c.ChannelNumber);
                     ChannelCollection.ChannelItems.Add(dmxCollectionlItem);
                 }
             }

@@ -24,7 +24,7 @@ namespace ZALNOVIO.ETT.Memory.Flash
             int Cnt = 0;
             for(int i=0; i<32; i++)
             {
-                if (((int)_BlockSize & 1) == 1)
+                if ((_BlockSize & 1) == 1)
                     Cnt++;
                 _BlockSize >>=1;
             }
@@ -53,7 +53,7 @@ namespace ZALNOVIO.ETT.Memory.Flash
                 // Each trailing zero bit of the size adds one low bit to the mask.
                 for (int i = 0; i < 32; i++)
                 {
-                    if (((int)_DataBlockSize & 1) == 1)
+                    if ((_DataBlockSize & 1) == 1)
                         break;
                     _DataBlockSize >>= 1;
                     Mask <<= 1;

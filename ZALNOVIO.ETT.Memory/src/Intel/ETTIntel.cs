@@ -96,7 +96,7 @@ namespace ZALNOVIO.ETT.Memory.Intel
                     case ETTRecordTyp.ExtSegement:      
                                 // Shifts are applied after the addition, so the segment value
                                 // times 16 becomes the base; for example 0x1000 gives 0x10000.
-                                _Offset = ((int)line[4] << 8) + line[5] << 4; 
+                                _Offset = (line[4] << 8) + line[5] << 4; 
                                 break;
 
                     case ETTRecordTyp.StartSegement:
@@ -105,7 +105,7 @@ namespace ZALNOVIO.ETT.Memory.Intel
 
                     case ETTRecordTyp.ExtLinear:       
                                 // The upper 16 address bits: 0x0800 gives a base of 0x08000000.
-                                _Offset = ((int)line[4] << 8) + line[5] << 16; 
+                                _Offset = (line[4] << 8) + line[5] << 16; 
                                 break;
 
                     case ETTRecordTyp.StartLinear:

@@ -44,7 +44,7 @@ namespace ZALNOVIO.ETT.Net {
         {
             // Every new foreach restarts at the first item by resetting the shared position.
             Reset();
-            return (IEnumerator)this;
+            return this;
         }
 
 

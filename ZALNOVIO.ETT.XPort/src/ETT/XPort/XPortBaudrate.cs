@@ -31,7 +31,7 @@ namespace ZALNOVIO.ETT.XPort
 
         public override string ToString()
             {
-            return ToString((Int32)m_Value);
+            return ToString(m_Value);
             }
 
         public static string ToString(int Value)

@@ -64,7 +64,7 @@ namespace ZALNOVIO.ETT.XPort
                     
                     // Discovery request; replies start with 00 00 00 F7 and are exactly 30 bytes.
                     socket.SendTo(new Byte[] {0x00, 0x00, 0x00, 0xF6}, epToSend);
-                    epReceived = (EndPoint)socket.LocalEndPoint;
+                    epReceived = socket.LocalEndPoint;
 
                     // Deadline in milliseconds; TickCount wraps after about 24.9 days, which can
                     // upset this comparison.
@@ -138,19 +138,19 @@ namespace ZALNOVIO.ETT.XPort
                         }
                     else
                         {
-                        fireMsgException((Exception)ex);
+                        fireMsgException(ex);
                         ggfBroadcastResult(xDataList, false, ex.Message);
                         }
                     return;
                     }
                 catch(ObjectDisposedException ex)
                     {
-                    fireMsgException((Exception)ex);
+                    fireMsgException(ex);
                     ggfBroadcastResult(xDataList, false, ex.Message);
                     }
                 catch(Exception ex)
                     {
-                    fireMsgException((Exception)ex);
+                    fireMsgException(ex);
                     ggfBroadcastResult(xDataList, false, ex.Message);
                     }
                 }

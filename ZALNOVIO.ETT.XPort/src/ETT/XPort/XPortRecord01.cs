@@ -98,14 +98,14 @@ namespace ZALNOVIO.ETT.XPort
                 // Any index outside 0 to 6 stores 0x00, the same as index 0.
                 switch (value)
                 {
-                    case 0: this.Data[offsetKeyLengthAES] = (byte)0x00; break;
-                    case 1: this.Data[offsetKeyLengthAES] = (byte)0x02; break;
-                    case 2: this.Data[offsetKeyLengthAES] = (byte)0x03; break;
-                    case 3: this.Data[offsetKeyLengthAES] = (byte)0x04; break;
-                    case 4: this.Data[offsetKeyLengthAES] = (byte)0x10; break;
-                    case 5: this.Data[offsetKeyLengthAES] = (byte)0x18; break;
-                    case 6: this.Data[offsetKeyLengthAES] = (byte)0x20; break;
-                    default: this.Data[offsetKeyLengthAES] = (byte)0x00; break;
+                    case 0: this.Data[offsetKeyLengthAES] = 0x00; break;
+                    case 1: this.Data[offsetKeyLengthAES] = 0x02; break;
+                    case 2: this.Data[offsetKeyLengthAES] = 0x03; break;
+                    case 3: this.Data[offsetKeyLengthAES] = 0x04; break;
+                    case 4: this.Data[offsetKeyLengthAES] = 0x10; break;
+                    case 5: this.Data[offsetKeyLengthAES] = 0x18; break;
+                    case 6: this.Data[offsetKeyLengthAES] = 0x20; break;
+                    default: this.Data[offsetKeyLengthAES] = 0x00; break;
                 }
                 Trace.WriteLine(string.Format("Data[{0:00}] = 0x{1:X2} = {1}", XPortRecord01.offsetKeyLengthAES, this.Data[XPortRecord01.offsetKeyLengthAES]));
             }

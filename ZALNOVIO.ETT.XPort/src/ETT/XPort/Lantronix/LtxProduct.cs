@@ -34,7 +34,7 @@ namespace ZALNOVIO.ETT.XPort.Lantronix
         /// <summary>
         /// Two zero bytes give "??", which is what Default holds.
         /// </summary>
-        public LtxProduct() : this((byte)0x00, (byte)0x00) { }
+        public LtxProduct() : this(0x00, 0x00) { }
 
         public LtxProduct(string _Value)
         {
