@@ -108,7 +108,7 @@ namespace WelraTia.Ett.Net
 				}
 			}
 			catch (SocketException e) {
-				if (e.ErrorCode == 10004)
+				if (e.SocketErrorCode == SocketError.Interrupted)
 				{ //WSACancelBlockingCall
 					string message = String.Format("{0}::{1} {2}", this.GetType().Name, new StackFrame().GetMethod().Name, "TcpListener abgebrochen");
 					m_Logger.WriteLine(ETTLogLevel.Info, message);

@@ -63,10 +63,10 @@ namespace WelraTia.Ett.Net
 			}
 			catch (SocketException e)
 			{
-				if (e.ErrorCode == 10004) //WSACancelBlockingCall, Function get cancelled
+				if (e.SocketErrorCode == SocketError.Interrupted) //WSACancelBlockingCall, Function get cancelled
 				{
 				}
-				else if (e.ErrorCode == 10048) // AddressAlreadyInUse
+				else if (e.SocketErrorCode == SocketError.AddressAlreadyInUse)
 				{
 					m_SocketError = "AddressAlreadyInUse";
 				}
