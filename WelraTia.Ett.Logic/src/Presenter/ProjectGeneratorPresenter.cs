@@ -72,14 +72,12 @@ namespace WelraTia.Ett.Logic.Presenter
             if (assocAddre)
             {
                 // This walks only the groups just created, so existing groups keep their addresses.
-                List<DmxGroupData> dmxGroups = createdGroups;
-                foreach (DmxGroupData dmxGroup in dmxGroups)
+                foreach (DmxGroupData dmxGroup in createdGroups)
                 {
                     foreach (DmxChannelData dmxCh in dmxGroup.DmxChannelList)
                     {
                         foreach (KnxObjectData knxObjectData in dmxCh.KnxObjectDataList)
                         {
-                            KnxObjectData knxObjData = knxObjectData;
                             // With no addresses at all the method returns here, after the groups
                             // were created but before the trees are refreshed.
                             if (!(knxlist.Count > 0))
@@ -96,7 +94,7 @@ namespace WelraTia.Ett.Logic.Presenter
 
                             if (knxlist[knxListIndex] != null)
                             {
-                                knxObjData.AssociatedKnxAdressList.Add(knxlist[knxListIndex++]);
+                                knxObjectData.AssociatedKnxAdressList.Add(knxlist[knxListIndex++]);
                             }
                         }
                     }
@@ -109,7 +107,6 @@ namespace WelraTia.Ett.Logic.Presenter
                         {
                             foreach (KnxObjectData knxObjectData in dmxGroup.MasterChannel.KnxObjectDataList)
                             {
-                                KnxObjectData knxObjData = knxObjectData;
                                 if (!(knxlist.Count > 0))
                                 {
                                     return;
@@ -122,7 +119,7 @@ namespace WelraTia.Ett.Logic.Presenter
                                     
                                 if (knxlist[knxListIndex] != null)
                                 {
-                                    knxObjData.AssociatedKnxAdressList.Add(knxlist[knxListIndex++]);
+                                    knxObjectData.AssociatedKnxAdressList.Add(knxlist[knxListIndex++]);
                                 }
                             }
                         }
