@@ -11,8 +11,8 @@ namespace ZALNOVIO.ETT.Memory.Intel
     {
         /// <summary>
         /// Parses one Intel HEX record. Any error is logged with the line number; a checksum error
-        /// is reported as ErrChecksum, any other error as NoIntelHex, so such a line is skipped
-        /// rather than ending the read.
+        /// is reported as ErrChecksum, which ends the read as failed, any other error as NoIntelHex,
+        /// so such a line is skipped.
         /// </summary>
         private ETTRecordTyp ReadLine(string _Line, int _LineNr, out byte[] _Data, out int _Address, out int _Offset)
         {
