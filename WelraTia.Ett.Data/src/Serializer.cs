@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using ZALNOVIO.ETT.XPort;
 
 
 namespace WelraTia.Ett.Data
@@ -87,6 +90,7 @@ namespace WelraTia.Ett.Data
             try
             {
                 BinaryFormatter deserializer = new BinaryFormatter();
+                deserializer.Binder = new ProjectTypesBinder();
 
                 dataRoot = (DataRoot)deserializer.Deserialize(_Stream);
                 
@@ -137,8 +141,33 @@ namespace WelraTia.Ett.Data
 
         #endregion
 
+        /// <summary>
+        /// Lets the formatter build only the types a project file holds: the project's own data
+        /// types, base types and the generic collections of them. Any other type in the stream is
+        /// refused before an object of it is made.
+        /// </summary>
+        private class ProjectTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsProjectType(type))
+                {
+                    throw new SerializationException("Type not allowed in a project file: " + typeName);
+                }
+                return type;
+            }
 
-
-
+            private static bool IsProjectType(Type type)
+            {
+                if (type.IsArray)
+                    return IsProjectType(type.GetElementType());
+                if (type.Assembly == typeof(DataRoot).Assembly || type.Assembly == typeof(XPortData).Assembly)
+                    return true;
+                if (type.IsGenericType)
+                    return type.Namespace == "System.Collections.Generic" && type.GetGenericArguments().All(IsProjectType);
+                return type.IsPrimitive || type == typeof(string);
+            }
+        }
     }
 }

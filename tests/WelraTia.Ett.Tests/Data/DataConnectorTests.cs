@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using WelraTia.Ett.Common;
 using WelraTia.Ett.Data;
 using WelraTia.Ett.Data.Knx;
@@ -19,6 +23,29 @@ namespace WelraTia.Ett.Tests.Data
 
             Assert.Null(dcon.AddAddress(full, Dpt.Wert, "Zweite"));
             Assert.Equal("Erste", Assert.Single(dcon.GetAllKnxAdresses()).Value.Name);
+        }
+
+        /// <summary>A type that is no part of a project; it notes when it is built.</summary>
+        [Serializable]
+        public class NoProjectType : ISerializable
+        {
+            public static bool Built;
+            public NoProjectType() { }
+            protected NoProjectType(SerializationInfo info, StreamingContext context) { Built = true; }
+            public void GetObjectData(SerializationInfo info, StreamingContext context) { }
+        }
+
+        [Fact]
+        public void AFileHoldingAnotherTypeIsNotLoadedAndThatTypeIsNotBuilt()
+        {
+            string path = Path.GetTempFileName();
+            using (FileStream file = File.Create(path))
+            {
+                new BinaryFormatter().Serialize(file, new NoProjectType());
+            }
+
+            Assert.False(DataConnector.GetInstance().GetDataFromPersistence(path));
+            Assert.False(NoProjectType.Built);
         }
     }
 }
