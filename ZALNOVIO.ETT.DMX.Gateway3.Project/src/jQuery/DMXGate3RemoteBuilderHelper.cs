@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using System.Xml;
+using System.Web;
 using ZALNOVIO.ETT.Language;
 
 using ZALNOVIO.ETT.DMX.Gateway3.Project.Data;
@@ -1134,9 +1135,9 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
             Token TD_1 = new Token_a();
             value = string.Empty;
             // The group tag and a caption are stored before jumping to the sub page, so that page
-            // knows which group to apply the color to. Names are put inside single-quoted script
-            // strings.
-            value += "memoryButtonForColor('" + _DMXGroup.Tag + "','" + DMXGroupName + "');";
+            // knows which group to apply the color to. Names are encoded for a single-quoted script
+            // string inside the onclick attribute.
+            value += "memoryButtonForColor('" + _DMXGroup.Tag + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(DMXGroupName)) + "');";
             value += "handleJumpToSubroutine('PageSelectColorFromPalette','" + _refDMXGroup + "');";
             TD_1.Add_onclick(value);
             TD_1.Add__data_role__button();
@@ -1145,7 +1146,7 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
             string txtColorFromPicker = m_Texte.Value(TXT_COLOR_FROM_PICKER);
             Token TD_2 = new Token_a();
             value = string.Empty;
-            value += "memoryButtonForColor('" + _DMXGroup.Tag + "','" + txtColorFromPicker + "');";
+            value += "memoryButtonForColor('" + _DMXGroup.Tag + "','" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(txtColorFromPicker)) + "');";
             value += "handleJumpToSubroutine('PageColorPicker','" + _refDMXGroup + "');";
             TD_2.Add_onclick(value);
             TD_2.Add__data_role__button();

@@ -3,6 +3,7 @@ using ZALNOVIO.ETT.DMX.Gateway3.Project.HTTP;
 using ZALNOVIO.ETT.Language;
 using System;
 using System.Collections.Generic;
+using System.Web;
 
 namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
 {
@@ -289,8 +290,8 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
                     mBuffer += "\n\t";
                     iLength = 0;
                 }
-                // Names are inserted without escaping, just like the tags.
-                mBuffer += "\"" + mGroup.Name + "\"";
+                // Names are user text, so they are encoded for a script string.
+                mBuffer += "\"" + HttpUtility.JavaScriptStringEncode(mGroup.Name) + "\"";
                 iLength += mGroup.Name.Length + 3; // +3, wegen den ""+Komma
             }
 
@@ -311,12 +312,11 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
                 // JavaScript identifier suffix.
                 string mGroupName = "arrayDMX" + mDMXGroup.Tag;
                 int iLength = 0;
-                // Reset once per group, not per channel; a channel with none of the three objects
-                // repeats the previous channel's number, or 0 for the first.
-                int iKnxObj = 0;
                 string mBuffer = string.Empty;
                 foreach (DMXChannel mKanal in mDMXGroup.Channels)
                 {
+                    // Reset per channel, so a channel with none of the three objects gets 0.
+                    int iKnxObj = 0;
                     // When a channel has more than one object, the later checks win, so the order
                     // of precedence is Value, then Switch, then Dimming.
                     if (mKanal.KNXObjDimming != null)
@@ -349,10 +349,9 @@ namespace ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery
         /// <param name="_Parent">Das übergeordnete Element</param>
         private static void ScriptConstJSBuildText(Token _Parent,ETTTranslatedTextCollection _Texte, string _Text)
         {
-            // The text is placed in single quotes without escaping, so a translation containing an
-            // apostrophe ends the string early. _Text serves as both the variable name and the
-            // lookup key.
-            _Parent.AddContent("var " + _Text + " = '" + _Texte.Value(_Text) + "';\n");
+            // The translation is encoded for a script string, so an apostrophe in it does not end
+            // the string. _Text serves as both the variable name and the lookup key.
+            _Parent.AddContent("var " + _Text + " = '" + HttpUtility.JavaScriptStringEncode(_Texte.Value(_Text)) + "';\n");
         }
         /// <summary>
         /// Erzeugt eine eingebettetes Javascript-Segment mit sämtlichen Texten, die die Gateway im Javascript-Quellcode

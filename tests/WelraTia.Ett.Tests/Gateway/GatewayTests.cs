@@ -11,7 +11,9 @@ using WelraTia.Ett.Logic;
 using WelraTia.Ett.Logic.GuiInterfaces;
 using WelraTia.Ett.Logic.Presenter;
 using Xunit;
+using ZALNOVIO.ETT.DMX.Gateway3.Project.Data;
 using ZALNOVIO.ETT.DMX.Gateway3.Project.Download;
+using ZALNOVIO.ETT.DMX.Gateway3.Project.jQuery;
 using ZALNOVIO.ETT.Gateway.Manager;
 using ZALNOVIO.ETT.Language;
 using ZALNOVIO.ETT.Net.Communicators;
@@ -163,6 +165,29 @@ namespace WelraTia.Ett.Tests.Gateway
             Assert.Equal(0, m_Stub.Memory[32768]);
             // Channel 5's 1-bit object in the sending table is number 8.
             Assert.Contains("polling_DMXGroup_0 = \"1002,8,1\"", StubFile("/http/remote/index.html"));
+        }
+
+        /// <summary>
+        /// The remote page's script constants: a group name and a text keep their quotes inside
+        /// their script strings, and a channel without a switch, dimming or value object gets 0.
+        /// </summary>
+        [Fact]
+        public void RemotePageScriptHoldsNamesTextsAndEachChannelsObject()
+        {
+            DMXGroup group = new DMXGroup("Wand \"Sued\" \\ 1");
+            group.Tag = "1001";
+            group.Channels.Add(new DMXChannel("Rot", DMXChannelType.Red, 1, null, null, new KNXObject(8, KNXDPT.Value), null));
+            group.Channels.Add(new DMXChannel("Gruen", DMXChannelType.Green, 2, null, null, null, new KNXObject(9, KNXDPT.unknown)));
+            DMXGroupCollection groups = new DMXGroupCollection();
+            groups.Groups.Add(group);
+            ETTTranslatedTextCollection texts = new ETTTranslatedTextCollection();
+            texts.Add("TXT2_SCENE_SAVED");
+            texts.Value(0, "Die Szene '%s' wurde gespeichert.");
+
+            string html = new DMXGw3HttpMain("DMX", "de").Build(groups, texts, new listDMXPollingVars());
+            Assert.Contains("var arrayDMXName = [\"Wand \\\"Sued\\\" \\\\ 1\"];", html);
+            Assert.Contains("var arrayDMX1001 = [\"8\",\"0\"];", html);
+            Assert.Contains("var TXT2_SCENE_SAVED = 'Die Szene \\u0027%s\\u0027 wurde gespeichert.';", html);
         }
 
         [Fact]
