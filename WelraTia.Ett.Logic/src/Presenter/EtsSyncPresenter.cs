@@ -256,7 +256,8 @@ namespace WelraTia.Ett.Logic.Presenter
 
                     this.m_View.EnableCloseButton = false;
                     outMsg = this.UpdateProjectData(message);
-                    outMsg.ComStatus = ComState.ConFailure;
+                    if (outMsg.Ack)
+                        outMsg.ComStatus = ComState.Processing;
 
                     MainLogic.GetInstance.RefreshDmxTree();
                     MainLogic.GetInstance.RefreshKnxTree();

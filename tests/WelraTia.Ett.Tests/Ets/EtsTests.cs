@@ -158,6 +158,7 @@ namespace WelraTia.Ett.Tests.Ets
 
             Assert.Equal(0, exit);
             Assert.Contains("AltWert", printed.ToString());
+            Assert.Contains("ProjectDataSrv reply: Processing ack=True", printed.ToString());
             Assert.Null(Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(5, 5, 5)));
             Assert.Equal("Flur schalten", Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(0, 1, 1)).Name);
             Assert.Equal("Erdgeschoss", Dc.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(0, 1)).Name);
@@ -171,14 +172,15 @@ namespace WelraTia.Ett.Tests.Ets
         public void EtsSyncWithUnreadableEtsDataKeepsTheProject() => Run(() =>
         {
             byte[] id = Guid.NewGuid().ToByteArray();
-            bool ack = Sync(() =>
+            MessageGateTcp reply = Sync(() =>
             {
                 EtsStandIn.Program.Hello(id);
                 EtsStandIn.Program.Request(id, ComState.SyncRequest, "");
-                return EtsStandIn.Program.Request(id, ComState.ProjectDataSrv, "<kein Projekt").Ack;
+                return EtsStandIn.Program.Request(id, ComState.ProjectDataSrv, "<kein Projekt");
             }, f => true);
 
-            Assert.False(ack);
+            Assert.False(reply.Ack);
+            Assert.Equal(ComState.Canceled, reply.ComStatus);
             Assert.Equal("AltWert", Dc.GetAdressDataFromAdress(AddressCalc.FullAddress(5, 5, 5)).Name);
             Assert.Equal("Alt", Dc.GetRangeDataMid3LayerByAdress(AddressCalc.MidGroupAsFullAdress(5, 5)).Name);
         });
