@@ -98,7 +98,10 @@ namespace WelraTia.Ett.Logic.Presenter
                 if (lastOpenProjects.Count >= 1) {
                     // The most recently opened project is the last entry of the list.
                     string lastProject = lastOpenProjects[lastOpenProjects.Count - 1];
-                    m_MainLogic.LoadProject(lastProject);
+                    if (!m_MainLogic.LoadProject(lastProject)) {
+                        m_MainLogic.LoadProject(DmxGatewayMode.Master);
+                        m_FormGui.ShowNotification(NotifyHelper.Translate(GetType().Namespace, "REGION_FORM_GUI_PRESENTER", "PROJECT_LOAD_FAIL"));
+                    }
                 }
                 else {
                     m_MainLogic.LoadProject(DmxGatewayMode.Master);

@@ -42,6 +42,15 @@ namespace WelraTia.Ett.Tests.Gui
         {
             ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", new List<string> { "/nonexistent/alt.dmxgw3", Sample });
             Run(new string[0], gui => Assert.Equal("DMX-Gate3 - " + Path.GetFileNameWithoutExtension(Sample), gui.Text));
+            // The newest one is gone: the program says so and opens a new project.
+            List<string> recent = ETTProfile.Instance.GetStringList("LAST_OPEN_PROJECTS");
+            recent[recent.Count - 1] = "/nonexistent/neu.dmxgw3";
+            ETTProfile.Instance.SetStringList("LAST_OPEN_PROJECTS", "LAST_OPEN_PROJECTS", recent);
+            Run(new string[0], gui =>
+            {
+                Assert.Equal(new[] { "Das Projekt konnte nicht geladen werden." }, Messages);
+                Assert.Equal("DMX-Gate3", gui.Text);
+            });
         }
 
         [Fact]
