@@ -256,6 +256,7 @@ namespace WelraTia.Ett.Logic.Presenter
 				}
 			} catch (Exception ex) {
 				m_Log.WriteLine(ETTLogLevel.Error, "ImportCsv: " + ex.StackTrace);
+				throw;
 			}
 		}
 

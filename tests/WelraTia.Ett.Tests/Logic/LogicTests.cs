@@ -84,7 +84,13 @@ namespace WelraTia.Ett.Tests.Logic
         [Fact]
         public void Ets3CsvExportImportsBackIntoAnEmptyProject()
         {
-            ExportClearImport(ImportExportMode.Ets3, ".csv", Seperator.Tab);
+            var view = ExportClearImport(ImportExportMode.Ets3, ".csv", Seperator.Tab);
+            // A main group row whose address is no number: the user is told the format is wrong.
+            File.WriteAllText((string)view.Returns["get_FilePath"], "Main\tMiddle\tSub\tAddress\nKeller\t \t \tx/0/0\n");
+            var import = new Ets4ImportPresenter(view.Proxy);
+            m_Logic.InitImport(ImportExportMode.Ets3);
+            import.ImportFile();
+            Assert.True(view.Last.ContainsKey("ShowNotification"));
         }
 
         [Fact]
