@@ -14,11 +14,20 @@ namespace WelraTia.Ett.Gui
 
         [DllImport("user32.dll")]
         static extern int SetScrollPos(IntPtr hWnd, int nBar, int nPos, bool bRedraw);
+
+        [DllImport("user32.dll")]
+        static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
         /// <summary>
         /// Scroll bar selectors for the horizontal and vertical bar of the window itself.
         /// </summary>
         const int SB_HORZ = 0x0;
         const int SB_VERT = 0x1;
+        /// <summary>
+        /// Scroll messages and the request that scrolls the content to the thumb position.
+        /// </summary>
+        const int WM_HSCROLL = 0x114;
+        const int WM_VSCROLL = 0x115;
+        const int SB_THUMBPOSITION = 4;
 
         TreeNode m_OldTreeNode;
         /**
@@ -262,14 +271,16 @@ namespace WelraTia.Ett.Gui
         /// <param name="scrollPosition"> Scroll-Position in Pixel </param>
         internal void SetTreeViewScrollPos(TreeView treeView, Point scrollPosition)
         {
-            // SetScrollPos only moves the scroll bar thumb; the tree content itself is not
-            // scrolled by this call.
+            // SetScrollPos only moves the scroll bar thumb; the scroll messages then scroll the
+            // tree content to the same position.
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 return;
             treeView.Invoke(new EventHandler(delegate
             {
                 TreeViewHelper.SetScrollPos(treeView.Handle, TreeViewHelper.SB_HORZ, scrollPosition.X, true);
                 TreeViewHelper.SetScrollPos(treeView.Handle, TreeViewHelper.SB_VERT, scrollPosition.Y, true);
+                TreeViewHelper.SendMessage(treeView.Handle, TreeViewHelper.WM_HSCROLL, (IntPtr)(TreeViewHelper.SB_THUMBPOSITION | (scrollPosition.X << 16)), IntPtr.Zero);
+                TreeViewHelper.SendMessage(treeView.Handle, TreeViewHelper.WM_VSCROLL, (IntPtr)(TreeViewHelper.SB_THUMBPOSITION | (scrollPosition.Y << 16)), IntPtr.Zero);
             }));
         }
     }
